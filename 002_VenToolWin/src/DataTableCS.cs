@@ -532,7 +532,7 @@ namespace VenToolWin
         /// Unlike the other builders, this one also accepts a null m_dt_EVA. The grid is bound only
         /// when dg is not null.
         /// </summary>
-        public void DefineDataTable(string[] rowContent, ref DataTable dt, Boolean p_Only_MA5_PLCD, DataGridView dg)
+        public void DefineDataTable(string[] rowContent, ref DataTable dt, Boolean p_Only_MA5_PLCD, DataGridView dg = null)
         {
             try
             {

@@ -76,6 +76,61 @@ namespace VenToolWin
         public static int InitialHeight { get; set; } = -1;
 
         /// <summary>
+        /// names of the forms, as used in the error messages
+        /// </summary>
+        public static class const_AppFormNames
+        {
+            public const string frmVenToolThin = "frmVenToolThin";
+        }
+        /// <summary>
+        /// names of the methods, as used in the error messages
+        /// </summary>
+        public static class const_AppMethodNames
+        {
+            public const string CmbMA5_DEV_01_SelectedIndexChanged = "CmbMA5_DEV_01_SelectedIndexChanged";
+            public const string CmbMA5_GW110_01_SelectedIndexChanged = "CmbMA5_GW110_01_SelectedIndexChanged";
+            public const string CmbMA5_GW95_01_SelectedIndexChanged = "CmbMA5_GW95_01_SelectedIndexChanged";
+            public const string CmdFirmware_Click = "CmdFirmware_Click";
+            public const string FirmwareUpdateStart = "FirmwareUpdateStart";
+            public const string LoadString = "LoadString";
+            public const string ShowSoftwareList = "ShowSoftwareList";
+            public const string TsmiAenderungenSpeichern_Click = "TsmiAenderungenSpeichern_Click";
+            public const string TsmiAenderungsdateiSenden_Click = "TsmiAenderungsdateiSenden_Click";
+            public const string TsmiOeffnen_Click = "TsmiOeffnen_Click";
+            public const string TsmiSpeichern_Click = "TsmiSpeichern_Click";
+            public const string TxtKartenlimit_KeyPress = "TxtKartenlimit_KeyPress";
+            public const string TxtMA5_FTLB_01_KeyPress = "TxtMA5_FTLB_01_KeyPress";
+            public const string TxtMA5_GW95_02_KeyPress = "TxtMA5_GW95_02_KeyPress";
+            public const string TxtMA5_KSK_02_KeyPress = "TxtMA5_KSK_02_KeyPress";
+            public const string TxtMaxKredit_KeyPress = "TxtMaxKredit_KeyPress";
+            public const string TxtMaxRueck_KeyPress = "TxtMaxRueck_KeyPress";
+            public const string TxtWechselgeld_KeyPress = "TxtWechselgeld_KeyPress";
+            public const string cmbMA5_GW112_0_01_SelectedIndexChanged = "cmbMA5_GW112_0_01_SelectedIndexChanged";
+            public const string txtMA5_GW112_0_02_KeyPress = "txtMA5_GW112_0_02_KeyPress";
+            public const string txtMA5_GW112_0_02_Validating = "txtMA5_GW112_0_02_Validating";
+        }
+        /// <summary>
+        /// EVA key parts in Column1 and Column2 of dt_EVA
+        /// </summary>
+        public static class const_EVAColumn1
+        {
+            public const string MA5 = "MA5";
+        }
+        public static class const_EVAColumn2
+        {
+            public const string DEV = "DEV";
+            public const string GW95 = "GW95";
+            public const string GW110 = "GW110";
+        }
+        /// <summary>
+        /// caption of the Row_ID column, which the writers skip
+        /// </summary>
+        public static class const_DataColumn
+        {
+            public const string ID = "ID";
+        }
+
+        /// <summary>
         /// set the license value
         /// </summary>
         /// <param name="value"></param>

@@ -39,5 +39,21 @@ namespace VenToolWin
             }
 
         }
+
+        /// <summary>
+        /// line number of the caller, as WriteToErrorLog gets it
+        /// </summary>
+        public static int GetLineNumber([CallerLineNumber] int lineNumber = 0)
+        {
+            return lineNumber;
+        }
+
+        /// <summary>
+        /// source file of the caller, as WriteToErrorLog gets it
+        /// </summary>
+        public static string GetFileName([CallerFilePath] string sourceFilePath = "")
+        {
+            return sourceFilePath;
+        }
     }
 }

@@ -25,6 +25,10 @@ namespace VenToolWin
     //-------------------------------------------------------------------
     // DECLARATIONS    
     //-------------------------------------------------------------------    
+    public delegate System.Data.DataTable WriteChanges();
+    public delegate System.Data.DataTable WriteChangesOnline(ClassVenCube p_vc);
+    public delegate void del_setLabelMassUpdate();
+
     public class frmSoftWareRetValues
     {
         /// <summary>

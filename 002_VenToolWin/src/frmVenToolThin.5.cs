@@ -12,35 +12,6 @@ namespace VenToolWin
 
     public partial class frmVenToolThin : Form
     {
-        private RS232 rS232;
-        private WriteChanges objWriteChanges;
-        private WriteChangesOnline objWriteChangesOnline;
-        public string ComPort;
-        private DataGridView dg;
-        private DataGridView dg_c;
-
-        //Declaration of Sensor commands
-
-        public byte[] Command_Version;
-        public byte[] Command_EVA50;
-        public byte[] Command_EVA55;
-        public byte[] Command_ENQ;
-        public byte[] Command_Transactions_All;
-        public List<byte> ListByteDataReceived;
-        private SerialDLL.State CommandResultStatus;
-        private bool IsLoading;
-        private ComboBox cmbPorts;
-        private WebReq WR;
-        private Button cmdReadEvaDirect;
-        public string serial_number;
-        public string id;
-        private DataTable dt_EVA;
-        DataTable dt_EVA55;
-        DataTable dt_EVA55_Org;
-        DataTable dt_CHG;
-        DataTableCS dtc;
-        ClassVenCube objVenCube;
-        private ToolTip toolTip1;
 
 
         #region moved to form for viewing

@@ -13,44 +13,6 @@ namespace VenToolWin
 {
     public partial class frmVenToolThin : Form
     {   
-        RS232 rS232 = null;
-
-        private DataGridView dg;
-        private DataGridView dg_c;
-
-        public string ComPort;
-
-        private System.Windows.Forms.MaskedTextBox txtMaxKredit;
-        private System.Windows.Forms.MaskedTextBox txtKartenlimit;
-        private System.Windows.Forms.MaskedTextBox txtMaxRueck;
-        private System.Windows.Forms.MaskedTextBox txtWechselgeld;
-        private System.Windows.Forms.MaskedTextBox txtMA5_GW112_0_02;
-        private System.Windows.Forms.ComboBox cmbMA5_GW112_0_01;
-        private System.Windows.Forms.MaskedTextBox txtMA5_GW95_02;
-        private System.Windows.Forms.ComboBox cmbMA5_GW95_01;
-        private System.Windows.Forms.MaskedTextBox txtMA5_GW120_06;
-        private System.Windows.Forms.MaskedTextBox txtMA5_KSK_02;
-        private System.Windows.Forms.ComboBox cmbMA5_GW110_01;
-        private System.Windows.Forms.MaskedTextBox txtMA5_FTLB_01;
-        private System.Windows.Forms.ComboBox cmbMA5_DEV_01;
-        private System.Windows.Forms.Button cmdExpand;
-        private ToolStripMenuItem tsmiOnline;
-
-
-        private State CommandResultStatus;
-        private frmSoftWareRetValues SoftWareRetValues;
-        InitialValues iniVal;
-
-        WebReq WR;
-
-        public string serial_number;
-        public string id;
-        DataTable dt_EVA = null;
-        DataTable dt_SoftwareVesions = null;
-        DataTable dt_CHG = null;
-        DataTableCS dtc;
-
-        ClassVenCube objVenCube;
 
         private void CmbMA5_DEV_01_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -693,7 +655,7 @@ namespace VenToolWin
                                         // CommandResultStatus is only read here, never set, in
                                         // this handler, so it reflects whatever last set it. The
                                         // success message is shown either way.
-                                        if (CommandResultStatus != State.bSuccess) 
+                                        if (CommandResultStatus != State.OK) 
                                             System.Windows.Forms.MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
 
                                         System.Windows.Forms.MessageBox.Show("Übertragung erfolgreich.");

@@ -656,16 +656,6 @@ namespace VenToolWin
 
         }
 
-
-        /// <summary>
-        /// Name and Value work as in the key classes, but this class has no EVA key.
-        /// </summary>
-        public class JSON
-        {
-            public string Name { get; set; }
-            public string Value { get; set; }
-
-        }
         #endregion
     }
 }

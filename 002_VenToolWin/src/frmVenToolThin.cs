@@ -283,7 +283,7 @@ namespace VenToolWin
         public System.Byte[] Command_Transactions_All = { 0x2, 0x8, 0x0, 0x0, 0x0, 0x40, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x1, 0x49, 0x3 };
         bool FinishedEventReceived = false;
         public System.Collections.Generic.List<byte> ListByteDataReceived = new System.Collections.Generic.List<byte>();
-        SerialDLL.State CommandResultStatus = SerialDLL.State.Error; //default is Error
+        SerialDLL.State CommandResultStatus = SerialDLL.State.Undefined; //default is Undefined
 
         private frmSoftWareRetValues SoftWareRetValues = new frmSoftWareRetValues();
 
@@ -300,7 +300,7 @@ namespace VenToolWin
         }
         /// <summary>
         /// Serial errors are shown straight to the user. Nothing here resets FinishedEventReceived
-        /// or CommandResultStatus, so the status keeps its last value, which starts as Error.
+        /// or CommandResultStatus, so the status keeps its last value, which starts as Undefined.
         /// </summary>
         private void On_RS232_Error(Exception ex)
         {
@@ -309,85 +309,6 @@ namespace VenToolWin
 
         private bool IsLoading = true;
         private InitialValues iniVal = new InitialValues();
-        /// <summary>
-        /// Holds one value per settings control, named after the control. Combo box values are kept
-        /// as strings and most other values as ints, with chkMA5_OTRA_01 as the only bool.
-        /// </summary>
-        private class InitialValues
-        {
-            public InitialValues()
-            {
-
-            }
-
-            public string cmbMA5_FTLB_04 { get; set; }
-            public string cmbMA5_GW120_07 { get; set; }
-            public string cmbMA5_DEV_01 { get; set; }
-            public string cmbMA5_CLID_01 { get; set; }
-            public string cmbMA5_CCEF_01 { get; set; }
-            public string cmdAutomatenProfil { get; set; }
-            public string cmdAutomatenProfil1 { get; set; }
-            public string cmdVerkaufsmodus { get; set; }
-            public string cmdRueckgabe { get; set; }
-            public string cmdKreditsystem { get; set; }
-            public string cmdSperrmaske { get; set; }
-            public string cmdSSL_Profil { get; set; }
-            public string cmdAufbuchung { get; set; }
-            public string cmbNetzauswahl { get; set; }
-
-            public int txtKartenlimit { get; set; }
-            public int txtMaxKredit { get; set; }
-            public int txtWechselgeld { get; set; }
-            public int chkMischzahlung { get; set; }
-            public int txtMaxRueck { get; set; }
-            public int txtMaxRueckAnz { get; set; }
-            public int chkCashSales { get; set; }
-            public int chkSelbstbedienung { get; set; }
-            public int cmbMaxKreditAnz { get; set; }
-
-            public int cmbMA5_GW112_0_01 { get; set; }
-            public int txtMA5_GW112_0_02 { get; set; }
-            public int chkMA5_CGW_01 { get; set; }
-            public int cmdMA5_AUTOMAT_03 { get; set; }
-            public int chkMA5_AWI_02 { get; set; }
-            public int cmbMA5_GW73_01 { get; set; }
-            public int txtMA5_GW95_02 { get; set; }
-            public int cmbMA5_GW95_01 { get; set; }
-            public int cmbMA5_GW98_01 { get; set; }
-            public int txtMA5_GW120_06 { get; set; }
-            public int cmbMA5_GW110_01 { get; set; }
-            public int chkMA5_AWI_01 { get; set; }
-            public int txtMA5_KSK_02 { get; set; }
-            public int chkMA5_KSK_01 { get; set; }
-            public int chkMA5_DST_01 { get; set; }
-            public int chkMA5_CCRBLC_01 { get; set; }
-            public int chkMA5_KSPL_06 { get; set; }
-            public int chkMA5_KSPL_05 { get; set; }
-            public int chkMA5_KSPL_04 { get; set; }
-            public int chkMA5_KSPL_03 { get; set; }
-            public int chkMA5_KSPL_02 { get; set; }
-            public int chkMA5_KSPL_01 { get; set; }
-            public int chkMA5_MDBD_01 { get; set; }
-            public int txtSuperzyklusIntervall { get; set; }
-            public int chkSuperzyklusAutomatisch { get; set; }
-            public int txtSuperzyklusStunde { get; set; }
-            public bool chkMA5_OTRA_01 { get; set; }
-            public int chkMA5_KEY_07 { get; set; }
-            public int chkMA5_KEY_06 { get; set; }
-            public int chkMA5_KEY_05 { get; set; }
-            public int chkMA5_KEY_04 { get; set; }
-            public int chkMA5_KEY_03 { get; set; }
-            public int chkMA5_KEY_02 { get; set; }
-            public int chkMA5_KEY_01 { get; set; }
-            public int chkMA5_FTLB_03 { get; set; }
-            public int chkMA5_FTLB_02 { get; set; }
-            public int txtMA5_FTLB_01 { get; set; }
-
-            public int chkSSL { get; set; }
-            public int chkCLO { get; set; }
-
-        }
-
         private WebReq WR = new WebReq();
         public List<JSON> lJSON = new List<JSON>();
         public string ComPort;

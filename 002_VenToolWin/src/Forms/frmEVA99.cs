@@ -7,16 +7,13 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using SerialDLL;
-using zenvoza_cs;
 using System.Drawing;
 using System.IO;
-using VenToolWin.Classes;
 using VenToolWin.Forms;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using VELTAVO_LIB;
 
 #endregion using
 
@@ -1466,7 +1463,7 @@ namespace VenToolWin.Forms
                     // CommandResultStatus and ListByteDataReceived are whatever
                     // On_RS232_ByteListReady last stored.
                     rS232.ReadFromDevice(Command_EVA99, 999999);
-                    if (CommandResultStatus != State.Success) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
+                    if (CommandResultStatus != State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
 
                     List<Byte> ReceivedByteList = new List<Byte>();
                     String result = Encoding.UTF8.GetString(ListByteDataReceived.ToArray(), 0, ListByteDataReceived.ToArray().Length);
@@ -1640,7 +1637,7 @@ namespace VenToolWin.Forms
 
                                 List<Byte> ba = rS232.GetWriteToVC_Command(JobType.Write_EVA, csv);
                                 rS232.WriteToDevice(ba.ToArray(), 1);
-                                if (CommandResultStatus != State.Success) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
+                                if (CommandResultStatus != State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
                                 // Reading back replaces the table with what the device now holds
                                 // and accepts it, so the changes just sent stop being pending.
                                 ReadEVA_99();
@@ -2109,7 +2106,7 @@ namespace VenToolWin.Forms
 
                                 List<Byte> ba = rS232.GetWriteToVC_Command(JobType.Write_EVA, aRaw);
                                 rS232.WriteToDevice(ba.ToArray(), 1);
-                                if (CommandResultStatus != State.Success) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
+                                if (CommandResultStatus != State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
                                 MessageBox.Show("Übertragung erfolgreich.");
                                 ReadEVA_99();
                             }
@@ -2169,7 +2166,7 @@ namespace VenToolWin.Forms
                             {
                                 List<Byte> ba = rS232.GetWriteToVC_Command(JobType.Write_EVA, aRaw);
                                 rS232.WriteToDevice(ba.ToArray(), 1);
-                                if (CommandResultStatus != State.Success) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
+                                if (CommandResultStatus != State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
                                 MessageBox.Show("Übertragung erfolgreich.");
                                 ReadEVA_99();
                             }

@@ -12,5 +12,14 @@ namespace VenToolWin.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://adapter.example/100/Ventoolthin")]
+        public string PlatformBaseUrl {
+            get {
+                return ((string)(this["PlatformBaseUrl"]));
+            }
+        }
     }
 }

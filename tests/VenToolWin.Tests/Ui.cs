@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VenToolWin;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Test helper: answers the program's modal windows (Mono's message boxes, file dialogs and the
+/// program's own dialogs) from a queue while a handler runs, records the message texts, and
+/// calls the forms' private handlers. The licence file is written at run time with the program's
+/// own Globals.Encrypt into the folder the program reads it from, as frmLizenz does.
+/// </summary>
+static class Ui
+{
+    public static readonly List<string> Messages = new List<string>();
+    static readonly Queue<object> answers = new Queue<object>();
+    static readonly HashSet<Form> handled = new HashSet<Form>();
+    [ThreadStatic] static Timer timer;
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    /// <summary>Writes the licence (level, name, optional online access line) and the folders Program.Main makes.</summary>
+    public static void Licence(string firstLine = "5 Test", string accessLine = null)
+    {
+        foreach (var dir in new[] { Globals.LogPath, Globals.TempPath, Globals.TransferPath })
+            Directory.CreateDirectory(dir);
+        string text = firstLine + (accessLine == null ? "" : Environment.NewLine + accessLine);
+        File.WriteAllText(Path.Combine(Application.StartupPath, Globals.FileNameLicense), Globals.Encrypt(text, false));
+    }
+
+    /// <summary>
+    /// Queues answers in the order the windows appear: a DialogResult closes a message box, a
+    /// string is typed into a file dialog, an Action&lt;Form&gt; works a program dialog.
+    /// </summary>
+    public static void Answer(params object[] list)
+    {
+        foreach (var a in list) answers.Enqueue(a);
+        Pump();
+    }
+
+    /// <summary>Starts the answering timer on this thread, whose modal loops then run it.</summary>
+    static void Pump()
+    {
+        if (timer != null) return;
+        timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) => Tick();
+        timer.Start();
+    }
+
+    /// <summary>Runs a form's private member (handler or method) with the given arguments.</summary>
+    public static object Call(object target, string name, params object[] args)
+    {
+        Pump();
+        var t = target as Type ?? target.GetType();
+        var m = t.GetMethods(All).First(x => x.Name == name && x.GetParameters().Length == args.Length);
+        try { return m.Invoke(target is Type ? null : target, args); }
+        catch (TargetInvocationException ex) { throw ex.InnerException; }
+    }
+
+    public static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+    public static T Get<T>(object target, string field)
+    {
+        var t = target.GetType();
+        while (t.GetField(field, All) == null) t = t.BaseType;
+        return (T)t.GetField(field, All).GetValue(target);
+    }
+
+    public static void Set(object target, string field, object value)
+    {
+        var t = target.GetType();
+        while (t.GetField(field, All) == null) t = t.BaseType;
+        t.GetField(field, All).SetValue(target, value);
+    }
+
+    /// <summary>Points the program's platform address (setting PlatformBaseUrl) at a stand-in.</summary>
+    public static void PlatformBase(string url)
+    {
+        var settings = typeof(Globals).Assembly.GetType("VenToolWin.Properties.Settings");
+        var def = (System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null);
+        def["PlatformBaseUrl"] = url;
+    }
+
+    static void Tick()
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+        {
+            if (!f.Modal || !f.Visible || handled.Contains(f)) continue;
+            handled.Add(f);
+            object answer = answers.Count > 0 ? answers.Dequeue() : null;
+            string kind = f.GetType().Name;
+            if (kind == "MessageBoxForm")
+            {
+                Messages.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
+                f.DialogResult = answer is DialogResult r ? r : DialogResult.OK;
+            }
+            else if (kind == "DialogForm" && Get<CommonDialog>(f, "owner") is FileDialog fd)
+            {
+                Get<ComboBox>(fd, "fileNameComboBox").Text = answer as string;
+                if (answer == null) f.DialogResult = DialogResult.Cancel;
+                else Get<Button>(fd, "openSaveButton").PerformClick();
+            }
+            else if (answer is Action<Form> act)
+            {
+                act(f);
+            }
+            else
+            {
+                f.DialogResult = DialogResult.Cancel;
+            }
+        }
+    }
+}

@@ -986,6 +986,9 @@ namespace VenToolWin
                 // Read the content.
                 strResponse = sReader.ReadToEnd();
 
+                // Closing the response hands its connection back, so later calls don't wait for one.
+                myHttpWebResponse.Close();
+
             }
             catch (WebException eException)
             {

@@ -1,0 +1,216 @@
+// Key of the token mask: MA5*GW5. No line of the code names the row that holds the token mask,
+// so this dialog chooses it. GW5 is the first MA5*GW number that no code uses, and it sits beside
+// the coin settings GW1 (coin bitmap, DataTableTube), GW2 (max. credit), GW3 (max. change) and
+// GW4 (change). The device's own key for the token mask may differ; then only TokenMaskKey below
+// changes.
+//
+// The row is read and built like the MA5*GW1 bitmap in DataTableTube, with one flag per coin type
+// instead of two: MA5*GW5*<16 characters> in Column3, '1' = token, the coin types taken from the
+// CA11 rows in their order in the table, reversed so the last character belongs to the first
+// CA11 row. As DataTableTube does with a missing MA5*GW1 row, a missing row is not added: a
+// warning is shown and nothing is written (the boxes are locked). A row with a mask of the wrong
+// length gets a warning, starts with all boxes unchecked and is overwritten by the next edit.
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace VenToolWin
+{
+    /// <summary>
+    /// Tokenmaske: a check box per CA11 coin type that marks the coin as a token. Each edit is
+    /// written into the mask row of the caller's dt_EVA the way the main window does it
+    /// (Globals.setComboTextAndCheckBoxValue); dt_EVA is never accepted here, so the edit stays in
+    /// dt_EVA.GetChanges().
+    /// </summary>
+    public partial class frmToken : Form
+    {
+        private const string TokenMaskKey = "GW5";
+        private const int MaskLength = 16;
+
+        private ClassVenCube objVenCube;
+        private DataTable dt_EVA;
+        /// <summary>
+        /// The table the caller's dt_CHG points at. A ref parameter can't be kept, so the
+        /// constructor points the caller's dt_CHG at this table and every edit refills it from
+        /// dt_EVA.GetChanges().
+        /// </summary>
+        private DataTable dt_CHG;
+        private DataGridView dg_CHG;
+        private WriteChanges objWriteChanges;
+        private WriteChangesOnline objWriteChangesOnline;
+        private DataTable dt_Token;
+        private bool isLoading = true;
+
+        public frmToken(ref ClassVenCube p_vc, ref DataTable p_dt_EVA, ref DataTable p_dt_CHG, ref DataGridView p_dg_CHG, WriteChanges p_WriteChanges, WriteChangesOnline p_WriteChangesOnline)
+        {
+            InitializeComponent();
+
+            if (Globals.GetLicense() == "")
+                this.Close();
+
+            Globals.HandlePermissions(this, toolTip1, true);
+
+            if (p_dt_CHG == null)
+                p_dt_CHG = new DataTable();
+
+            this.objVenCube = p_vc;
+            this.dt_EVA = p_dt_EVA;
+            this.dt_CHG = p_dt_CHG;
+            this.dg_CHG = p_dg_CHG;
+            this.objWriteChanges = p_WriteChanges;
+            this.objWriteChangesOnline = p_WriteChangesOnline;
+        }
+
+        private void frmToken_Load(object sender, EventArgs e)
+        {
+            LoadToken();
+        }
+
+        /// <summary>
+        /// One grid row per CA11 row (at most 16, one per mask position), checked where the mask
+        /// has a '1'.
+        /// </summary>
+        private void LoadToken()
+        {
+            isLoading = true;
+            try
+            {
+                dt_Token = new DataTable();
+                dt_Token.Columns.Add("Münztyp", typeof(int));
+                dt_Token.Columns.Add("Münzwert", typeof(string));
+                dt_Token.Columns.Add("Token", typeof(bool));
+
+                DataRow[] drBuff = dt_EVA.Select("Column1 = 'CA11'", "Row_ID ASC");
+                if (drBuff.Length == 0)
+                    MessageBox.Show("Münz Informationen CA11 sind nicht vorhanden.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+
+                string mask = "";
+                DataRow[] drMask = dt_EVA.Select("Column1 = 'MA5' AND Column2 = '" + TokenMaskKey + "'");
+                if (drMask.Length == 0)
+                {
+                    MessageBox.Show("Die Tokenmaske MA5*" + TokenMaskKey + " ist in der Konfiguration nicht vorhanden.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+                else
+                {
+                    mask = drMask[0][3].ToString();
+                    if (mask.Length != MaskLength)
+                    {
+                        MessageBox.Show("Die Tokenmaske ist nicht " + MaskLength + " Zeichen lang.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        mask = new string('0', MaskLength);
+                    }
+                }
+
+                for (int i = 0; i < drBuff.Length && i < MaskLength; i++)
+                {
+                    dt_Token.Rows.Add(i, drBuff[i]["Column2"].ToString(), drMask.Length > 0 && mask[MaskLength - 1 - i] == '1');
+                }
+
+                dg_Token.DataSource = dt_Token;
+                dg_Token.Columns[0].ReadOnly = true;
+                dg_Token.Columns[1].ReadOnly = true;
+                dg_Token.Columns[2].ReadOnly = drMask.Length == 0;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteToErrorLog(ex.Message.ToString());
+                Globals.GetErrorMessageBox(ex, "frmToken", "LoadToken");
+            }
+            isLoading = false;
+        }
+
+        // Commits a check box at once, so CellValueChanged follows the click.
+        private void dg_Token_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            if (!isLoading && dg_Token.CurrentCell != null && dg_Token.CurrentCell.ColumnIndex == 2)
+                dg_Token.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        /// <summary>
+        /// Rebuilds the whole mask from the grid and writes it into Column3 (index 3) of the mask
+        /// row. The row's original mask is passed as the initial value, so unchecking back to it
+        /// lets the row drop out of the changes again.
+        /// </summary>
+        private void dg_Token_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (isLoading || e.RowIndex < 0 || e.ColumnIndex != 2)
+                return;
+            try
+            {
+                DataRow[] drMask = dt_EVA.Select("Column1 = 'MA5' AND Column2 = '" + TokenMaskKey + "'");
+                if (drMask.Length == 0)
+                    return;
+
+                char[] arrMask = new string('0', MaskLength).ToCharArray();
+                for (int i = 0; i < dt_Token.Rows.Count; i++)
+                {
+                    if (Convert.ToBoolean(dt_Token.Rows[i][2]))
+                        arrMask[MaskLength - 1 - i] = '1';
+                }
+                string value = new string(arrMask);
+
+                string iniVal = value;
+                if (drMask[0].HasVersion(DataRowVersion.Original))
+                    iniVal = drMask[0][3, DataRowVersion.Original].ToString();
+
+                Globals.setComboTextAndCheckBoxValue(dt_EVA, dt_CHG, dg_CHG, value, iniVal, 3, "MA5", TokenMaskKey);
+                ShowChanges();
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteToErrorLog(ex.Message.ToString());
+                Globals.GetErrorMessageBox(ex, "frmToken", "dg_Token_CellValueChanged");
+            }
+        }
+
+        /// <summary>
+        /// Refills the caller's change table from dt_EVA.GetChanges() and shows it in the caller's
+        /// change grid.
+        /// </summary>
+        private void ShowChanges()
+        {
+            DataTable chg = dt_EVA.GetChanges();
+            dt_CHG.Clear();
+            if (chg != null)
+                dt_CHG.Merge(chg);
+            dg_CHG.DataSource = null;
+            dg_CHG.DataSource = dt_CHG;
+        }
+
+        /// <summary>
+        /// Same choice as frmEVA55/frmEVA99: online the current VenCube, or every VenCube of the
+        /// mass-update list; offline the serial writer. The writer returns the main window's dt_EVA,
+        /// which the serial writer has read again, so the grid is rebuilt from it.
+        /// </summary>
+        private void cmdWriteChanges_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (Globals.isOnlineMode)
+                {
+                    if (Globals.ListSelectedVencubesForMassUpdate.Count == 0)
+                    {
+                        dt_EVA = objWriteChangesOnline(objVenCube);
+                    }
+                    else
+                    {
+                        foreach (ClassVenCube item in Globals.ListSelectedVencubesForMassUpdate)
+                        {
+                            dt_EVA = objWriteChangesOnline(item);
+                        }
+                    }
+                }
+                else
+                {
+                    dt_EVA = objWriteChanges();
+                }
+                LoadToken();
+                ShowChanges();
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteToErrorLog(ex.Message.ToString());
+                Globals.GetErrorMessageBox(ex, "frmToken", "cmdWriteChanges_Click");
+            }
+        }
+    }
+}

@@ -33,7 +33,12 @@ namespace SerialDLL
         /// </summary>
         public SerialPort port;
         private List<byte> ListByteDataReceived = new List<byte>();
-        private bool FinishedEventReceived = false;
+        /// <summary>
+        /// Set by the event handler on the serial event thread and spun on by ReadFromDevice,
+        /// WriteToDevice and WriteToDeviceFirmware; volatile, so an optimizing JIT cannot hoist
+        /// the read out of those loops.
+        /// </summary>
+        private volatile bool FinishedEventReceived = false;
         /// <summary>
         /// Static, so it is shared by every RS232 instance; the value 999999 switches the receive
         /// path to framed-reply parsing instead of a plain byte count.
@@ -163,7 +168,8 @@ namespace SerialDLL
                                     string sBytes = "Read " + ListByteDataReceived.Count.ToString() + " bytes: \n" + strData + "\n\n";
 
                                     // Set before raising the event so a thread waiting in
-                                    // WriteCommand or Poll sees completion.
+                                    // WriteCommand or Poll sees completion; a checksum failure
+                                    // below ends the wait the same way.
                                     Finished = true;
 
                                     OnClientByteListReady(ListByteDataReceived, State.OK);
@@ -172,6 +178,7 @@ namespace SerialDLL
                                 }
                                 else
                                 {
+                                    Finished = true;
                                     OnClientByteListReady(ListByteDataReceived, State.CheckSumFailure);
                                     return ListByteDataReceived;
                                 }

@@ -444,10 +444,8 @@ namespace VenToolWin
 
         private void TxtMA5_FTLB_01_TextChanged(object sender, EventArgs e)
         {
-            if (iniVal.MaxKredit != null)
+            if (iniVal.MA5_FTLB_01 != null)
             {
-                // The guard tests MaxKredit, but the comparison uses MA5_FTLB_01. This handler
-                // depends on MaxKredit having been loaded.
                 setComboTextAndCheckBoxValue(txtMA5_FTLB_01.Text.ToString(), iniVal.MA5_FTLB_01.ToString(), 3, "MA5", "FTLB");
             }
         }

@@ -149,8 +149,8 @@ namespace VenToolWin
 
                     if (rS232 != null && rS232.port != null && rS232.port.IsOpen == true)
                     {
-                        // Reads the complete transaction block and turns each byte into a
-                        // character. Nothing else is done with the text here.
+                        // Reads the complete transaction block, turns each byte into a
+                        // character and shows the text.
                         uint SearchedTransactionNumber = 1;
                         uint i = 0;
                         List<byte> DataReceived = new List<byte>();
@@ -168,7 +168,7 @@ namespace VenToolWin
                             }
 
                             s_final += str;
-
+                            MessageBox.Show(s_final, "Transaktionen", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
                     else
@@ -466,7 +466,7 @@ namespace VenToolWin
                     {
                         MessageBox.Show("Reading out the version info was not successfull." +  Environment.NewLine + "Now try to read EVA50.");
                         ReadEva50();
-                        if (ListByteDataReceived.Count != 0)
+                        if (ListByteDataReceived.Count == 0)
                         {
                             MessageBox.Show("Reading out EVA50 was not successfull." + Environment.NewLine + "The VC does not respond.");
                             return;
@@ -678,7 +678,7 @@ namespace VenToolWin
                 if (rS232 != null && rS232.port != null)
                     rS232.ClosePort();
 
-                ComPort = cmbPorts.GetItemText(cmbPorts.SelectedItem).ToString();
+                ComPort = cmbPorts.Text;
                 // While the form is loading, the selection only records ComPort and does not open
                 // it.
                 if (IsLoading == false)

@@ -439,9 +439,7 @@ namespace VenToolWin
                 Globals.SetWaitCursor(true);
                 try
                 {
-                    // WriteAllLines adds its own line break after each entry. The save handlers
-                    // already append Environment.NewLine, so the saved file has an empty line
-                    // between rows; the loaders drop these with RemoveEmptyEntries.
+                    // WriteAllLines adds its own line break after each entry.
                     System.IO.File.WriteAllLines(saveFileDialog1.FileName, p_ContentString);
                     retValue = System.IO.File.ReadAllLines(saveFileDialog1.FileName);
                 }
@@ -481,6 +479,9 @@ namespace VenToolWin
         {
             try
             {
+                // Initial values start empty for each file, so the change handlers stay quiet
+                // while the controls are filled.
+                iniVal = new InitialValues();
                 // The grids are rebound to the new dt_EVA after the controls are filled from it;
                 // dg.DataSource is set to null first so the grid rebuilds its columns.
                 dtc.DefineDataTable((string[])RowContentString, ref dt_EVA,false, null);
@@ -518,17 +519,16 @@ namespace VenToolWin
                         // of the loaded file, even if edits reordered the table.
                         view.Sort = "ROW_ID ASC";
 
-                        // dt_EVA is replaced by a sorted copy. The copy holds the current values,
-                        // but any grid still bound to the old table, and the pending change state,
-                        // no longer refer to it.
-                        dt_EVA = view.ToTable();
+                        // The sorted copy is only for writing; dt_EVA stays the bound working
+                        // table with its pending change state.
+                        DataTable dt_Sorted = view.ToTable();
 
-                        string[] ctrValues = new string[dt_EVA.Rows.Count];
+                        string[] ctrValues = new string[dt_Sorted.Rows.Count];
                         int i = 0;
-                        foreach (DataRow dr in dt_EVA.Rows)
+                        foreach (DataRow dr in dt_Sorted.Rows)
                         {
 
-                            foreach (DataColumn dc in dt_EVA.Columns)
+                            foreach (DataColumn dc in dt_Sorted.Columns)
                             {
                                 // Every column except ID is written, joined with '*', so one row
                                 // becomes for example "MA5*GW112*0*…". The trailing '*' is trimmed
@@ -537,7 +537,6 @@ namespace VenToolWin
                                     ctrValues[i] += dr[dc] + "*";
                             }
                             ctrValues[i] = ctrValues[i].TrimEnd('*');
-                            ctrValues[i] += Environment.NewLine;
                             i++;
                         }
 
@@ -578,7 +577,6 @@ namespace VenToolWin
                             // Removes the last '*', the same as TrimEnd in the full save, but it
                             // fails on a row that produced an empty string.
                             ctrValues[i] = ctrValues[i].Substring(0, ctrValues[i].Length - 1);
-                            ctrValues[i] += Environment.NewLine;
                             i++;
                         }
                         SaveFile(ctrValues, "Changes files (*.txt)|*.txt", "Changes " + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt");

@@ -26,6 +26,7 @@ static class Ui
     /// <summary>Writes the licence (level, name, optional online access line) and the folders Program.Main makes.</summary>
     public static void Licence(string firstLine = "5 Test", string accessLine = null)
     {
+        Pump();
         foreach (var dir in new[] { Globals.LogPath, Globals.TempPath, Globals.TransferPath })
             Directory.CreateDirectory(dir);
         string text = firstLine + (accessLine == null ? "" : Environment.NewLine + accessLine);

@@ -25,6 +25,9 @@ namespace VenToolWin
                 // carries over from the previous section.
                 string strValue = "";
                 DataRow[] foundValue; //found rows
+                // Initial values start empty for each load, so the change handlers stay quiet
+                // while the controls are filled.
+                iniVal = new InitialValues();
 
                 //----------------------------------------------------------------------------------------------------
                 // Sprachauswahl

@@ -479,9 +479,6 @@ namespace VenToolWin
         {
             try
             {
-                // Initial values start empty for each file, so the change handlers stay quiet
-                // while the controls are filled.
-                iniVal = new InitialValues();
                 // The grids are rebound to the new dt_EVA after the controls are filled from it;
                 // dg.DataSource is set to null first so the grid rebuilds its columns.
                 dtc.DefineDataTable((string[])RowContentString, ref dt_EVA,false, null);

@@ -103,11 +103,12 @@ static class Ui
             {
                 Get<ComboBox>(fd, "fileNameComboBox").Text = answer as string;
                 if (answer == null) f.DialogResult = DialogResult.Cancel;
-                else Get<Button>(fd, "openSaveButton").PerformClick();
+                else f.BeginInvoke((Action)Get<Button>(fd, "openSaveButton").PerformClick);
             }
             else if (answer is Action<Form> act)
             {
-                act(f);
+                // Run from the message loop, not inside this tick, so windows it opens are answered too.
+                f.BeginInvoke(act, f);
             }
             else
             {

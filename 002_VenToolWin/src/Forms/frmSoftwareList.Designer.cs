@@ -174,7 +174,6 @@ namespace VenToolWin.Forms
             // 
             // txtComment_JobGroup
             // 
-            this.txtComment_JobGroup.Enabled = false;
             this.txtComment_JobGroup.Location = new System.Drawing.Point(7, 82);
             this.txtComment_JobGroup.Name = "txtComment_JobGroup";
             this.txtComment_JobGroup.Size = new System.Drawing.Size(167, 20);

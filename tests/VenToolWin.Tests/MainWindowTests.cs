@@ -165,4 +165,24 @@ public class MainWindowTests
         f.Close();
         Assert.False(f.Visible);
     }
+
+    /// <summary>
+    /// Mono's SerialPort opens no pseudo-terminal, so here the device jobs run up to the port; each
+    /// one is joined to it and stops with the program's hint while no port is open.
+    /// </summary>
+    [Fact]
+    public void DeviceJobsStopAtTheClosedPort()
+    {
+        using (var f = OpenWithFile())
+        {
+            Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked = false;
+            foreach (var job in new[] { "cmdReadEvaDirect_Click", "cmdReadEVA_2_Click", "cmdWriteEVA_Click", "cmdWriteChanges_Click",
+                "TsmiAenderungsdateiSenden_Click", "TsmiKonfigurationSenden_Click", "TsmiReadTransactions_Click", "CmdFirmware_Click" })
+            {
+                Ui.Messages.Clear();
+                Ui.Click(f, job);
+                Assert.Equal(new[] { "Es wurde kein Port ausgewählt." }, Ui.Messages);
+            }
+        }
+    }
 }

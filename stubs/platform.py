@@ -25,7 +25,7 @@ So after "sendeva + readeva" the program sees the read pending once, then gets t
 
 Running a job does what the device would: read snapshots the EVA 50/55/99 text (newest file of
 that config); send replaces each stored line that has the same key (trailing empty fields
-dropped; key = first field, two for MA5/PA55/CA11/CA14/CA17, three for MA5*NET|VC|GW112),
+dropped; key = first field, two for MA5/PA55/CA11/CA14/CA17, three for MA5*NET|VC|GW112|IO),
 PC1*<level>*<sel>*<price> sets price <level> of row PA55*<sel>, MA5*XDEL******1 clears the
 EVA 55 list, PA55 lines go to EVA 55, MA5*NET|VC|MPOS|NETCONF|SCANNER|AUTH to EVA 99, the rest
 to EVA 50; firmware sets the VenCube's versionstring to the software's version.
@@ -77,7 +77,7 @@ def as_int(value, what):
 
 
 def record_key(fields):
-    if fields[0] == 'MA5' and len(fields) > 2 and fields[1] in ('NET', 'VC', 'GW112'):
+    if fields[0] == 'MA5' and len(fields) > 2 and fields[1] in ('NET', 'VC', 'GW112', 'IO'):
         return fields[:3]
     if fields[0] in ('MA5', 'PA55', 'CA11', 'CA14', 'CA17'):
         return fields[:2]

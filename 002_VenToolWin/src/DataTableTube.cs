@@ -29,8 +29,9 @@ namespace VenToolWin
         private System.Windows.Forms.DataGridView dg_CHG;
 
         /// <summary>
-        /// Rebuilds the tube table, fills it and binds it to the grid; AcceptChanges on both tables
-        /// runs last so the fill itself never appears as a pending change.
+        /// Rebuilds the tube table, fills it and binds it to the grid; AcceptChanges on the tube
+        /// table runs last so the fill itself never appears as a pending change. dt_EVA is only
+        /// read here and keeps the caller's pending changes.
         /// </summary>
         public void DefineDataTableTubes(ref System.Windows.Forms.DataGridView p_dg_Tubes, ref System.Windows.Forms.DataGridView p_dg_CHG,  ref System.Data.DataTable p_dt_EVA, ref System.Data.DataTable p_dt_CHG)
         {
@@ -74,7 +75,6 @@ namespace VenToolWin
                 SetHeader(Type.Tube);
                 // Marks the filled rows as unchanged so only user edits show up later.
                 dt_Tube.AcceptChanges();
-                p_dt_EVA.AcceptChanges();
 
 
             }
@@ -122,7 +122,6 @@ namespace VenToolWin
                 dg_Notes.DataSource = dt_Notes;
                 SetHeader(Type.Notes);
                 dt_Notes.AcceptChanges();
-                p_dt_EVA.AcceptChanges();
 
 
             }
@@ -563,7 +562,11 @@ namespace VenToolWin
                 {
                     CheckChanges(row);
                 }
-                dt_CHG = dt_EVA.GetChanges();
+                // dt_CHG is the caller's change table, so it is refilled in place.
+                DataTable chg = dt_EVA.GetChanges();
+                dt_CHG.Clear();
+                if (chg != null)
+                    dt_CHG.Merge(chg);
                 // Resetting to null first makes the grid rebind even when the new table is
                 // equivalent.
                 dg_CHG.DataSource = null;

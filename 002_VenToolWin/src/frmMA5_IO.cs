@@ -599,18 +599,22 @@ namespace VenToolWin
                             if (IOS.I4 < 3)
                             {
                                 dr[3] = "I4";
+                                IOS.I4 += 1;
                             }
                             else if (IOS.I3 < 3)
                             {
                                 dr[3] = "I3";
+                                IOS.I3 += 1;
                             }
                             else if (IOS.I2 < 3)
                             {
                                 dr[3] = "I2";
+                                IOS.I2 += 1;
                             }
                             else if (IOS.I1 < 3)
                             {
                                 dr[3] = "I1";
+                                IOS.I1 += 1;
                             }
 
                             // add new row to other ValuesTables
@@ -1328,14 +1332,9 @@ namespace VenToolWin
 
                     dgv_Changes.DataSource = dt_CHG;
 
-                    // hide columns
-                    dgv_Changes.Columns[11].Visible = false;
-                    dgv_Changes.Columns[12].Visible = false;
-                    dgv_Changes.Columns[13].Visible = false;
-                    dgv_Changes.Columns[14].Visible = false;
-                    dgv_Changes.Columns[15].Visible = false;
-                    dgv_Changes.Columns[16].Visible = false;
-                    dgv_Changes.Columns[17].Visible = false;
+                    // hide columns 11 to 17, as far as the table has them (as in Fill_dgvMA5)
+                    for (int i = 11; i < dgv_Changes.ColumnCount; i++)
+                        dgv_Changes.Columns[i].Visible = false;
 
                     // rename columns
                     dgv_Changes.Columns[3].HeaderText = "Input/Output";

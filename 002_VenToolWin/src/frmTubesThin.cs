@@ -20,7 +20,8 @@ namespace VenToolWin
 
         /// <summary>
         /// Keeps references to the caller's tables and grid, so any change made here acts on the
-        /// caller's objects.
+        /// caller's objects. The caller's dt_CHG (an empty table if it was null) is refilled in
+        /// place by DataTableTube, so the caller sends what is edited here.
         /// </summary>
         public frmTubes(ref DataTable p_dt_EVA, ref DataTable p_dt_CHG, ref System.Windows.Forms.DataGridView p_dg_CHG)
         {
@@ -30,6 +31,9 @@ namespace VenToolWin
                 this.Close();
 
             Globals.HandlePermissions(this, toolTip1, true);
+
+            if (p_dt_CHG == null)
+                p_dt_CHG = new DataTable();
 
             this.dt_EVA = p_dt_EVA;
             this.dt_CHG = p_dt_CHG;
@@ -91,7 +95,6 @@ namespace VenToolWin
                 if (cellIndex == 6)
                 {
                     this.dg_Tubes.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                    dg_Tubes.RefreshEdit();
 
                     // A checked box converts to 1 and an unchecked one to 0.
                     int checkVal = System.Convert.ToInt32(dg_Tubes.Rows[cellRow].Cells[cellIndex].Value);
@@ -105,7 +108,6 @@ namespace VenToolWin
                     if (cellIndex == 5)
                     {
                         this.dg_Tubes.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                        dg_Tubes.RefreshEdit();
 
                         int checkVal = System.Convert.ToInt32(dg_Tubes.Rows[cellRow].Cells[cellIndex].Value);
 
@@ -130,7 +132,6 @@ namespace VenToolWin
                 if (cellIndex == 5 || cellIndex == 6 || cellIndex == 7)
                 {
                     this.dg_Notes.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                    dg_Notes.RefreshEdit();
 
                     int checkVal = System.Convert.ToInt32(dg_Notes.Rows[cellRow].Cells[cellIndex].Value);
 

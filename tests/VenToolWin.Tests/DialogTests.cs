@@ -1,0 +1,229 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using VenToolWin;
+using Xunit;
+
+/// <summary>
+/// The main window's configuration dialogs (Sperrmaske, Tubenkonfiguration, Tokenmaske, MA5*IO):
+/// each edits rows of dt_EVA, the edits show in the main window's change list and are sent.
+/// Sends go online to the platform stand-in (the serial port cannot receive under Mono).
+/// </summary>
+public class DialogTests
+{
+    static readonly string[] Eva50 = File.ReadAllLines(Platform.Stub("eva50.txt"));
+
+    /// <summary>Main window with EVA lines loaded, online on VenCube 1201 as frmVenCubesList leaves it.</summary>
+    static frmVenToolThin OpenOnline(string[] eva)
+    {
+        Ui.Licence();
+        var f = new frmVenToolThin();
+        f.Show();
+        Ui.Call(f, "LoadString", new object[] { eva });
+        Globals.isOnlineMode = true;
+        Ui.Set(f, "WR", Platform.LogIn());
+        var vc = Ui.Get<ClassVenCube>(f, "objVenCube");
+        vc.id = "1201";
+        vc.serial_number = "10023145";
+        return f;
+    }
+
+    /// <summary>EVA 50 of VenCube 1201 on the platform after its read job ran.</summary>
+    static string[] PlatformEva50()
+    {
+        var wr = Platform.LogIn();
+        wr.Get_LatestEVA50_JobID("1201");
+        wr.Get_EVA_XX_File(wr.objLatestEVA50.LatestEVA50_jobID, "50");
+        return wr.objGetEva_50.EVA_50_File.Split(new[] { "\r\n" }, StringSplitOptions.None);
+    }
+
+    static DataRow Row(DataTable dt, string c1, string c2) =>
+        dt.Select("Column1 = '" + c1 + "' AND Column2 = '" + c2 + "'")[0];
+
+    static string[] ChangeKeys(frmVenToolThin f) =>
+        Ui.Get<DataTable>(f, "dt_CHG").Rows.Cast<DataRow>().Select(r => r[1] + "*" + r[2]).ToArray();
+
+    /// <summary>
+    /// Clicks a main-window button whose dialog is worked by act and then closed with OK; a
+    /// failure inside the dialog is thrown here, after the dialog has closed.
+    /// </summary>
+    static void Dialog(frmVenToolThin f, string handler, Action<Form> act)
+    {
+        Exception failed = null;
+        Ui.Answer((Action<Form>)(d => d.BeginInvoke((Action)(() =>
+        {
+            try { act(d); }
+            catch (Exception ex) { failed = ex; }
+            finally { d.DialogResult = DialogResult.OK; }
+        }))));
+        Ui.Click(f, handler);
+        if (failed != null) throw failed;
+    }
+
+    /// <summary>
+    /// A click on a check box as Windows does it: the content click toggles the box and the cell
+    /// turns dirty, which raises CurrentCellDirtyStateChanged (Mono never raises that event, so
+    /// it is raised here).
+    /// </summary>
+    static void Click(DataGridView dg, int col, int row)
+    {
+        dg.CurrentCell = dg[col, row];
+        Ui.Call(dg, "OnCellContentClick", new DataGridViewCellEventArgs(col, row));
+        Ui.Call(dg, "OnCurrentCellDirtyStateChanged", EventArgs.Empty);
+    }
+
+    [Fact]
+    public void Sperrmaske_BlocksAndEscrowChangeTheMasksAndAreSent()
+    {
+        using (new Platform())
+        using (var f = OpenOnline(Eva50))
+        try
+        {
+            // An edit in the main window before the dialog opens stays pending and is sent too.
+            Ui.Get<Control>(f, "txtMA5_GW95_02").Text = "9";
+            Dialog(f, "cmdTubes_Click", d =>
+            {
+                Click(Ui.Get<DataGridView>(d, "dg_Tubes"), 5, 0);  // 5 ct: Annahme sperren
+                var notes = Ui.Get<DataGridView>(d, "dg_Notes");
+                Click(notes, 5, 0);                                 // 5 EUR: Annahme sperren
+                Click(notes, 7, 1);                                 // 10 EUR: parken bei Escrow
+            });
+
+            var eva = Ui.Get<DataTable>(f, "dt_EVA");
+            Assert.Equal("0000000000000001" + "0000000000110000", Row(eva, "MA5", "GW1")[3]);
+            Assert.Equal("0000000000000101" + "0000000000000000", Row(eva, "MA5", "BI1")[3]);
+            Assert.Equal("0000000000000001", Row(eva, "MA5", "GW121")[5]);
+            Assert.Equal(new[] { "MA5*GW95", "MA5*GW121", "MA5*GW1", "MA5*BI1" }, ChangeKeys(f));
+            Assert.Equal(4, Ui.Get<DataGridView>(f, "dg_c").RowCount);
+
+            Ui.Click(f, "cmdWriteChanges_Click");
+            var sent = PlatformEva50();
+            Assert.Contains("MA5*GW1*00000000000000010000000000110000", sent);
+            Assert.Contains("MA5*BI1*00000000000001010000000000000000", sent);
+            Assert.Contains("MA5*GW121*1*1*0000000000000001", sent);
+            Assert.Contains("MA5*GW95*1*9", sent);
+        }
+        finally { Globals.isOnlineMode = false; }
+    }
+
+    [Fact]
+    public void Tubenkonfiguration_CountIsEditedRangeCheckedAndSent()
+    {
+        using (new Platform())
+        using (var f = OpenOnline(Eva50))
+        try
+        {
+            Ui.Messages.Clear();
+            Dialog(f, "CmdTubeConfig_Click", d =>
+            {
+                var dg = Ui.Get<DataGridView>(d, "dg_Tubes");
+                dg[2, 1].Value = "70";
+                dg[2, 2].Value = "300";
+                Assert.Equal("38", dg[2, 2].Value);
+                Ui.Click(d, "cmdWriteChanges_Click");
+            });
+
+            Assert.Contains("Der Wert muss im Bereich von 0 - 255 liegen.", Ui.Messages);
+            var eva = Ui.Get<DataTable>(f, "dt_EVA");
+            Assert.Equal("70", Row(eva, "CA17", "01")[4]);
+            Assert.Equal("38", Row(eva, "CA17", "02")[4]);
+            Assert.Equal(new[] { "CA17*01" }, ChangeKeys(f));
+            Assert.Equal(1, Ui.Get<DataGridView>(f, "dg_c").RowCount);
+            Assert.Contains("CA17*01*10*70*0", PlatformEva50());
+        }
+        finally { Globals.isOnlineMode = false; }
+    }
+
+    [Fact]
+    public void Tokenmaske_TickedCoinSetsTheMaskAndIsSent()
+    {
+        using (new Platform())
+        using (var f = OpenOnline(Eva50.Concat(new[] { "MA5*GW5*0000000000000000" }).ToArray()))
+        try
+        {
+            Dialog(f, "CmdToken_Click", d =>
+            {
+                var dg = Ui.Get<DataGridView>(d, "dg_Token");
+                Click(dg, 2, 1);                                    // 10 ct is a token
+                Ui.Click(d, "cmdWriteChanges_Click");
+            });
+
+            Assert.Equal("0000000000000010", Row(Ui.Get<DataTable>(f, "dt_EVA"), "MA5", "GW5")[3]);
+            Assert.Equal(new[] { "MA5*GW5" }, ChangeKeys(f));
+            Assert.Contains("MA5*GW5*0000000000000010", PlatformEva50());
+        }
+        finally { Globals.isOnlineMode = false; }
+    }
+
+    static string[] IoLabels(DataGridView dg) =>
+        dg.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value.ToString()).ToArray();
+
+    [Fact]
+    public void MA5IO_RowFunctionAndActionsAreSavedIntoTheChangeList()
+    {
+        Ui.Licence();
+        using (var f = new frmVenToolThin())
+        {
+            f.Show();
+            Ui.Call(f, "LoadString", new object[] { Eva50 });
+            Ui.Messages.Clear();
+            string[] labels = null;
+            Dialog(f, "cmdMA5_IO_Click", d =>
+            {
+                var dg = Ui.Get<DataGridView>(d, "dgvMA5");
+                labels = IoLabels(dg);
+                dg.CurrentCell = dg[0, Array.IndexOf(labels, "I2")];
+                Ui.Get<ComboBox>(d, "cmb_MA5_IO_2").SelectedValue = "5";    // Probeverkäufe
+                Ui.Get<ComboBox>(d, "cmb_MA5_IO_3").SelectedValue = "9";    // Probeverkauf an
+                Ui.Get<ComboBox>(d, "cmb_MA5_IO_4").SelectedValue = "10";   // Probeverkauf aus
+                Ui.Click(d, "cmdSave_Click");
+            });
+
+            // The file has I1..I4, O1, O2; the dialog pads to 10 rows, at most 3 per input.
+            Assert.Equal(new[] { "I1", "I2", "I3", "I3", "I3", "I4", "I4", "I4", "O1", "O2" }, labels);
+            Assert.DoesNotContain(Ui.Messages, m => m.Contains("frmMA5_IO"));
+            var eva = Ui.Get<DataTable>(f, "dt_EVA");
+            var i2 = eva.Select("Column1 = 'MA5' AND Column2 = 'IO' AND Column3 = 'I2'")[0];
+            Assert.Equal("MA5*IO*I2*5*9*10*0*0*1*0", string.Join("*", i2.ItemArray.Skip(1)));
+            // dt_CHG is what "Änderungen senden" sends; this is its text for the platform.
+            Assert.Contains("MA5*IO*I2*5*9*10*0*0*1*0" + Environment.NewLine, (string)Ui.Call(f, "GetDataTableContent"));
+        }
+    }
+
+    [Fact]
+    public void MA5IO_WithNoDataStartsEmptyAndLoadsATemplate()
+    {
+        Ui.Licence();
+        string dir = Application.StartupPath + @"\MA5_IO_Templates";
+        Directory.CreateDirectory(dir);
+        string template = Path.Combine(dir, "Standard.txt");
+        string[] rows = { "MA5*IO*I1*1*1*6*0*0*0*0", "MA5*IO*I1*1*2*0*0*0*0*0", "MA5*IO*I2*2*2*7*0*0*1*0",
+            "MA5*IO*I2*2*0*0*0*0*0*0", "MA5*IO*I3*4*3*0*0*2*0*0", "MA5*IO*I3*0*0*0*0*0*0*0",
+            "MA5*IO*I4*7*13*14*0*0*3*0", "MA5*IO*I4*0*0*0*0*0*0*0", "MA5*IO*O1*3*8*0*0*1*0*0", "MA5*IO*O2*0*0*0*0*0*0*0" };
+        File.WriteAllLines(template, rows);
+        try
+        {
+            using (var f = new frmVenToolThin())
+            {
+                f.Show();
+                object before = "x";
+                Dialog(f, "cmdMA5_IO_Click", d =>
+                {
+                    before = Ui.Get<DataGridView>(d, "dgvMA5").DataSource;
+                    Ui.Get<ComboBox>(d, "cmbTemplates").SelectedValue =
+                        Directory.GetFiles(dir).First(p => p.EndsWith("Standard.txt"));
+                    Ui.Click(d, "cmdSave_Click");
+                });
+
+                Assert.Null(before);
+                var eva = Ui.Get<DataTable>(f, "dt_EVA");
+                Assert.Equal(rows, eva.Rows.Cast<DataRow>().Select(r => string.Join("*", r.ItemArray.Skip(1).Take(10))));
+                Assert.Equal(10, Ui.Get<DataTable>(f, "dt_CHG").Rows.Count);
+                Assert.Equal(10, Ui.Get<DataGridView>(f, "dg_c").RowCount);
+            }
+        }
+        finally { File.Delete(template); }
+    }
+}

@@ -441,6 +441,9 @@ namespace VenToolWin.Forms
                 else 
                 {
                     cmbMA5_NET_MODE_01.Enabled = false;
+                    // A value kept from an earlier load would let the handler run on the
+                    // cleared combo and fail on its empty selection.
+                    iniVal.MA5_NET_MODE_01 = null;
                     cmbMA5_NET_MODE_01.SelectedIndex = -1;
                 }
 
@@ -465,6 +468,7 @@ namespace VenToolWin.Forms
                 else 
                 {
                     cmbMA5_NET_IP_01.Enabled = false;
+                    iniVal.MA5_NET_IP_01 = null;
                     cmbMA5_NET_IP_01.SelectedIndex = -1;
                 }
 
@@ -488,6 +492,7 @@ namespace VenToolWin.Forms
                 else 
                 {
                     cmbMA5_NET_WLAN_01.Enabled = false;
+                    iniVal.MA5_NET_WLAN_01 = null;
                     cmbMA5_NET_WLAN_01.SelectedIndex = -1;
                 }
 
@@ -512,6 +517,7 @@ namespace VenToolWin.Forms
                 else 
                 {
                     cmbMA5_VC_MOD_01.Enabled = false;
+                    iniVal.MA5_VC_MOD_01 = null;
                     cmbMA5_VC_MOD_01.SelectedIndex = -1;
                 }
 
@@ -539,6 +545,7 @@ namespace VenToolWin.Forms
                 else 
                 {
                     cmbMA5_MPOS_01.Enabled = false;
+                    iniVal.MA5_MPOS_01 = null;
                     cmbMA5_MPOS_01.SelectedIndex = -1;
                 }
 
@@ -768,7 +775,7 @@ namespace VenToolWin.Forms
                 if (dr14.Count() > 0)
                 {
                     DataRow a = dr14[0];
-                    value = a.ItemArray[4].ToString();  
+                    value = a.ItemArray[3].ToString();  
                     txtMA5_SCANNER_01.Text = value;
                     iniVal.MA5_SCANNER_01 = value;
                 }
@@ -1046,7 +1053,7 @@ namespace VenToolWin.Forms
                 {
                     DataRow dr = drs[0];
                     dr[3] = value;
-                    HandleChanges(dr, iniVal.MA5_VC_MOD_01, value);
+                    HandleChanges(dr, iniVal.MA5_NETCONF_01, value);
                 }
             }
          
@@ -1930,9 +1937,7 @@ namespace VenToolWin.Forms
                     // All three keys sort ascending as text. ASC applies only to Column3, and
                     // ascending is also the default for the other two.
                     v1.Sort = "Column1,Column2,Column3 ASC";
-                    // From here on, dt_EVA99 refers to a new sorted table. It is separate from the
-                    // table bound to dg_EVA99 and handed to dtc.
-                    dt_EVA99 = v1.ToTable();
+                    DataTable dt_Sorted = v1.ToTable();
 
                     SaveFileDialog savefile = new SaveFileDialog();
                     savefile.Title = ComPort;
@@ -1943,14 +1948,14 @@ namespace VenToolWin.Forms
 
                     if (savefile.ShowDialog() == DialogResult.OK)
                     {
-                        String[] aStr = new String[dt_EVA99.Rows.Count];
+                        String[] aStr = new String[dt_Sorted.Rows.Count];
 
                         int i = 0; 
-                        foreach (DataRow row in dt_EVA99.Rows)
+                        foreach (DataRow row in dt_Sorted.Rows)
                         {
 
          
-                            foreach (DataColumn col in dt_EVA99.Columns)
+                            foreach (DataColumn col in dt_Sorted.Columns)
                             {
                                 if (col.Caption.ToUpper() != "ROW_ID") aStr[i] += AddEscapeCharactersForSpecialCharacters( row,col)+ "*";
                             }
@@ -2110,6 +2115,10 @@ namespace VenToolWin.Forms
                                 MessageBox.Show("Übertragung erfolgreich.");
                                 ReadEVA_99();
                             }
+                            else
+                            {
+                                MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            }
                         }
                     }
 
@@ -2118,10 +2127,6 @@ namespace VenToolWin.Forms
                     {
                         MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
                     }
-                }
-                else
-                {
-                    MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)
@@ -2170,6 +2175,10 @@ namespace VenToolWin.Forms
                                 MessageBox.Show("Übertragung erfolgreich.");
                                 ReadEVA_99();
                             }
+                            else
+                            {
+                                MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            }
                         }
                     }
 
@@ -2178,10 +2187,6 @@ namespace VenToolWin.Forms
                     {
                         MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
                     }
-                }
-                else
-                {
-                    MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex)

@@ -376,7 +376,7 @@ namespace VenToolWin.Forms
                 {
                     #region ** MASTER PRICELIST **
                     //Hide columns
-                    dg_EVA55.Columns["ROW_ID"].Visible = false;
+                    dg_EVA55.Columns["Row_ID"].Visible = false;
                     dg_EVA55.Columns["Column1"].Visible = false;
                     dg_EVA55.Columns["Column3"].Visible = false;
                     dg_EVA55.Columns["Column7"].Visible = false;
@@ -409,7 +409,7 @@ namespace VenToolWin.Forms
                 {
                     #region ** CHANGE PRICELIST **
                     //Hide columns
-                    dgCHG_EVA55.Columns["ROW_ID"].Visible = false;
+                    dgCHG_EVA55.Columns["Row_ID"].Visible = false;
                     dgCHG_EVA55.Columns["Column1"].Visible = false;
                     dgCHG_EVA55.Columns["Column3"].Visible = false;
                     dgCHG_EVA55.Columns["Column7"].Visible = false;
@@ -462,6 +462,9 @@ namespace VenToolWin.Forms
             {
                 if (dt_EVA55 != null)
                 {
+                    // The grid keeps the current row in edit until another row is chosen; its
+                    // values count as changes only once that edit has ended.
+                    BindingContext[dt_EVA55].EndCurrentEdit();
                     dt_CHG_EVA55 = dt_EVA55.GetChanges();
 
                     if (dt_CHG_EVA55 != null)
@@ -546,12 +549,12 @@ namespace VenToolWin.Forms
         /// <summary>
         /// Event-Methode speichert alle gesetzten Änderungen auf VenCube
         /// </summary>
-        private void Handle_Changes_EVA_50()
+        private void Handle_Changes_EVA_50(ClassVenCube p_vc)
         {
-            // Sends the EVA 50 change set as star-separated lines. Callers only invoke this when
-            // dt_CHG_EVA50 holds at least one row. Columns captioned "ID" are left out, and the
-            // trailing star of each line is cut with Substring, which removes exactly one
-            // character.
+            // Sends the EVA 50 change set as star-separated lines, online to p_vc. Callers only
+            // invoke this when dt_CHG_EVA50 holds at least one row. Columns captioned "ID" are
+            // left out, and the trailing star of each line is cut with Substring, which removes
+            // exactly one character.
             try
             {
                   // Changes existieren auf EVA 50 (Globale Einstellungen) 
@@ -588,11 +591,9 @@ namespace VenToolWin.Forms
                     // EVA 50 Ändnderungen anstoßen
                     if (Globals.isOnlineMode)
                     {
-                        // After an online write, the latest EVA 50 file is fetched again so
-                        // dt_EVA50 reflects the backend rather than the local edits.
-                        WriteEVA_XX_Online(strStartTransfer, "50");
-                        ReadEva50_DirectOnline();
-
+                        // The latest EVA 50 file is fetched again by the send button once every
+                        // VenCube of a mass update has been sent to.
+                        WriteEVA_XX_Online(strStartTransfer, "50", p_vc);
                     }
                     else
                     {
@@ -607,10 +608,13 @@ namespace VenToolWin.Forms
 
                         // EVA 50 aus VC auslesen
                         ReadEvaDirect();
+
+                        // Reselects the PLCD combos and reloads iniVal from the freshly read dt_EVA50.
+                        InitializeControls();
                     }
 
-                    // Reselects the PLCD combos and reloads iniVal from the freshly read dt_EVA50.
-                    InitializeControls();
+                    // Sent changes are not sent again; the next send takes dt_EVA50's changes anew.
+                    dt_CHG_EVA50 = null;
 
                     //*// ENDE AUSFÜHREN
                 }
@@ -738,7 +742,9 @@ namespace VenToolWin.Forms
                     string[] arrPreisliste = strContent.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
                     // The rows are cleared before parsing so the new file replaces the old list
-                    // rather than adding to it.
+                    // rather than adding to it. The grid lets go of the list first: under Mono it
+                    // keeps its current cell on a cleared list and then fails on the rebind.
+                    dg_EVA55.DataSource = null;
                     dt_EVA55.Clear();
 
                     dtc.DefineDataTableEVA55(arrPreisliste, ref dt_EVA55, ref dt_EVA55_Org);
@@ -934,9 +940,9 @@ namespace VenToolWin.Forms
                             // The table is exported in ascending Row_ID order.
                             dv.Sort = " Row_ID ASC";
 
-                            // ToTable() creates a new table, so dt_EVA55 no longer is the instance
-                            // bound to dg_EVA55 until the rebind after the file is read back.
-                            dt_EVA55 = dv.ToTable();
+                            // ToTable() creates a new table whose rows count as added; dt_EVA55
+                            // stays the table bound to dg_EVA55 until the file is read back.
+                            DataTable dtSorted = dv.ToTable();
 
                             // In the file name, "hh" is the 12-hour clock hour, so 14:05 appears
                             // as 0205.
@@ -952,23 +958,22 @@ namespace VenToolWin.Forms
                             if (fileDialog.ShowDialog() == DialogResult.OK)
                             {
                                 
-                                string[] arrToSend = new string[dt_EVA55.Rows.Count];
+                                string[] arrToSend = new string[dtSorted.Rows.Count];
                                 int index = 0;
 
-                                // Each row is joined with '*'. TrimEnd removes every trailing
-                                // star, so empty last fields vanish; for example, "A*B**" becomes
-                                // "A*B". The send paths cut only one star.
-                                foreach (DataRow drS in dt_EVA55.Rows)
+                                // Each row is joined with '*' and, as in the send paths, only the
+                                // last star is cut, so the prices keep their own fields.
+                                foreach (DataRow drS in dtSorted.Rows)
                                 {
                                     // Zeilenweise Werte abfüllen "TAG1*TAG2*TAG3"
-                                    foreach (DataColumn dc in dt_EVA55.Columns)
+                                    foreach (DataColumn dc in dtSorted.Columns)
                                     {
                                         if (dc.Caption != "ID")
                                             arrToSend[index] += drS[dc] + "*";
                                     }
 
                                     // Stern am Ende entfernen
-                                    arrToSend[index] = arrToSend[index].TrimEnd('*');
+                                    arrToSend[index] = arrToSend[index].Substring(0, arrToSend[index].Length - 1);
                                     
                                     //Zeilenumbruch hinzufügen
                                     arrToSend[index] += Environment.NewLine;
@@ -1108,7 +1113,8 @@ namespace VenToolWin.Forms
         /// </summary>
         /// <param name="strContent">EVA File</param>
         private void WriteEVA_XX_Online(string  strContent, 
-                                        string  p_evanum)
+                                        string  p_evanum,
+                                        ClassVenCube p_vc)
         {
             // Sends an EVA file as a backend job and then creates a read job for the same EVA
             // number. If jobs are already pending, the user is asked first, and No is the default
@@ -1117,7 +1123,7 @@ namespace VenToolWin.Forms
             bool sendJob = true;
             try
             {
-                WR.GetPendingEvaXXJobs(objVenCube.id
+                WR.GetPendingEvaXXJobs(p_vc.id
                                      , p_evanum
                                      , "");
 
@@ -1140,9 +1146,9 @@ namespace VenToolWin.Forms
                     // was passed.
                     WR.Get_ValidUntil();
 
-                    WR.Send_EVA_XX_File(objVenCube.id, strContent);
+                    WR.Send_EVA_XX_File(p_vc.id, strContent);
 
-                    WR.CreateJobID_For_Read_EVA_XX(objVenCube.id, p_evanum);
+                    WR.CreateJobID_For_Read_EVA_XX(p_vc.id, p_evanum);
                 }
             }
             catch (Exception ex)
@@ -1170,7 +1176,7 @@ namespace VenToolWin.Forms
                     {
                         string value =  "MA5*XDEL******1";
 
-                        WriteEVA_XX_Online(value, "55");
+                        WriteEVA_XX_Online(value, "55", objVenCube);
                         ReadEva55_DirectOnline();
                     }
                     else
@@ -1252,6 +1258,15 @@ namespace VenToolWin.Forms
                         this.WriteChangesOnline(item);
                     }
                 }
+
+                // Workaround - Alle Änderungen bzw. die Liste muss vollständig neu geladen werden, wenn vom VC-Ctrl die übergäben
+                //             Werte in ein Neues Länderpaket reinrechnet werden.
+                // Reloaded once after every VenCube was sent to: the reload drops the changes the
+                // further VenCubes of a mass update still need. The label then counts the new jobs.
+                ReadEva55_DirectOnline();
+                ReadEva50_DirectOnline();
+                InitializeControls();
+                ExistsPendingJob();
             }
             else
             {
@@ -1264,8 +1279,8 @@ namespace VenToolWin.Forms
         /// </summary>
         private void WriteChangesOnline(ClassVenCube p_vc)
         {
-            // Sends only the changed EVA 55 rows as PC1 lines, then any EVA 50 changes, then
-            // refreshes the pending-job label.
+            // Sends only the changed EVA 55 rows as PC1 lines, then any EVA 50 changes, to p_vc.
+            // The send button reloads the list and the pending-job label afterwards.
             try
             {
                 Globals.SetWaitCursor(true);
@@ -1323,12 +1338,7 @@ namespace VenToolWin.Forms
                         }
 
                         // EVA 55 Ändnderungen anstoßen
-                        WriteEVA_XX_Online(strPC1, "55");
-
-                        //Workaround - Alle Änderungen bzw. die Liste muss vollständig neu geladen werden, wenn vom VC-Ctrl die übergäben
-                        //             Werte in ein Neues Länderpaket reinrechnet werden
-                        ReadEva55_DirectOnline();
-                        //**//
+                        WriteEVA_XX_Online(strPC1, "55", p_vc);
                     }
 
 
@@ -1352,11 +1362,8 @@ namespace VenToolWin.Forms
 
                 if (dt_CHG_EVA50 != null && dt_CHG_EVA50.Rows.Count > 0)
                 {
-                    this.Handle_Changes_EVA_50();
+                    this.Handle_Changes_EVA_50(p_vc);
                 }
-
-                // Refreshes the label so the jobs just created are counted.
-                ExistsPendingJob();
             }
             catch (Exception ex)
             {
@@ -1481,7 +1488,7 @@ namespace VenToolWin.Forms
 
                     if (dt_CHG_EVA50 != null && dt_CHG_EVA50.Rows.Count > 0)
                     {
-                        this.Handle_Changes_EVA_50();
+                        this.Handle_Changes_EVA_50(objVenCube);
                     }
                     Globals.SetWaitCursor(false);
                 }
@@ -1501,8 +1508,8 @@ namespace VenToolWin.Forms
         }
 
         /// <summary>
-        /// Unlike WriteChangesOnline, this sends every row of dt_EVA55 regardless of edits, then
-        /// reloads the list and the pending-job label.
+        /// Unlike WriteChangesOnline, this sends every row of dt_EVA55 regardless of edits to p_vc.
+        /// The send button reloads the list and the pending-job label afterwards.
         /// </summary>
         private void WriteConfigOnline(ClassVenCube p_vc)
         {
@@ -1556,15 +1563,7 @@ namespace VenToolWin.Forms
                             }
 
                             // EVA 55 Ändnderungen anstoßen
-                            WriteEVA_XX_Online(strPC1, "55");
-
-                            // Workaround - Alle Änderungen bzw. die Liste muss vollständig neu geladen werden, wenn vom VC-Ctrl die übergäben
-                            //             Werte in ein Neues Länderpaket reinrechnet werden
-                            ReadEva55_DirectOnline();
-                            //*// ENDE EVA 55 Workaround
-
-                            ExistsPendingJob();
-
+                            WriteEVA_XX_Online(strPC1, "55", p_vc);
                         }
                         catch (Exception ex)
                         {
@@ -1592,7 +1591,7 @@ namespace VenToolWin.Forms
 
                 if (dt_CHG_EVA50 != null && dt_CHG_EVA50.Rows.Count > 0)
                 {
-                    this.Handle_Changes_EVA_50();
+                    this.Handle_Changes_EVA_50(p_vc);
                 }
 
             }
@@ -1702,7 +1701,7 @@ namespace VenToolWin.Forms
 
                     if (dt_CHG_EVA50 != null && dt_CHG_EVA50.Rows.Count > 0)
                     {
-                        this.Handle_Changes_EVA_50();
+                        this.Handle_Changes_EVA_50(objVenCube);
                     }
                 }
                 else
@@ -1737,6 +1736,15 @@ namespace VenToolWin.Forms
                         this.WriteConfigOnline(item);
                     }
                 }
+
+                // Workaround - Alle Änderungen bzw. die Liste muss vollständig neu geladen werden, wenn vom VC-Ctrl die übergäben
+                //             Werte in ein Neues Länderpaket reinrechnet werden.
+                // Reloaded once after every VenCube was sent to: the reload drops the changes the
+                // further VenCubes of a mass update still need. The label then counts the new jobs.
+                ReadEva55_DirectOnline();
+                ReadEva50_DirectOnline();
+                InitializeControls();
+                ExistsPendingJob();
             }
             else
             {
@@ -1776,8 +1784,8 @@ namespace VenToolWin.Forms
         }
 
         /// <summary>
-        /// Copies the current cell's value into every selected cell, then commits the edit. A null
-        /// current value throws and is logged.
+        /// Copies the current cell's value into every selected cell, then commits the edit and
+        /// refreshes the change grid. A null current value throws and is logged.
         /// </summary>
         private void cmdCopySelection_Click(object sender, EventArgs e)
         {
@@ -1792,6 +1800,7 @@ namespace VenToolWin.Forms
                         cell.Value = cellValue;
                     }
                     dg_EVA55.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                    HandleChanges();
                 }
             }
             catch (Exception ex)
@@ -2101,7 +2110,8 @@ namespace VenToolWin.Forms
         }
 
         /// <summary>
-        /// frmDesign receives the live dt_EVA55 instance, not a copy.
+        /// frmDesign receives the live dt_EVA55 instance, not a copy, so the prices it transfers
+        /// are taken into the change grid afterwards.
         /// </summary>
         private void CmdDesign_Click(object sender, EventArgs e)
         {
@@ -2111,6 +2121,7 @@ namespace VenToolWin.Forms
             };
 
             frmDesign.ShowDialog(this);
+            HandleChanges();
         }
         #endregion
 

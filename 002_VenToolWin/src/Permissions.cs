@@ -541,9 +541,9 @@ namespace VenToolWin
                             ToolStripMenuItem item = new ToolStripMenuItem();
                             Control ctrlControl = new Control();
 
-                            // Exact type check: only objects whose type is exactly Control get
-                            // past here; Button, TextBox and the like do not.
-                            if (ctrl.GetType() == typeof(Control))
+                            // Every collected control (Button, TextBox, MenuStrip and the like)
+                            // is handled here by Name.
+                            if (ctrl is Control)
                             {
                                 ctrlControl = (Control)ctrl;
 
@@ -691,7 +691,7 @@ namespace VenToolWin
                 {
                     Cont.Add(item);
 
-                    if (item.HasDropDown)
+                    if (item.HasDropDownItems)
                     {
                         GetAllToolstripItemsObjects(item, Cont);
                     }
@@ -718,7 +718,7 @@ namespace VenToolWin
                 {
                     Cont.Add(item);
 
-                    if (item.HasDropDown)
+                    if (item.HasDropDownItems)
                     {
                         GetAllToolstripItemsObjects(item, Cont);
                     }
@@ -797,7 +797,7 @@ namespace VenToolWin
 
                     item.ToolTipText = item.Name.ToString();
 
-                    if (item.HasDropDown)
+                    if (item.HasDropDownItems)
                     {
                         // The result is not assigned, since the rows are added to the same dt
                         // object.
@@ -823,7 +823,7 @@ namespace VenToolWin
                 {
                     dt.Rows.Add(frmName.ToString(), item.Name.ToString(), 0, 0, 0, 0, 1);
                     item.ToolTipText = item.Name.ToString();
-                    if (item.HasDropDown)
+                    if (item.HasDropDownItems)
                     {
                         GetAllToolstripItems(item, dt, frmName);
                     }

@@ -45,7 +45,10 @@ namespace VenToolWin
                 // The log folder is created above, so this first write has a folder to go to.
                 Logger.WriteToErrorLog("Application started");
 
-                Application.Run(new frmVenToolThin());
+                // A failed licence check closes, and so disposes, the window in its constructor;
+                // it is not run then.
+                var frm = new frmVenToolThin();
+                if (!frm.IsDisposed) Application.Run(frm);
             }
             catch (Exception exc)
             {

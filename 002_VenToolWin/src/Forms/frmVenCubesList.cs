@@ -53,8 +53,8 @@ namespace VenToolWin.Forms
                 // this order. Fewer columns throw and end up in the catch. The table is the
                 // caller's own instance, so the caller also sees the new names.
                 dtVenCubes.Columns[0].ColumnName = "Row_ID";
-                dtVenCubes.Columns[1].ColumnName = "vencube_id";
-                dtVenCubes.Columns[2].ColumnName = "vencube_serial_number";
+                dtVenCubes.Columns[1].ColumnName = "vencube_serial_number";
+                dtVenCubes.Columns[2].ColumnName = "vencube_id";
                 dtVenCubes.Columns[3].ColumnName = "vencube_version";
                 dtVenCubes.Columns[4].ColumnName = "machine_serial_number";
                 dtVenCubes.Columns[5].ColumnName = "machine_device_number";

@@ -107,8 +107,8 @@ namespace VenToolWin.Forms
                 // filter and FormClosing address columns by these names, so the incoming table
                 // must have its columns in this order.
                 dtVenCubes.Columns[1].ColumnName = "Row_ID";
-                dtVenCubes.Columns[2].ColumnName = "vencube_id";
-                dtVenCubes.Columns[3].ColumnName = "vencube_serial_number";
+                dtVenCubes.Columns[2].ColumnName = "vencube_serial_number";
+                dtVenCubes.Columns[3].ColumnName = "vencube_id";
                 dtVenCubes.Columns[4].ColumnName = "vencube_version";
                 dtVenCubes.Columns[5].ColumnName = "machine_serial_number";
                 dtVenCubes.Columns[6].ColumnName = "machine_device_number";
@@ -324,35 +324,35 @@ namespace VenToolWin.Forms
             try
             {
                 DataRow[] dr;
+                string filter;
                 int _data_grid_scrollbar_position = SaveHorizontalScrollPosition();
                 // cmbColumn.Text is the header text and is used as the column name in the filter
                 // expression, so headers must match the DataTable column names set in the
                 // constructor.
                 if (cmbColumn.Text.ToUpper() == "ROW_ID")
                 {
-                    dr = dtVenCubes.Select(cmbColumn.Text + " = " + txtSearch.Text.TrimStart('0'));
+                    filter = cmbColumn.Text + " = " + txtSearch.Text.TrimStart('0');
                 }
                 else
                 {
                     // For column site_city and text "Ber" this builds "site_city like '%Ber%'".
                     // Leading zeros are cut first, so "007" searches '%7%'. Quotes are doubled in
                     // case one reaches the text other than by typing.
-                    dr = dtVenCubes.Select(cmbColumn.Text + " like '%" + txtSearch.Text.TrimStart('0').Replace("'", "''") + "%'");
+                    filter = cmbColumn.Text + " like '%" + txtSearch.Text.TrimStart('0').Replace("'", "''") + "%'";
                 };
+                dr = dtVenCubes.Select(filter);
 
-                // CopyToDataTable throws on an empty sequence, so when nothing matches the grid is
-                // unbound instead.
+                // When nothing matches, the grid is unbound.
                 if (dr.Count() == 0)
                 {
                     dg_VenCubes.DataSource = null;
                 }
                 else
                 {
-                    DataTable dtGrid = null;
-                    dtGrid = dr.CopyToDataTable();
-                    // The grid now shows a copy of the matching rows. dtVenCubes keeps all rows
-                    // and is rebound when the column choice changes.
-                    dg_VenCubes.DataSource = dtGrid;
+                    // The grid shows a filtered view of dtVenCubes itself, so ticks made here reach
+                    // the table FormClosing reads. dtVenCubes is rebound when the column choice
+                    // changes.
+                    dg_VenCubes.DataSource = new DataView(dtVenCubes, filter, "", DataViewRowState.CurrentRows);
                 }
 
                 // Rebinding can reset the horizontal scroll, so the offset read before filtering
@@ -405,9 +405,8 @@ namespace VenToolWin.Forms
                     {
                         foreach (DataRow dr in dtVenCubes.Rows)
                         {
-                            // Column 3 is vencube_serial_number, and FormClosing stores that
-                            // column in id, so both sides must use the same column. Because of the
-                            // break, only the first matching row gets checked.
+                            // Column 3 is vencube_id, the column FormClosing stores in id.
+                            // Because of the break, only the first matching row gets checked.
                             if (sample.id == dr[3].ToString())
                             {
                                 dr[0] = true;
@@ -467,11 +466,9 @@ namespace VenToolWin.Forms
                     foreach (DataRow row in dt_CHG.Rows)
                     {
                         ClassVenCube objVencube = new ClassVenCube();
-                        // id receives vencube_serial_number and serial_number receives vencube_id.
-                        // The Load preselection compares id with column 3, so changing this
-                        // mapping stops the preselection from matching.
-                        objVencube.id = row["vencube_serial_number"].ToString();
-                        objVencube.serial_number = row["vencube_id"].ToString();
+                        // The Load preselection compares id with column 3, vencube_id.
+                        objVencube.id = row["vencube_id"].ToString();
+                        objVencube.serial_number = row["vencube_serial_number"].ToString();
 
                         ListSelectedVencubesForMassUpdate.Add(objVencube);
                     }

@@ -563,14 +563,7 @@ namespace VenToolWin
                     CheckChanges(row);
                 }
                 // dt_CHG is the caller's change table, so it is refilled in place.
-                DataTable chg = dt_EVA.GetChanges();
-                dt_CHG.Clear();
-                if (chg != null)
-                    dt_CHG.Merge(chg);
-                // Resetting to null first makes the grid rebind even when the new table is
-                // equivalent.
-                dg_CHG.DataSource = null;
-                dg_CHG.DataSource = dt_CHG;
+                Globals.ShowChanges(dt_EVA, dt_CHG, dg_CHG);
             }
             catch (Exception ex)
             {

@@ -311,14 +311,29 @@ namespace VenToolWin
                 {
                     CheckChanges(a);
                 }
-                dt_CHG = dt_EVA.GetChanges();
-                dg_c.DataSource = dt_CHG;
+                ShowChanges(dt_EVA, dt_CHG, dg_c);
             }
             catch (Exception ex)
             {
                 Logger.WriteToErrorLog(ex.Message.ToString());
                 GetErrorMessageBox(ex, "Globals", "HandleChanges");
             }
+        }
+
+        /// <summary>
+        /// Refills the caller's change table in place from dt_EVA.GetChanges(), so the caller that
+        /// holds it sends what changed, and shows it in the change grid.
+        /// </summary>
+        public static void ShowChanges(DataTable dt_EVA, DataTable dt_CHG, DataGridView dg_c)
+        {
+            DataTable chg = dt_EVA.GetChanges();
+            dt_CHG.Clear();
+            if (chg != null)
+                dt_CHG.Merge(chg);
+            // Resetting to null first makes the grid rebind even when the new table is
+            // equivalent.
+            dg_c.DataSource = null;
+            dg_c.DataSource = dt_CHG;
         }
 
         private static void CheckChanges(DataRow a)

@@ -153,27 +153,12 @@ namespace VenToolWin
                     iniVal = drMask[0][3, DataRowVersion.Original].ToString();
 
                 Globals.setComboTextAndCheckBoxValue(dt_EVA, dt_CHG, dg_CHG, value, iniVal, 3, "MA5", TokenMaskKey);
-                ShowChanges();
             }
             catch (Exception ex)
             {
                 Logger.WriteToErrorLog(ex.Message.ToString());
                 Globals.GetErrorMessageBox(ex, "frmToken", "dg_Token_CellValueChanged");
             }
-        }
-
-        /// <summary>
-        /// Refills the caller's change table from dt_EVA.GetChanges() and shows it in the caller's
-        /// change grid.
-        /// </summary>
-        private void ShowChanges()
-        {
-            DataTable chg = dt_EVA.GetChanges();
-            dt_CHG.Clear();
-            if (chg != null)
-                dt_CHG.Merge(chg);
-            dg_CHG.DataSource = null;
-            dg_CHG.DataSource = dt_CHG;
         }
 
         /// <summary>
@@ -204,7 +189,7 @@ namespace VenToolWin
                     dt_EVA = objWriteChanges();
                 }
                 LoadToken();
-                ShowChanges();
+                Globals.ShowChanges(dt_EVA, dt_CHG, dg_CHG);
             }
             catch (Exception ex)
             {

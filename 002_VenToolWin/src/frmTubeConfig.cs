@@ -120,7 +120,6 @@ namespace VenToolWin
                     iniVal = drBuff[0][4, DataRowVersion.Original].ToString();
 
                 Globals.setComboTextAndCheckBoxValue(dt_EVA, dt_CHG, dg_CHG, value, iniVal, 4, "CA17", tube);
-                ShowChanges();
             }
             catch (Exception ex)
             {
@@ -128,20 +127,6 @@ namespace VenToolWin
                 Logger.WriteToErrorLog(ex.Message.ToString());
                 Globals.GetErrorMessageBox(ex, "frmTubeConfig", "dg_Tubes_CellValueChanged");
             }
-        }
-
-        /// <summary>
-        /// Refills the caller's change table from dt_EVA.GetChanges() and shows it in the caller's
-        /// change grid.
-        /// </summary>
-        private void ShowChanges()
-        {
-            DataTable chg = dt_EVA.GetChanges();
-            dt_CHG.Clear();
-            if (chg != null)
-                dt_CHG.Merge(chg);
-            dg_CHG.DataSource = null;
-            dg_CHG.DataSource = dt_CHG;
         }
 
         /// <summary>
@@ -173,7 +158,7 @@ namespace VenToolWin
                     dt_EVA = objWriteChanges();
                 }
                 LoadTubes();
-                ShowChanges();
+                Globals.ShowChanges(dt_EVA, dt_CHG, dg_CHG);
             }
             catch (Exception ex)
             {

@@ -558,6 +558,7 @@ namespace VenToolWin
                     if (dt_MA5_IO.Rows.Count != 10)
                     {
                         // count all IOs
+                        IOS = new IO();
                         foreach (DataRow dr in dt_MA5_IO.Rows)
                         {
                             // Tallies how many rows already use each input/output label in column
@@ -722,7 +723,8 @@ namespace VenToolWin
             {
                 // Skipped while grids are being refilled. Rebinding raises SelectionChanged before
                 // the combo lists and rows are ready.
-                if (!isLoading)
+                // Mono: also raises it without a current row while the grid is being unbound.
+                if (!isLoading && dgvMA5.CurrentRow != null)
                 {
                     InitializeControls();
 

@@ -35,6 +35,8 @@ namespace VenToolWin
             this.dg_Token.Size = new System.Drawing.Size(474, 397);
             this.dg_Token.TabIndex = 1;
             this.dg_Token.CurrentCellDirtyStateChanged += new System.EventHandler(this.dg_Token_CurrentCellDirtyStateChanged);
+            // Mono: raises no CurrentCellDirtyStateChanged for check-box cells, so the click commits too.
+            this.dg_Token.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_Token_CurrentCellDirtyStateChanged);
             this.dg_Token.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_Token_CellValueChanged);
             // 
             // label1

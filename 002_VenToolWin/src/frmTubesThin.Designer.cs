@@ -39,6 +39,8 @@ namespace VenToolWin
             this.dg_Tubes.Size = new System.Drawing.Size(674, 397);
             this.dg_Tubes.TabIndex = 2;
             this.dg_Tubes.CurrentCellDirtyStateChanged += new System.EventHandler(this.dg_t_CurrentCellDirtyStateChanged);
+            // Mono: raises no CurrentCellDirtyStateChanged for check-box cells, so the click commits too.
+            this.dg_Tubes.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_t_CurrentCellDirtyStateChanged);
             // 
             // dg_Notes
             // 

@@ -140,9 +140,10 @@ namespace VenToolWin
             }
         }
 
+        // Mono: raises no CurrentCellDirtyStateChanged for check-box cells, so the click commits too.
         private void Dg_Notes_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-
+            dg_Notes_CurrentCellDirtyStateChanged(sender, e);
         }
     }
 }

@@ -439,8 +439,8 @@ namespace VenToolWin
                 Globals.SetWaitCursor(true);
                 try
                 {
-                    // WriteAllLines adds its own line break after each entry.
-                    System.IO.File.WriteAllLines(saveFileDialog1.FileName, p_ContentString);
+                    // Mono: WriteAllLines ends lines in LF; Öffnen and the change-file send split on CRLF.
+                    System.IO.File.WriteAllText(saveFileDialog1.FileName, string.Join("\r\n", p_ContentString) + "\r\n");
                     retValue = System.IO.File.ReadAllLines(saveFileDialog1.FileName);
                 }
                 catch (Exception ex)
@@ -460,8 +460,7 @@ namespace VenToolWin
                 byte[] bResult = ReadFile("txt files (*.txt)|*.txt");
                 if (bResult != null)
                 {
-                    // Files are decoded as UTF-8 and split only on CRLF. A file that uses only LF
-                    // becomes one row.
+                    // Files are decoded as UTF-8 and split on CRLF, the line end SaveFile writes.
                     string ConvertResult = Encoding.UTF8.GetString(bResult, 0, bResult.Length);
                     string[] spaceSeparator = new string[] { "\r\n" };
                     string[] EvaRows = ConvertResult.Split(spaceSeparator, StringSplitOptions.RemoveEmptyEntries);

@@ -75,6 +75,8 @@ namespace VenToolWin
                 // built do not update lblChanges.
                 dg_c.RowsAdded += On_dg_c_RowsAdded;
                 dg_c.RowsRemoved += On_dg_c_RowsRemoved;
+                // Mono: raises no RowsAdded for bound rows, only DataBindingComplete.
+                dg_c.DataBindingComplete += delegate { On_dg_c_RowsAdded(dg_c, null); };
             }
             catch (Exception e)
             {
@@ -82,6 +84,9 @@ namespace VenToolWin
                 Globals.GetErrorMessageBox(e, this.Name, "frmVenToolThin");
             }
         }
+
+        // Mono: validates every control when the window closes; Windows only the active one.
+        public override bool ValidateChildren() { return Validate(true); }
 
         private SerialDLL.RS232 rS232;
 

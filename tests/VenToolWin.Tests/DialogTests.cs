@@ -11,7 +11,7 @@ using Xunit;
 /// each edits rows of dt_EVA, the edits show in the main window's change list and are sent.
 /// Sends go online to the platform stand-in (the serial port cannot receive under Mono).
 /// </summary>
-public class DialogTests
+public class DialogTests : IDisposable
 {
     static readonly string[] Eva50 = File.ReadAllLines(Platform.Stub("eva50.txt"));
 
@@ -62,17 +62,7 @@ public class DialogTests
         if (failed != null) throw failed;
     }
 
-    /// <summary>
-    /// A click on a check box as Windows does it: the content click toggles the box and the cell
-    /// turns dirty, which raises CurrentCellDirtyStateChanged (Mono never raises that event, so
-    /// it is raised here).
-    /// </summary>
-    static void Click(DataGridView dg, int col, int row)
-    {
-        dg.CurrentCell = dg[col, row];
-        Ui.Call(dg, "OnCellContentClick", new DataGridViewCellEventArgs(col, row));
-        Ui.Call(dg, "OnCurrentCellDirtyStateChanged", EventArgs.Empty);
-    }
+    static string Counter(frmVenToolThin f) => Ui.Get<Label>(f, "lblChanges").Text;
 
     [Fact]
     public void Sperrmaske_BlocksAndEscrowChangeTheMasksAndAreSent()
@@ -85,10 +75,10 @@ public class DialogTests
             Ui.Get<Control>(f, "txtMA5_GW95_02").Text = "9";
             Dialog(f, "cmdTubes_Click", d =>
             {
-                Click(Ui.Get<DataGridView>(d, "dg_Tubes"), 5, 0);  // 5 ct: Annahme sperren
+                Ui.ClickCell(Ui.Get<DataGridView>(d, "dg_Tubes"), 5, 0);  // 5 ct: Annahme sperren
                 var notes = Ui.Get<DataGridView>(d, "dg_Notes");
-                Click(notes, 5, 0);                                 // 5 EUR: Annahme sperren
-                Click(notes, 7, 1);                                 // 10 EUR: parken bei Escrow
+                Ui.ClickCell(notes, 5, 0);                                 // 5 EUR: Annahme sperren
+                Ui.ClickCell(notes, 7, 1);                                 // 10 EUR: parken bei Escrow
             });
 
             var eva = Ui.Get<DataTable>(f, "dt_EVA");
@@ -96,7 +86,7 @@ public class DialogTests
             Assert.Equal("0000000000000101" + "0000000000000000", Row(eva, "MA5", "BI1")[3]);
             Assert.Equal("0000000000000001", Row(eva, "MA5", "GW121")[5]);
             Assert.Equal(new[] { "MA5*GW95", "MA5*GW121", "MA5*GW1", "MA5*BI1" }, ChangeKeys(f));
-            Assert.Equal(4, Ui.Get<DataGridView>(f, "dg_c").RowCount);
+            Assert.Equal("Zu übertragende Änderungen: 4", Counter(f));
 
             Ui.Click(f, "cmdWriteChanges_Click");
             var sent = PlatformEva50();
@@ -130,7 +120,7 @@ public class DialogTests
             Assert.Equal("70", Row(eva, "CA17", "01")[4]);
             Assert.Equal("38", Row(eva, "CA17", "02")[4]);
             Assert.Equal(new[] { "CA17*01" }, ChangeKeys(f));
-            Assert.Equal(1, Ui.Get<DataGridView>(f, "dg_c").RowCount);
+            Assert.Equal("Zu übertragende Änderungen: 1", Counter(f));
             Assert.Contains("CA17*01*10*70*0", PlatformEva50());
         }
         finally { Globals.isOnlineMode = false; }
@@ -146,7 +136,7 @@ public class DialogTests
             Dialog(f, "CmdToken_Click", d =>
             {
                 var dg = Ui.Get<DataGridView>(d, "dg_Token");
-                Click(dg, 2, 1);                                    // 10 ct is a token
+                Ui.ClickCell(dg, 2, 1);                             // 10 ct is a token
                 Ui.Click(d, "cmdWriteChanges_Click");
             });
 
@@ -174,7 +164,7 @@ public class DialogTests
             {
                 var dg = Ui.Get<DataGridView>(d, "dgvMA5");
                 labels = IoLabels(dg);
-                dg.CurrentCell = dg[0, Array.IndexOf(labels, "I2")];
+                Ui.ClickCell(dg, 3, Array.IndexOf(labels, "I2"));
                 Ui.Get<ComboBox>(d, "cmb_MA5_IO_2").SelectedValue = "5";    // Probeverkäufe
                 Ui.Get<ComboBox>(d, "cmb_MA5_IO_3").SelectedValue = "9";    // Probeverkauf an
                 Ui.Get<ComboBox>(d, "cmb_MA5_IO_4").SelectedValue = "10";   // Probeverkauf aus
@@ -192,38 +182,79 @@ public class DialogTests
         }
     }
 
+    /// <summary>Writes a template into the folder the dialog lists them from (removed again in Dispose).</summary>
+    static string Template(params string[] rows)
+    {
+        Directory.CreateDirectory(Templates);
+        string path = Path.Combine(Templates, "Standard.txt");
+        File.WriteAllLines(path, rows);
+        return Directory.GetFiles(Templates).First(p => p.EndsWith("Standard.txt"));
+    }
+
+    /// <summary>The folder as the dialog names it (the program's backslash, mapped by MONO_IOMAP).</summary>
+    static readonly string Templates = Application.StartupPath + @"\MA5_IO_Templates";
+
+    public void Dispose()
+    {
+        if (Directory.Exists(Templates)) Directory.Delete(Templates, true);
+    }
+
     [Fact]
     public void MA5IO_WithNoDataStartsEmptyAndLoadsATemplate()
     {
         Ui.Licence();
-        string dir = Application.StartupPath + @"\MA5_IO_Templates";
-        Directory.CreateDirectory(dir);
-        string template = Path.Combine(dir, "Standard.txt");
         string[] rows = { "MA5*IO*I1*1*1*6*0*0*0*0", "MA5*IO*I1*1*2*0*0*0*0*0", "MA5*IO*I2*2*2*7*0*0*1*0",
             "MA5*IO*I2*2*0*0*0*0*0*0", "MA5*IO*I3*4*3*0*0*2*0*0", "MA5*IO*I3*0*0*0*0*0*0*0",
             "MA5*IO*I4*7*13*14*0*0*3*0", "MA5*IO*I4*0*0*0*0*0*0*0", "MA5*IO*O1*3*8*0*0*1*0*0", "MA5*IO*O2*0*0*0*0*0*0*0" };
-        File.WriteAllLines(template, rows);
-        try
+        string template = Template(rows);
+        using (var f = new frmVenToolThin())
         {
-            using (var f = new frmVenToolThin())
+            f.Show();
+            object before = "x";
+            Dialog(f, "cmdMA5_IO_Click", d =>
             {
-                f.Show();
-                object before = "x";
-                Dialog(f, "cmdMA5_IO_Click", d =>
-                {
-                    before = Ui.Get<DataGridView>(d, "dgvMA5").DataSource;
-                    Ui.Get<ComboBox>(d, "cmbTemplates").SelectedValue =
-                        Directory.GetFiles(dir).First(p => p.EndsWith("Standard.txt"));
-                    Ui.Click(d, "cmdSave_Click");
-                });
+                before = Ui.Get<DataGridView>(d, "dgvMA5").DataSource;
+                Ui.Get<ComboBox>(d, "cmbTemplates").SelectedValue = template;
+                Ui.Click(d, "cmdSave_Click");
+            });
 
-                Assert.Null(before);
-                var eva = Ui.Get<DataTable>(f, "dt_EVA");
-                Assert.Equal(rows, eva.Rows.Cast<DataRow>().Select(r => string.Join("*", r.ItemArray.Skip(1).Take(10))));
-                Assert.Equal(10, Ui.Get<DataTable>(f, "dt_CHG").Rows.Count);
-                Assert.Equal(10, Ui.Get<DataGridView>(f, "dg_c").RowCount);
-            }
+            Assert.Null(before);
+            var eva = Ui.Get<DataTable>(f, "dt_EVA");
+            Assert.Equal(rows, eva.Rows.Cast<DataRow>().Select(r => string.Join("*", r.ItemArray.Skip(1).Take(10))));
+            Assert.Equal(10, Ui.Get<DataTable>(f, "dt_CHG").Rows.Count);
+            Assert.Equal("Zu übertragende Änderungen: 10", Counter(f));
         }
-        finally { File.Delete(template); }
+    }
+
+    /// <summary>A template chosen over a loaded file replaces its MA5*IO rows, padded afresh to 10.</summary>
+    [Fact]
+    public void MA5IO_TemplateReplacesTheLoadedRows()
+    {
+        Ui.Licence();
+        string template = Template("MA5*IO*I1*1*1*6*0*0*0*0", "MA5*IO*I2*2*2*7*0*0*1*0", "MA5*IO*I3*4*3*0*0*2*0*0",
+            "MA5*IO*I4*7*13*14*0*0*3*0", "MA5*IO*O1*3*8*0*0*1*0*0", "MA5*IO*O2*0*0*0*0*0*0*0");
+        using (var f = new frmVenToolThin())
+        {
+            f.Show();
+            Ui.Call(f, "LoadString", new object[] { Eva50 });
+            Ui.Messages.Clear();
+            string[] labels = null;
+            object action = null;
+            Dialog(f, "cmdMA5_IO_Click", d =>
+            {
+                Ui.Get<ComboBox>(d, "cmbTemplates").SelectedValue = template;
+                labels = IoLabels(Ui.Get<DataGridView>(d, "dgvMA5"));
+                action = Ui.Get<ComboBox>(d, "cmb_MA5_IO_4").SelectedValue;   // first row (I1): Melde Aktion 2
+                Ui.Click(d, "cmdSave_Click");
+            });
+
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(new[] { "I1", "I2", "I3", "I3", "I3", "I4", "I4", "I4", "O1", "O2" }, labels);
+            Assert.Equal("6", action);
+            var io = Ui.Get<DataTable>(f, "dt_EVA").Select("Column1 = 'MA5' AND Column2 = 'IO'");
+            Assert.Contains("MA5*IO*I4*7*13*14*0*0*3*0", io.Select(r => string.Join("*", r.ItemArray.Skip(1).Take(10))));
+            Assert.Equal(10, io.Length);
+            Assert.Equal("Zu übertragende Änderungen: 10", Counter(f));
+        }
     }
 }

@@ -79,14 +79,25 @@ public class MainWindowTests
             Ui.Get<MaskedTextBox>(f, "txtMaxKredit").Text = "25,5";
             Assert.Equal(3, Changes(f).Rows.Count);
             Assert.Equal("MA5*GW2*2550", Row(f, "MA5*GW2"));
-            // lblChanges counts dg_c's RowsAdded, which Mono's DataGridView raises for no bound row.
-            Assert.Equal(3, Ui.Get<DataGridView>(f, "dg_c").RowCount);
+            Assert.Equal("Zu übertragende Änderungen: 3", Ui.Get<Label>(f, "lblChanges").Text);
 
             count.SelectedValue = "2";
             Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked = true;
             Ui.Get<MaskedTextBox>(f, "txtMaxKredit").Text = "20";
             Assert.Equal(0, Changes(f)?.Rows.Count ?? 0);
+            Assert.Equal("Zu übertragende Änderungen: 0", Ui.Get<Label>(f, "lblChanges").Text);
         }
+    }
+
+    /// <summary>Form.Close sends the window the close message its close box sends.</summary>
+    [Fact]
+    public void CloseRightAfterTheStartClosesTheWindowWithoutAMessage()
+    {
+        Ui.Messages.Clear();
+        var f = Open();
+        f.Close();
+        Assert.False(f.Visible);
+        Assert.Empty(Ui.Messages);
     }
 
     [Fact]
@@ -123,7 +134,7 @@ public class MainWindowTests
             Assert.Equal(0, Changes(f)?.Rows.Count ?? 0);
 
             Ui.Answer(path);
-            Ui.Click(f, "cmdReadFile_Click");
+            Ui.Click(f, "TsmiOeffnen_Click");
             Assert.Equal(saved.Length, Ui.Get<DataTable>(f, "dt_EVA").Rows.Count);
             Assert.False(Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked);
         }

@@ -45,44 +45,21 @@ public class OnlineTests : IDisposable
 
     static readonly Action<Form> LogInOk = d => Ui.Click(d, "CmdOK_Click");
 
-    static void DoubleClick(Form list, int row)
-    {
-        var grid = Ui.Get<DataGridView>(list, "dg_VenCubes");
-        Ui.Call(list, "Dg_VenCubes_CellClick", grid, new DataGridViewCellEventArgs(1, row));
-        Ui.Call(list, "Dg_VenCubes_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, row));
-    }
+    static void DoubleClick(Form list, int row) => Ui.ClickCell(Ui.Get<DataGridView>(list, "dg_VenCubes"), 1, row, 2);
 
-    /// <summary>
-    /// Chooses a column in a device list's filter box and types the text. The box lists the
-    /// grid's column headers as the constructor finds them after renaming the table's columns;
-    /// .NET shows the new names at once, Mono only once the grid is shown, so the list is first
-    /// made again as the constructor makes it.
-    /// </summary>
+    /// <summary>Chooses a column in a device list's filter box and types the text.</summary>
     static void Filter(Form list, string column, string text)
     {
         var cmb = Ui.Get<ComboBox>(list, "cmbColumn");
-        Ui.Call(list, "getCmbColumn_Items");
-        cmb.DataSource = null;
-        Ui.Call(list, "SetCMB_Datasource", cmb, Ui.Get<object>(list, "dataSource"));
         cmb.SelectedIndex = cmb.FindStringExact(column);
-        var txt = Ui.Get<TextBox>(list, "txtSearch");
-        txt.Text = text;
-        Ui.Call(list, "txtSearch_KeyUp", txt, new KeyEventArgs(Keys.End));
+        Ui.Type(Ui.Get<TextBox>(list, "txtSearch"), text);
     }
 
-    /// <summary>
-    /// Clicks a row of the mass-update list. Its handler sets the check-box value inside an edit;
-    /// .NET keeps that value at EndEdit, Mono's CommitEdit writes back the cell's edited value
-    /// instead, so the edited value is first set to what the click will leave.
-    /// </summary>
+    /// <summary>Clicks the check box of a device in the mass-update list.</summary>
     static void Tick(Form list, string serial)
     {
         var grid = Ui.Get<DataGridView>(list, "dg_VenCubes");
-        var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["vencube_serial_number"].Value.ToString() == serial);
-        grid.CurrentCell = row.Cells[0];
-        grid.BeginEdit(true);
-        ((IDataGridViewEditingCell)row.Cells[0]).EditingCellFormattedValue = !(bool)row.Cells[0].Value;
-        Ui.Call(list, "Dg_VenCubes_CellClick", grid, new DataGridViewCellEventArgs(2, row.Index));
+        Ui.ClickCell(grid, 0, grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["vencube_serial_number"].Value.ToString() == serial).Index);
     }
 
     static string Row(frmVenToolThin f, string key) =>
@@ -187,6 +164,7 @@ public class OnlineTests : IDisposable
             Assert.Equal("MA5*DST*0", Row(f, "MA5*DST"));
             Assert.False(Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked);
             Assert.Null(Ui.Get<DataGridView>(f, "dg_c").DataSource);
+            Assert.Equal("Zu übertragende Änderungen: 0", Ui.Get<Label>(f, "lblChanges").Text);
         }
     }
 
@@ -196,9 +174,14 @@ public class OnlineTests : IDisposable
     public void AFileGoesToEachDeviceOfTheMassUpdate(string handler)
     {
         string file = Path.Combine(Globals.TempPath, "online_send.txt");
-        File.WriteAllText(file, "MA5*GW2*2500\r\nMA5*DST*0\r\n");
+        File.Delete(file);
         using (var f = Online("10023145"))
         {
+            // The file is the one "Änderungen speichern" writes.
+            Ui.Get<MaskedTextBox>(f, "txtMaxKredit").Text = "25";
+            Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked = false;
+            Ui.Answer(file);
+            Ui.Click(f, "cmdSaveChanges_Click");
             Globals.ListSelectedVencubesForMassUpdate.Add(new ClassVenCube { id = "1202", serial_number = "10023188" });
             Globals.ListSelectedVencubesForMassUpdate.Add(new ClassVenCube { id = "1305", serial_number = "10031007" });
             Ui.Answer(file);
@@ -215,11 +198,13 @@ public class OnlineTests : IDisposable
     public void MassUpdateListKeepsTicksMadeUnderAFilterAndIsClearedAgain()
     {
         bool[] ticked = null;
+        int filtered = -1;
         using (var f = Online("10023145"))
         {
             Ui.Answer(new Action<Form>(d =>
             {
                 Filter(d, "site_city", "Hamburg");
+                filtered = Ui.Get<DataGridView>(d, "dg_VenCubes").RowCount;
                 Tick(d, "10031007");
                 Ui.Get<ComboBox>(d, "cmbColumn").SelectedIndex = 0;   // filter off
                 Tick(d, "10023188");
@@ -227,6 +212,7 @@ public class OnlineTests : IDisposable
                 d.Close();
             }));
             Ui.Click(f, "tsmiMassenUpdate_Click");
+            Assert.Equal(1, filtered);
             var label = Ui.Get<Label>(f, "lblMassUpdate");
             Assert.Equal(new[] { "1305 10031007", "1201 10023145" },
                 Globals.ListSelectedVencubesForMassUpdate.Select(v => v.id + " " + v.serial_number));

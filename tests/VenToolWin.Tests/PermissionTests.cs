@@ -133,10 +133,10 @@ public class PermissionTests : IDisposable
                 for (int i = 0; i < 100 && window == "" && !program.HasExited; i++)
                 {
                     Thread.Sleep(200);
-                    window = Xdotool("search --name \"^Lizenz File Fehler$\"").Trim();
+                    window = Ui.Xdotool("search --name \"^Lizenz File Fehler$\"").Trim();
                 }
                 blockedOnMessage = window != "" && !program.HasExited;
-                Xdotool("key --window " + window.Split('\n')[0] + " Return");
+                Ui.Xdotool("key --window " + window.Split('\n')[0] + " Return");
                 return program.WaitForExit(10000);
             }
             finally
@@ -145,16 +145,6 @@ public class PermissionTests : IDisposable
                 program.WaitForExit();
                 Directory.Delete(dir, true);
             }
-        }
-    }
-
-    static string Xdotool(string args)
-    {
-        using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
-        {
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output;
         }
     }
 

@@ -26,14 +26,12 @@ public class SoftwareListTests : IDisposable
         return f;
     }
 
-    /// <summary>Clicks a row of one of the dialog's grids as the user does (cell selected, then CellClick).</summary>
-    static void ClickRow(Form d, string grid, string handler, string column, string text)
+    /// <summary>Clicks a row of one of the dialog's grids.</summary>
+    static void ClickRow(Form d, string grid, string column, string text)
     {
         var dg = Ui.Get<DataGridView>(d, grid);
         var row = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == text);
-        dg.ClearSelection();
-        row.Cells[column].Selected = true;
-        Ui.Call(d, handler, dg, new DataGridViewCellEventArgs(row.Cells[column].ColumnIndex, row.Index));
+        Ui.ClickCell(dg, row.Cells[column].ColumnIndex, row.Index);
     }
 
     static List<string> Column(Form d, string grid, string column) =>
@@ -45,9 +43,10 @@ public class SoftwareListTests : IDisposable
         List<string> groups = null, devices = null;
         Ui.Answer((Action<Form>)(d =>
         {
-            ClickRow(d, "dg_SoftwareList", "Dg_SoftwareList_CellClick", "Software", software);
+            ClickRow(d, "dg_SoftwareList", "Software", software);
             groups = Column(d, "dg_JobGroupList", "Job Gruppe");
-            ClickRow(d, "dg_JobGroupList", "dg_JobGroupList_CellClick", "Job Gruppe", group);
+            Ui.Get<CheckBox>(d, "chkAppendJobGroup").Checked = true;
+            ClickRow(d, "dg_JobGroupList", "Job Gruppe", group);
             devices = Column(d, "dg_Ass_VenCubes", "VenCube ID").Zip(Column(d, "dg_Ass_VenCubes", "Startzeit"), (a, b) => a + " " + b).ToList();
             d.DialogResult = DialogResult.Abort;
         }));
@@ -65,7 +64,7 @@ public class SoftwareListTests : IDisposable
             string start = null;
             Ui.Answer((Action<Form>)(d =>
             {
-                ClickRow(d, "dg_SoftwareList", "Dg_SoftwareList_CellClick", "Software", "VenCube FW 2.41");
+                ClickRow(d, "dg_SoftwareList", "Software", "VenCube FW 2.41");
                 var date = Ui.Get<DateTimePicker>(d, "dtpStartDate");
                 date.Checked = true;
                 Ui.Call(d, "dtpStartDate_MouseUp", date, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
@@ -75,6 +74,7 @@ public class SoftwareListTests : IDisposable
                 nameEnabled = name.Enabled;
                 name.Text = "Rollout 2.41 Hamburg";
                 Ui.Click(d, "cmdFirmWareUpdate_Click");
+                if (d.Visible) d.DialogResult = DialogResult.Abort;   // refused: no job made
             }));
             Ui.Click(f, "CmdFirmware_Click");
 
@@ -97,10 +97,11 @@ public class SoftwareListTests : IDisposable
             Globals.ListSelectedVencubesForMassUpdate.Add(new ClassVenCube { id = "1305", serial_number = "10031007" });
             Ui.Answer((Action<Form>)(d =>
             {
-                ClickRow(d, "dg_SoftwareList", "Dg_SoftwareList_CellClick", "Software", "VenCube FW 2.41");
+                ClickRow(d, "dg_SoftwareList", "Software", "VenCube FW 2.41");
                 Ui.Get<CheckBox>(d, "chkAppendJobGroup").Checked = true;
-                ClickRow(d, "dg_JobGroupList", "dg_JobGroupList_CellClick", "Job Gruppe", "Rollout 2.41 Bremen");
+                ClickRow(d, "dg_JobGroupList", "Job Gruppe", "Rollout 2.41 Bremen");
                 Ui.Click(d, "cmdFirmWareUpdate_Click");
+                if (d.Visible) d.DialogResult = DialogResult.Abort;   // refused: no job made
             }));
             Ui.Click(f, "CmdFirmware_Click");
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -63,6 +65,49 @@ static class Ui
     }
 
     public static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+    /// <summary>
+    /// Clicks the middle of a grid cell with the mouse (xdotool on the X display), as the user
+    /// does, twice for a double click, and lets the program handle it.
+    /// </summary>
+    public static void ClickCell(DataGridView dg, int column, int row, int clicks = 1)
+    {
+        var cell = dg.GetCellDisplayRectangle(column, row, false);
+        MouseClick(dg, new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2), clicks);
+    }
+
+    public static void MouseClick(Control c, Point at, int clicks = 1)
+    {
+        Settle();
+        var p = c.PointToScreen(at);
+        Xdotool($"mousemove {p.X} {p.Y} click --repeat {clicks} --delay 100 1");
+        Settle();
+    }
+
+    /// <summary>Types text with the keyboard into a box after clicking it.</summary>
+    public static void Type(Control box, string text)
+    {
+        MouseClick(box, new Point(box.Width / 2, box.Height / 2));
+        Xdotool($"type --delay 50 \"{text}\"");
+        Settle();
+    }
+
+    /// <summary>Handles the window system's messages for longer than a double-click takes.</summary>
+    static void Settle()
+    {
+        for (var end = DateTime.Now.AddMilliseconds(SystemInformation.DoubleClickTime + 100); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+            Application.DoEvents();
+    }
+
+    public static string Xdotool(string args)
+    {
+        using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+        {
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+    }
 
     public static T Get<T>(object target, string field)
     {

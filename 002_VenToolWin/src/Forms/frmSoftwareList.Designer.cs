@@ -69,7 +69,8 @@ namespace VenToolWin.Forms
             this.dg_SoftwareList.ReadOnly = true;
             this.dg_SoftwareList.Size = new System.Drawing.Size(1061, 230);
             this.dg_SoftwareList.TabIndex = 3;
-            this.dg_SoftwareList.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.Dg_SoftwareList_CellClick);
+            // Mono: raises CellClick on mouse down, before the grid selects the clicked cell.
+            this.dg_SoftwareList.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.Dg_SoftwareList_CellClick);
             this.dg_SoftwareList.SelectionChanged += new System.EventHandler(this.Dg_SoftwareList_SelectionChanged);
             // 
             // cmbColumn
@@ -221,7 +222,8 @@ namespace VenToolWin.Forms
             this.dg_JobGroupList.ReadOnly = true;
             this.dg_JobGroupList.Size = new System.Drawing.Size(309, 165);
             this.dg_JobGroupList.TabIndex = 26;
-            this.dg_JobGroupList.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_JobGroupList_CellClick);
+            // Mono: raises CellClick on mouse down, before the grid selects the clicked cell.
+            this.dg_JobGroupList.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dg_JobGroupList_CellClick);
             this.dg_JobGroupList.SelectionChanged += new System.EventHandler(this.dg_JobGroupList_SelectionChanged);
             // 
             // chkCreateJobGroup

@@ -380,7 +380,7 @@ namespace VenToolWin.Forms
                 Globals.GetErrorMessageBox(ex, "frmSoftwareList", "Dg_VenCubes_SelectionChanged");
             }
         }
-        private void Dg_SoftwareList_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void Dg_SoftwareList_CellClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             try
             {
@@ -653,7 +653,7 @@ namespace VenToolWin.Forms
         }
         #endregion CMDButton
 
-        private void dg_JobGroupList_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void dg_JobGroupList_CellClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             try
             {

@@ -47,7 +47,6 @@ namespace VenToolWin.Forms
                 InitializeComponent();
                 if (Globals.GetLicense() == "") Close();
                 Globals.HandlePermissions(this, toolTip1, true);
-                dg_VenCubes.DataSource = dt;
                 WR = p_WR;
                 // Columns are renamed by position, so the table must have at least 12 columns in
                 // this order. Fewer columns throw and end up in the catch. The table is the
@@ -64,6 +63,8 @@ namespace VenToolWin.Forms
                 dtVenCubes.Columns[9].ColumnName = "site_city";
                 dtVenCubes.Columns[10].ColumnName = "site_description";
                 dtVenCubes.Columns[11].ColumnName = "container_name";
+                // Mono: binds at once and keeps the column names it bound with, so bind after renaming.
+                dg_VenCubes.DataSource = dt;
                 getCmbColumn_Items();
                 SetCMB_Datasource(cmbColumn, dataSource);
                 // Runs after the combo is bound so the placeholder item is selected, which

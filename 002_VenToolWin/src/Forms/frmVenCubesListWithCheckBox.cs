@@ -90,6 +90,8 @@ namespace VenToolWin.Forms
 
                 // Komponenten Initialisieren
                 InitializeComponent();
+                // Mono: a click toggles the check box itself after CellClick and commits it only here.
+                dg_VenCubes.CellContentClick += delegate { dg_VenCubes.EndEdit(); };
 
                 // prüfen ob Lizenz vorhanden ist
                 if (Globals.GetLicense() == "")
@@ -97,9 +99,6 @@ namespace VenToolWin.Forms
 
                 // Berechtigungen prüfen
                 Globals.HandlePermissions(this, toolTip1, true);
-
-                // VenCubes in DataGridView anzeigen
-                dg_VenCubes.DataSource = dt;
 
                 // Spalten der Datentabelle benennen
                 dtVenCubes.Columns[0].ColumnName = "Auswahl";
@@ -118,6 +117,10 @@ namespace VenToolWin.Forms
                 dtVenCubes.Columns[10].ColumnName = "site_city";
                 dtVenCubes.Columns[11].ColumnName = "site_description";
                 dtVenCubes.Columns[12].ColumnName = "container_name";
+
+                // VenCubes in DataGridView anzeigen
+                // Mono: binds at once and keeps the column names it bound with, so bind after renaming.
+                dg_VenCubes.DataSource = dt;
 
                 // Datasource für CMB mit Column Werten füllen
                 getCmbColumn_Items();

@@ -1,15 +1,3 @@
-// Key of the token mask: MA5*GW5. No line of the code names the row that holds the token mask,
-// so this dialog chooses it. GW5 is the first MA5*GW number that no code uses, and it sits beside
-// the coin settings GW1 (coin bitmap, DataTableTube), GW2 (max. credit), GW3 (max. change) and
-// GW4 (change). The device's own key for the token mask may differ; then only TokenMaskKey below
-// changes.
-//
-// The row is read and built like the MA5*GW1 bitmap in DataTableTube, with one flag per coin type
-// instead of two: MA5*GW5*<16 characters> in Column3, '1' = token, the coin types taken from the
-// CA11 rows in their order in the table, reversed so the last character belongs to the first
-// CA11 row. As DataTableTube does with a missing MA5*GW1 row, a missing row is not added: a
-// warning is shown and nothing is written (the boxes are locked). A row with a mask of the wrong
-// length gets a warning, starts with all boxes unchecked and is overwritten by the next edit.
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -17,10 +5,12 @@ using System.Windows.Forms;
 namespace VenToolWin
 {
     /// <summary>
-    /// Tokenmaske: a check box per CA11 coin type that marks the coin as a token. Each edit is
-    /// written into the mask row of the caller's dt_EVA the way the main window does it
-    /// (Globals.setComboTextAndCheckBoxValue); dt_EVA is never accepted here, so the edit stays in
-    /// dt_EVA.GetChanges().
+    /// Tokenmaske: a check box per CA11 coin type that marks the coin as a token. The mask row is
+    /// MA5*GW5 (no code names the token mask's key; GW5 is the first MA5*GW number no code uses),
+    /// '1' = token, the last character for the first CA11 row as in the MA5*GW1 bitmap of
+    /// DataTableTube; a missing row is not added. Each edit is written into the mask row of the
+    /// caller's dt_EVA the way the main window does it (Globals.setComboTextAndCheckBoxValue);
+    /// dt_EVA is never accepted here, so the edit stays in dt_EVA.GetChanges().
     /// </summary>
     public partial class frmToken : Form
     {
@@ -93,11 +83,6 @@ namespace VenToolWin
                 else
                 {
                     mask = drMask[0][3].ToString();
-                    if (mask.Length != MaskLength)
-                    {
-                        MessageBox.Show("Die Tokenmaske ist nicht " + MaskLength + " Zeichen lang.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                        mask = new string('0', MaskLength);
-                    }
                 }
 
                 for (int i = 0; i < drBuff.Length && i < MaskLength; i++)

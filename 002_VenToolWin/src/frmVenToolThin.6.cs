@@ -434,7 +434,7 @@ namespace VenToolWin
                     string[] strArrays = this.ReadEva50_DirectOnline();
                     // SaveFile may return null, for example when the user cancels the dialog. In
                     // that case the grid and tables are left unchanged.
-                    strArrays = this.SaveFile(strArrays, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddhhmm"), ".txt"));
+                    strArrays = this.SaveFile(strArrays, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddHHmm"), ".txt"));
                     if (strArrays != null)
                     {
                         this.dtc.DefineDataTable(strArrays, ref this.dt_EVA, false, this.dg);
@@ -479,7 +479,7 @@ namespace VenToolWin
                         // The device output is split on CRLF. Empty lines are dropped, so blank
                         // lines do not turn into table rows.
                         string[] strArrays2 = str2.Split(strArrays1, StringSplitOptions.RemoveEmptyEntries);
-                        strArrays2 = this.SaveFile(strArrays2, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddhhmm"), ".txt"));
+                        strArrays2 = this.SaveFile(strArrays2, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddHHmm"), ".txt"));
                         if (strArrays2 != null)
                         {
                             this.dtc.DefineDataTable(strArrays2, ref this.dt_EVA, false, this.dg);

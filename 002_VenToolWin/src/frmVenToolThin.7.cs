@@ -538,7 +538,7 @@ namespace VenToolWin
 
                         // The file name uses "hh", a 12-hour clock without AM/PM, so saves made 12
                         // hours apart on the same day get the same default name.
-                        SaveFile(ctrValues, "EVA files (*.txt)|*.txt", "EVA " + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt");
+                        SaveFile(ctrValues, "EVA files (*.txt)|*.txt", "EVA " + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt");
                     }
             }
             catch (Exception ex)
@@ -575,7 +575,7 @@ namespace VenToolWin
                             ctrValues[i] = ctrValues[i].Substring(0, ctrValues[i].Length - 1);
                             i++;
                         }
-                        SaveFile(ctrValues, "Changes files (*.txt)|*.txt", "Changes " + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt");
+                        SaveFile(ctrValues, "Changes files (*.txt)|*.txt", "Changes " + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt");
                     }
             }
             catch (Exception ex)

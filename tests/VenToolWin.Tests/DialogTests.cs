@@ -11,7 +11,7 @@ using Xunit;
 /// each edits rows of dt_EVA, the edits show in the main window's change list and are sent.
 /// Sends go online to the platform stand-in (the serial port cannot receive under Mono).
 /// </summary>
-public class DialogTests : IDisposable
+public class DialogTests
 {
     static readonly string[] Eva50 = File.ReadAllLines(Platform.Stub("eva50.txt"));
 
@@ -29,18 +29,6 @@ public class DialogTests : IDisposable
         vc.serial_number = "10023145";
         return f;
     }
-
-    /// <summary>EVA 50 of VenCube 1201 on the platform after its read job ran.</summary>
-    static string[] PlatformEva50()
-    {
-        var wr = Platform.LogIn();
-        wr.Get_LatestEVA50_JobID("1201");
-        wr.Get_EVA_XX_File(wr.objLatestEVA50.LatestEVA50_jobID, "50");
-        return wr.objGetEva_50.EVA_50_File.Split(new[] { "\r\n" }, StringSplitOptions.None);
-    }
-
-    static DataRow Row(DataTable dt, string c1, string c2) =>
-        dt.Select("Column1 = '" + c1 + "' AND Column2 = '" + c2 + "'")[0];
 
     static string[] ChangeKeys(frmVenToolThin f) =>
         Ui.Get<DataTable>(f, "dt_CHG").Rows.Cast<DataRow>().Select(r => r[1] + "*" + r[2]).ToArray();
@@ -81,15 +69,14 @@ public class DialogTests : IDisposable
                 Ui.ClickCell(notes, 7, 1);                                 // 10 EUR: parken bei Escrow
             });
 
-            var eva = Ui.Get<DataTable>(f, "dt_EVA");
-            Assert.Equal("0000000000000001" + "0000000000110000", Row(eva, "MA5", "GW1")[3]);
-            Assert.Equal("0000000000000101" + "0000000000000000", Row(eva, "MA5", "BI1")[3]);
-            Assert.Equal("0000000000000001", Row(eva, "MA5", "GW121")[5]);
+            Assert.Equal("MA5*GW1*0000000000000001" + "0000000000110000", Ui.Row(f, "MA5*GW1"));
+            Assert.Equal("MA5*BI1*0000000000000101" + "0000000000000000", Ui.Row(f, "MA5*BI1"));
+            Assert.Equal("MA5*GW121*1*1*0000000000000001", Ui.Row(f, "MA5*GW121"));
             Assert.Equal(new[] { "MA5*GW95", "MA5*GW121", "MA5*GW1", "MA5*BI1" }, ChangeKeys(f));
             Assert.Equal("Zu übertragende Änderungen: 4", Counter(f));
 
             Ui.Click(f, "cmdWriteChanges_Click");
-            var sent = PlatformEva50();
+            var sent = Platform.LatestEva("1201", "50");
             Assert.Contains("MA5*GW1*00000000000000010000000000110000", sent);
             Assert.Contains("MA5*BI1*00000000000001010000000000000000", sent);
             Assert.Contains("MA5*GW121*1*1*0000000000000001", sent);
@@ -116,12 +103,11 @@ public class DialogTests : IDisposable
             });
 
             Assert.Contains("Der Wert muss im Bereich von 0 - 255 liegen.", Ui.Messages);
-            var eva = Ui.Get<DataTable>(f, "dt_EVA");
-            Assert.Equal("70", Row(eva, "CA17", "01")[4]);
-            Assert.Equal("38", Row(eva, "CA17", "02")[4]);
+            Assert.Equal("CA17*01*10*70*0", Ui.Row(f, "CA17*01"));
+            Assert.Equal("CA17*02*20*38*0", Ui.Row(f, "CA17*02"));
             Assert.Equal(new[] { "CA17*01" }, ChangeKeys(f));
             Assert.Equal("Zu übertragende Änderungen: 1", Counter(f));
-            Assert.Contains("CA17*01*10*70*0", PlatformEva50());
+            Assert.Contains("CA17*01*10*70*0", Platform.LatestEva("1201", "50"));
         }
         finally { Globals.isOnlineMode = false; }
     }
@@ -130,7 +116,7 @@ public class DialogTests : IDisposable
     public void Tokenmaske_TickedCoinSetsTheMaskAndIsSent()
     {
         using (new Platform())
-        using (var f = OpenOnline(Eva50.Concat(new[] { "MA5*GW5*0000000000000000" }).ToArray()))
+        using (var f = OpenOnline(Eva50))
         try
         {
             Dialog(f, "CmdToken_Click", d =>
@@ -140,9 +126,9 @@ public class DialogTests : IDisposable
                 Ui.Click(d, "cmdWriteChanges_Click");
             });
 
-            Assert.Equal("0000000000000010", Row(Ui.Get<DataTable>(f, "dt_EVA"), "MA5", "GW5")[3]);
+            Assert.Equal("MA5*GW5*0000000000000010", Ui.Row(f, "MA5*GW5"));
             Assert.Equal(new[] { "MA5*GW5" }, ChangeKeys(f));
-            Assert.Contains("MA5*GW5*0000000000000010", PlatformEva50());
+            Assert.Contains("MA5*GW5*0000000000000010", Platform.LatestEva("1201", "50"));
         }
         finally { Globals.isOnlineMode = false; }
     }
@@ -182,7 +168,7 @@ public class DialogTests : IDisposable
         }
     }
 
-    /// <summary>Writes a template into the folder the dialog lists them from (removed again in Dispose).</summary>
+    /// <summary>Writes a template into the folder the dialog lists them from.</summary>
     static string Template(params string[] rows)
     {
         Directory.CreateDirectory(Templates);
@@ -193,11 +179,6 @@ public class DialogTests : IDisposable
 
     /// <summary>The folder as the dialog names it (the program's backslash, mapped by MONO_IOMAP).</summary>
     static readonly string Templates = Application.StartupPath + @"\MA5_IO_Templates";
-
-    public void Dispose()
-    {
-        if (Directory.Exists(Templates)) Directory.Delete(Templates, true);
-    }
 
     [Fact]
     public void MA5IO_WithNoDataStartsEmptyAndLoadsATemplate()

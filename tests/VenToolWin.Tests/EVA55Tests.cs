@@ -276,15 +276,7 @@ public class EVA55Tests
     static string Eva(WebReq wr, string id, string config)
     {
         wr.CreateJobID_For_Read_EVA_XX(id, config);
-        if (config == "55")
-        {
-            wr.Get_LatestEVA55_JobID(id);
-            wr.Get_EVA_XX_File(wr.objLatestEVA55.LatestEVA55_jobID, "55");
-            return wr.objGetEva_55.EVA_55_File;
-        }
-        wr.Get_LatestEVA50_JobID(id);
-        wr.Get_EVA_XX_File(wr.objLatestEVA50.LatestEVA50_jobID, "50");
-        return wr.objGetEva_50.EVA_50_File;
+        return string.Join("\r\n", Platform.LatestEva(id, config, wr));
     }
 
     /// <summary>

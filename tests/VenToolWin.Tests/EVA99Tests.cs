@@ -54,14 +54,6 @@ public class EVA99Tests
         (C<DataGridView>(eva, "dgCHG_EVA99").DataSource as DataTable)?.Rows.Cast<DataRow>()
             .Select(r => string.Join("*", r.ItemArray.Skip(1)).TrimEnd('*')).ToArray() ?? new string[0];
 
-    /// <summary>The platform's newest EVA 99 text of a VenCube.</summary>
-    static string[] PlatformEva99(WebReq wr, string id)
-    {
-        wr.Get_LatestEVA99_JobID(id);
-        wr.Get_EVA_XX_File(wr.objLatestEVA99.LatestEVA99_jobID, "99");
-        return wr.objGetEva_99.EVA_99_File.Split(new[] { "\r\n" }, StringSplitOptions.None);
-    }
-
     static string Temp(string name) => Path.Combine(Path.GetTempPath(), "eva99_" + Guid.NewGuid().ToString("N") + "_" + name);
 
     [Fact]
@@ -120,7 +112,7 @@ public class EVA99Tests
             Assert.Equal(new string[0], Ui.Messages);
             foreach (var id in new[] { "1201", "1202" })
             {
-                var eva99 = PlatformEva99(wr, id);
+                var eva99 = Platform.LatestEva(id, "99", wr);
                 Assert.Contains("MA5*NET*IP*1*10.0.0.9*255.255.255.0*10.0.0.1*10.0.0.1", eva99);
                 Assert.Contains("MA5*NET*WLAN*0*\"Gast-WLAN\"*\"Kaffee2024\"", eva99);
             }
@@ -195,12 +187,12 @@ public class EVA99Tests
             string saved = Temp("saved.txt"), send = Temp("send.txt");
             Ui.Answer(saved);
             Ui.Click(eva, "cmbReadEVA_2_Click");
-            Assert.Equal(PlatformEva99(wr, "1201"), File.ReadAllLines(saved));
+            Assert.Equal(Platform.LatestEva("1201", "99", wr), File.ReadAllLines(saved));
 
             File.WriteAllText(send, "MA5*VC*MOD*1\r\nMA5*AUTH*AAAA0001*BBBB0002\r\n");
             Ui.Answer(send);
             Ui.Click(eva, "cmdWriteEVA_Click");
-            var eva99 = PlatformEva99(wr, "1201");
+            var eva99 = Platform.LatestEva("1201", "99", wr);
             Assert.Contains("MA5*VC*MOD*1", eva99);
             Assert.Contains("MA5*AUTH*AAAA0001*BBBB0002", eva99);
             Assert.Equal(new string[0], Ui.Messages);

@@ -35,10 +35,6 @@ public class MainWindowTests
 
     static DataTable Changes(frmVenToolThin f) => Ui.Get<DataGridView>(f, "dg_c").DataSource as DataTable;
 
-    static string Row(frmVenToolThin f, string key) =>
-        Ui.Get<DataTable>(f, "dt_EVA").Rows.Cast<DataRow>()
-            .Select(r => string.Join("*", r.ItemArray.Skip(1)).TrimEnd('*')).First(l => l.StartsWith(key + "*"));
-
     [Fact]
     public void StartsBehindTheLicenceWithCaptionAndPorts()
     {
@@ -78,7 +74,7 @@ public class MainWindowTests
             Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked = false;
             Ui.Get<MaskedTextBox>(f, "txtMaxKredit").Text = "25,5";
             Assert.Equal(3, Changes(f).Rows.Count);
-            Assert.Equal("MA5*GW2*2550", Row(f, "MA5*GW2"));
+            Assert.Equal("MA5*GW2*2550", Ui.Row(f, "MA5*GW2"));
             Assert.Equal("Zu übertragende Änderungen: 3", Ui.Get<Label>(f, "lblChanges").Text);
 
             count.SelectedValue = "2";

@@ -62,19 +62,6 @@ public class OnlineTests : IDisposable
         Ui.ClickCell(grid, 0, grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["vencube_serial_number"].Value.ToString() == serial).Index);
     }
 
-    static string Row(frmVenToolThin f, string key) =>
-        Ui.Get<DataTable>(f, "dt_EVA").Rows.Cast<DataRow>()
-            .Select(r => string.Join("*", r.ItemArray.Skip(1)).TrimEnd('*')).First(l => l.StartsWith(key + "*"));
-
-    /// <summary>The newest EVA 50 file of a device as another session of the program gets it.</summary>
-    static string LatestEva50(string id)
-    {
-        var wr = Platform.LogIn();
-        wr.Get_LatestEVA50_JobID(id);
-        wr.Get_EVA_XX_File(wr.objLatestEVA50.LatestEVA50_jobID, "50");
-        return wr.objGetEva_50.EVA_50_File;
-    }
-
     static bool PendingQuestion(string m) => m.StartsWith("There is already a pending request");
 
     [Fact]
@@ -121,7 +108,7 @@ public class OnlineTests : IDisposable
             Assert.Equal(new[] { "1201 10023145", "1202 10023188", "1305 10031007" }, listed);
             Assert.Equal(1, filtered);
             Assert.EndsWith("Online Modus    VenCube S/N: 10031007       VenCube ID: 1305 EVA: 28.04.2024 06:40", f.Text);
-            Assert.Equal("CB1*10031007*VENCUBE*2.38", Row(f, "CB1"));
+            Assert.Equal("CB1*10031007*VENCUBE*2.38", Ui.Row(f, "CB1"));
             Assert.True(Ui.Get<CheckBox>(f, "chkMA5_OTRA_01").Checked);   // MA5*OTRA*1 only on this device
         }
     }
@@ -138,11 +125,11 @@ public class OnlineTests : IDisposable
 
             Ui.Answer(DialogResult.No);
             Ui.Click(f, "cmdReadEvaDirect_Click");
-            Assert.Equal("MA5*DST*1", Row(f, "MA5*DST"));
+            Assert.Equal("MA5*DST*1", Ui.Row(f, "MA5*DST"));
 
             Ui.Click(f, "cmdReadEvaDirect_Click");   // the platform ran the read once it was listed
             Assert.Single(Ui.Messages, m => PendingQuestion(m) && m.Contains("Vencube: 1202   10023188"));
-            Assert.Equal("MA5*DST*0", Row(f, "MA5*DST"));
+            Assert.Equal("MA5*DST*0", Ui.Row(f, "MA5*DST"));
             Assert.False(Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked);
         }
     }
@@ -161,7 +148,7 @@ public class OnlineTests : IDisposable
             Ui.Click(f, "cmdReadEvaDirect_Click");
 
             Assert.Single(Ui.Messages, PendingQuestion);
-            Assert.Equal("MA5*DST*0", Row(f, "MA5*DST"));
+            Assert.Equal("MA5*DST*0", Ui.Row(f, "MA5*DST"));
             Assert.False(Ui.Get<CheckBox>(f, "chkMA5_DST_01").Checked);
             Assert.Null(Ui.Get<DataGridView>(f, "dg_c").DataSource);
             Assert.Equal("Zu übertragende Änderungen: 0", Ui.Get<Label>(f, "lblChanges").Text);
@@ -189,8 +176,8 @@ public class OnlineTests : IDisposable
 
             foreach (string id in new[] { "1202", "1305" })
                 Assert.Equal(new[] { "MA5*GW2*2500", "MA5*DST*0" },
-                    LatestEva50(id).Split(new[] { "\r\n" }, StringSplitOptions.None).Where(l => l.StartsWith("MA5*GW2*") || l.StartsWith("MA5*DST*")));
-            Assert.Contains("MA5*GW2*1000", LatestEva50("1201"));
+                    Platform.LatestEva(id, "50").Where(l => l.StartsWith("MA5*GW2*") || l.StartsWith("MA5*DST*")));
+            Assert.Contains("MA5*GW2*1000", Platform.LatestEva("1201", "50"));
         }
     }
 

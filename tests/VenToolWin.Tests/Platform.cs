@@ -31,6 +31,32 @@ sealed class Platform : IDisposable
         return wr;
     }
 
+    /// <summary>The newest EVA 50, 55 or 99 file of a device on the platform, line by line.</summary>
+    public static string[] LatestEva(string id, string config, WebReq wr = null)
+    {
+        wr = wr ?? LogIn();
+        string text;
+        if (config == "55")
+        {
+            wr.Get_LatestEVA55_JobID(id);
+            wr.Get_EVA_XX_File(wr.objLatestEVA55.LatestEVA55_jobID, config);
+            text = wr.objGetEva_55.EVA_55_File;
+        }
+        else if (config == "99")
+        {
+            wr.Get_LatestEVA99_JobID(id);
+            wr.Get_EVA_XX_File(wr.objLatestEVA99.LatestEVA99_jobID, config);
+            text = wr.objGetEva_99.EVA_99_File;
+        }
+        else
+        {
+            wr.Get_LatestEVA50_JobID(id);
+            wr.Get_EVA_XX_File(wr.objLatestEVA50.LatestEVA50_jobID, config);
+            text = wr.objGetEva_50.EVA_50_File;
+        }
+        return text.Split(new[] { "\r\n" }, StringSplitOptions.None);
+    }
+
     /// <summary>Path of a file in the repository's stubs/ folder.</summary>
     public static string Stub(string name)
     {

@@ -25,6 +25,25 @@ static class Ui
     [ThreadStatic] static Timer timer;
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+    /// <summary>
+    /// The licence file, Logs and MA5_IO_Templates that the tests and the program write beside
+    /// the test host are put back as they were when the test run ends.
+    /// </summary>
+    static Ui()
+    {
+        string licence = Path.Combine(Application.StartupPath, Globals.FileNameLicense);
+        string kept = File.Exists(licence) ? File.ReadAllText(licence) : null;
+        var made = new[] { Globals.LogPath, Application.StartupPath + @"\MA5_IO_Templates" }.Where(d => !Directory.Exists(d)).ToList();
+        EventHandler restore = (s, e) =>
+        {
+            if (kept != null) File.WriteAllText(licence, kept);
+            else File.Delete(licence);
+            foreach (string dir in made.Where(Directory.Exists)) Directory.Delete(dir, true);
+        };
+        AppDomain.CurrentDomain.DomainUnload += restore;
+        AppDomain.CurrentDomain.ProcessExit += restore;
+    }
+
     /// <summary>Writes the licence (level, name, optional online access line) and the folders Program.Main makes.</summary>
     public static void Licence(string firstLine = "5 Test", string accessLine = null)
     {
@@ -65,6 +84,11 @@ static class Ui
     }
 
     public static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+    /// <summary>The main window's record with the given key (e.g. "MA5*GW2") as EVA text.</summary>
+    public static string Row(frmVenToolThin f, string key) =>
+        Get<System.Data.DataTable>(f, "dt_EVA").Rows.Cast<System.Data.DataRow>()
+            .Select(r => string.Join("*", r.ItemArray.Skip(1)).TrimEnd('*')).First(l => l.StartsWith(key + "*"));
 
     /// <summary>
     /// Clicks the middle of a grid cell with the mouse (xdotool on the X display), as the user

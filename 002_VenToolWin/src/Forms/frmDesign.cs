@@ -347,7 +347,7 @@ namespace VenToolWin.Forms
                     RestoreDirectory = true,
                     Filter = "EVA files (*.txt)|*.txt",
                     FilterIndex = 1,
-                    FileName = "BelegungsTemplate " + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt"
+                    FileName = "BelegungsTemplate " + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt"
                 };
                 if (dialogue.ShowDialog() == DialogResult.OK)
                 {
@@ -546,9 +546,7 @@ namespace VenToolWin.Forms
         /// from the option buttons and after a load. In automatic mode every key in a shared group
         /// is disabled first. Then the first member of each group, in listMultiples order, gets
         /// SetChkDisabled(false) again. With keys A, B and C all on 12, A stays enabled and B and C
-        /// stay disabled. In manual mode every key is enabled here, so after the last change the
-        /// user ticks the inactive keys himself; CmdLoadFile_Click therefore only colours a loaded
-        /// template in manual mode, to keep its flags.
+        /// stay disabled. In manual mode no key's flag is changed here.
         /// </summary>
         protected void UserControl_AnwahlChanged(object sender, EventArgs e)
         {

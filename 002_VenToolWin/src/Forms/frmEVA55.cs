@@ -952,7 +952,7 @@ namespace VenToolWin.Forms
                                 RestoreDirectory = true,
                                 Filter = "EVA files (*.txt)|*.txt",
                                 FilterIndex = 1,
-                                FileName = "EVA55 " + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt"
+                                FileName = "EVA55 " + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt"
                             };
 
                             if (fileDialog.ShowDialog() == DialogResult.OK)

@@ -1526,7 +1526,7 @@ namespace VenToolWin.Forms
             savefile.FilterIndex = 1;
             // hh is the 12-hour hour, so 13:05 and 01:05 on the same day both give ...0105 in the
             // name.
-            savefile.FileName = "EVA_99_" + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt";
+            savefile.FileName = "EVA_99_" + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt";
 
             if (savefile.ShowDialog() == DialogResult.OK)
             {
@@ -1944,7 +1944,7 @@ namespace VenToolWin.Forms
                     savefile.RestoreDirectory = true;
                     savefile.Filter = "EVA files (*.txt)|*.txt";
                     savefile.FilterIndex = 1;
-                    savefile.FileName = "EVA99 " + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt";
+                    savefile.FileName = "EVA99 " + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt";
 
                     if (savefile.ShowDialog() == DialogResult.OK)
                     {
@@ -2007,7 +2007,7 @@ namespace VenToolWin.Forms
                     savefile.RestoreDirectory = true;
                     savefile.Filter = "Changes files (*.txt)|*.txt";
                     savefile.FilterIndex = 1;
-                    savefile.FileName = "ChangesEVA99 " + DateTime.Now.ToString("yyyyMMddhhmm") + ".txt";
+                    savefile.FileName = "ChangesEVA99 " + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt";
 
                     if (savefile.ShowDialog() == DialogResult.OK)
                     {

@@ -53,7 +53,6 @@ namespace VenToolWin.Forms
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Firmware Update";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmWait_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -10,12 +10,9 @@ namespace VenToolWin.Forms
     /// </summary>
     public partial class frmWait : Form
     {
-        private BackgroundWorker BW;
-
         public frmWait(ref BackgroundWorker p_BW)
         {
             InitializeComponent();
-            BW = p_BW;
         }
 
         /// <summary>
@@ -31,23 +28,6 @@ namespace VenToolWin.Forms
             {
                 Logger.WriteToErrorLog(ex.Message.ToString());
                 Globals.GetErrorMessageBox(ex, "frmWait", "setlblProgress");
-            }
-        }
-
-        /// <summary>
-        /// The window cannot be closed while the transfer is still running. The worker is no longer
-        /// busy when its completion handler runs, so the caller's Close goes through.
-        /// </summary>
-        private void FrmWait_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            try
-            {
-                if (BW != null && BW.IsBusy) e.Cancel = true;
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteToErrorLog(ex.Message.ToString());
-                Globals.GetErrorMessageBox(ex, "frmWait", "FrmWait_FormClosing");
             }
         }
     }

@@ -24,7 +24,6 @@ namespace VenToolWin.Forms
             this.txtPreis1 = new System.Windows.Forms.TextBox();
             this.txtPreis2 = new System.Windows.Forms.TextBox();
             this.txtPreis3 = new System.Windows.Forms.TextBox();
-            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.SuspendLayout();
             // 
             // lblAnwahl
@@ -44,7 +43,6 @@ namespace VenToolWin.Forms
             this.txtAnwahl.Size = new System.Drawing.Size(40, 20);
             this.txtAnwahl.TabIndex = 1;
             this.txtAnwahl.Text = "0";
-            this.toolTip1.SetToolTip(this.txtAnwahl, "Anwahl (0 - 9999)");
             this.txtAnwahl.Validating += new System.ComponentModel.CancelEventHandler(this.Txt_Validating);
             this.txtAnwahl.Validated += new System.EventHandler(this.TxtAnwahl_Validated);
             // 
@@ -56,7 +54,6 @@ namespace VenToolWin.Forms
             this.chkDisabled.Size = new System.Drawing.Size(56, 17);
             this.chkDisabled.TabIndex = 2;
             this.chkDisabled.Text = "inaktiv";
-            this.toolTip1.SetToolTip(this.chkDisabled, "Taste inaktiv (bei Mehrfachbelegung)");
             this.chkDisabled.UseVisualStyleBackColor = true;
             this.chkDisabled.CheckedChanged += new System.EventHandler(this.ChkDisabled_CheckedChanged);
             // 
@@ -68,7 +65,6 @@ namespace VenToolWin.Forms
             this.txtPreis1.Size = new System.Drawing.Size(44, 20);
             this.txtPreis1.TabIndex = 3;
             this.txtPreis1.Text = "0";
-            this.toolTip1.SetToolTip(this.txtPreis1, "Preis 1 (0 - 9999)");
             this.txtPreis1.Validating += new System.ComponentModel.CancelEventHandler(this.Txt_Validating);
             this.txtPreis1.Validated += new System.EventHandler(this.TxtPreis_Validated);
             // 
@@ -80,7 +76,6 @@ namespace VenToolWin.Forms
             this.txtPreis2.Size = new System.Drawing.Size(44, 20);
             this.txtPreis2.TabIndex = 4;
             this.txtPreis2.Text = "0";
-            this.toolTip1.SetToolTip(this.txtPreis2, "Preis 2 (0 - 9999)");
             this.txtPreis2.Validating += new System.ComponentModel.CancelEventHandler(this.Txt_Validating);
             this.txtPreis2.Validated += new System.EventHandler(this.TxtPreis_Validated);
             // 
@@ -92,7 +87,6 @@ namespace VenToolWin.Forms
             this.txtPreis3.Size = new System.Drawing.Size(44, 20);
             this.txtPreis3.TabIndex = 5;
             this.txtPreis3.Text = "0";
-            this.toolTip1.SetToolTip(this.txtPreis3, "Preis 3 (0 - 9999)");
             this.txtPreis3.Validating += new System.ComponentModel.CancelEventHandler(this.Txt_Validating);
             this.txtPreis3.Validated += new System.EventHandler(this.TxtPreis_Validated);
             // 
@@ -121,6 +115,5 @@ namespace VenToolWin.Forms
         private System.Windows.Forms.TextBox txtPreis1;
         private System.Windows.Forms.TextBox txtPreis2;
         private System.Windows.Forms.TextBox txtPreis3;
-        private System.Windows.Forms.ToolTip toolTip1;
     }
 }

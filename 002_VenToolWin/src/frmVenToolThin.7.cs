@@ -536,8 +536,6 @@ namespace VenToolWin
                             i++;
                         }
 
-                        // The file name uses "hh", a 12-hour clock without AM/PM, so saves made 12
-                        // hours apart on the same day get the same default name.
                         SaveFile(ctrValues, "EVA files (*.txt)|*.txt", "EVA " + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt");
                     }
             }

@@ -944,8 +944,6 @@ namespace VenToolWin.Forms
                             // stays the table bound to dg_EVA55 until the file is read back.
                             DataTable dtSorted = dv.ToTable();
 
-                            // In the file name, "hh" is the 12-hour clock hour, so 14:05 appears
-                            // as 0205.
                             SaveFileDialog fileDialog = new SaveFileDialog
                             {
                                 Title = ComPort,

@@ -1524,8 +1524,6 @@ namespace VenToolWin.Forms
             savefile.RestoreDirectory = true;
             savefile.Filter = "EVA files (*.txt)|*.txt";
             savefile.FilterIndex = 1;
-            // hh is the 12-hour hour, so 13:05 and 01:05 on the same day both give ...0105 in the
-            // name.
             savefile.FileName = "EVA_99_" + DateTime.Now.ToString("yyyyMMddHHmm") + ".txt";
 
             if (savefile.ShowDialog() == DialogResult.OK)

@@ -1257,14 +1257,7 @@ namespace VenToolWin.Forms
                     }
                 }
 
-                // Workaround - Alle Änderungen bzw. die Liste muss vollständig neu geladen werden, wenn vom VC-Ctrl die übergäben
-                //             Werte in ein Neues Länderpaket reinrechnet werden.
-                // Reloaded once after every VenCube was sent to: the reload drops the changes the
-                // further VenCubes of a mass update still need. The label then counts the new jobs.
-                ReadEva55_DirectOnline();
-                ReadEva50_DirectOnline();
-                InitializeControls();
-                ExistsPendingJob();
+                ReloadAfterOnlineSend();
             }
             else
             {
@@ -1735,19 +1728,27 @@ namespace VenToolWin.Forms
                     }
                 }
 
-                // Workaround - Alle Änderungen bzw. die Liste muss vollständig neu geladen werden, wenn vom VC-Ctrl die übergäben
-                //             Werte in ein Neues Länderpaket reinrechnet werden.
-                // Reloaded once after every VenCube was sent to: the reload drops the changes the
-                // further VenCubes of a mass update still need. The label then counts the new jobs.
-                ReadEva55_DirectOnline();
-                ReadEva50_DirectOnline();
-                InitializeControls();
-                ExistsPendingJob();
+                ReloadAfterOnlineSend();
             }
             else
             {
                 WriteConfig();
             }
+        }
+
+        /// <summary>
+        /// Reloads the list, EVA 50 and the pending-job label once after every VenCube was sent
+        /// to: a reload in between drops the changes the further VenCubes of a mass update still
+        /// need. The label then counts the new jobs.
+        /// </summary>
+        private void ReloadAfterOnlineSend()
+        {
+            // Workaround - Alle Änderungen bzw. die Liste muss vollständig neu geladen werden, wenn vom VC-Ctrl die übergäben
+            //             Werte in ein Neues Länderpaket reinrechnet werden
+            ReadEva55_DirectOnline();
+            ReadEva50_DirectOnline();
+            InitializeControls();
+            ExistsPendingJob();
         }
 
 

@@ -40,14 +40,16 @@ Firmware: type 10 resets, 11..18 carry blocks 0..7, 0F 01 ends; the image (block
 written to --firmware-out if given, and its size is logged.
 
 Options: --bad-checksum makes framed answers carry a wrong checksum (RS232 gives CheckSumFailure);
---silent never answers (RS232 gives NoContact after 10 s).
+--silent never answers (RS232 gives NoContact after 10 s); --late S answers EVA reads S seconds late
+(a busy device: past 10 s the reply reaches RS232 after the read has timed out).
 
-  python3 stubs/vencube_device.py --link /tmp/vencube [--firmware-out fw.bin] [--bad-checksum|--silent]
+  python3 stubs/vencube_device.py --link /tmp/vencube [--firmware-out fw.bin] [--bad-checksum|--silent|--late S]
 """
 import argparse
 import os
 import signal
 import sys
+import time
 import tty
 
 HERE = os.path.dirname(os.path.abspath(__file__))
@@ -144,6 +146,7 @@ class Device:
             no = EVA_BY_BYTE[data[0]]
             text = "".join(l + "\r\n" for l in self.eva[no])
             log(f"read EVA {no}: {len(self.eva[no])} lines")
+            time.sleep(self.args.late)
             return framed_reply(frame(0x20, text.encode("utf-8")), bad)
         if typ == 0x21:
             self.apply(data.decode("utf-8", "replace"))
@@ -210,6 +213,7 @@ def main():
     p.add_argument("--guid", default="5A3F0C9E71B24D86A0E1C2D3F4051627", help="16 GUID bytes, hex")
     p.add_argument("--bad-checksum", action="store_true", help="framed answers carry a wrong checksum")
     p.add_argument("--silent", action="store_true", help="never answer")
+    p.add_argument("--late", type=float, default=0, help="seconds to wait before answering an EVA read")
     args = p.parse_args()
 
     dev = Device(args)

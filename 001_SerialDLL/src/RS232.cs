@@ -45,10 +45,11 @@ namespace SerialDLL
         /// </summary>
         private static int NumOfBytesExpected;
         /// <summary>
-        /// Static flag set on the serial event thread and spun on by the calling thread; the wait
-        /// loops clear it again after each exchange.
+        /// Static flag set on the serial event thread and spun on by the calling thread (volatile,
+        /// like FinishedEventReceived); each exchange clears it before it writes, so a reply that
+        /// came late for an earlier exchange cannot end the wait of the next one.
         /// </summary>
-        private static bool Finished;
+        private static volatile bool Finished;
         private State status = State.Undefined;
         /// <summary>
         /// Chunk size for port.Write; a 64 KB firmware block plus its eight frame bytes exceeds it,
@@ -58,15 +59,16 @@ namespace SerialDLL
 
         public RS232()
         {
-            // The handler is static, so every constructed instance adds another subscription and
-            // each raise reaches all of them.
+            // The event is static, so every constructed instance adds another subscription and
+            // each raise reaches all of them; each instance takes only the raises of its own list.
             OnClientByteListReady += new RS232.OnByteListReady(On_RS232_ByteListReady);
         }
 
         private void On_RS232_ByteListReady(List<byte> pReceivedByteList, State pStatus)
         {
-            // Replaces the buffer reference with the list passed in, which is normally this same
-            // list, so later Clear calls empty what the event delivered.
+            // A raise with another instance's list is that instance's reply, not this one's.
+            if (pReceivedByteList != ListByteDataReceived)
+                return;
             ListByteDataReceived = pReceivedByteList;
             status = pStatus;
             FinishedEventReceived = true;
@@ -116,11 +118,11 @@ namespace SerialDLL
                 port.Read(res, 0, res.Length);
                 raiseAppSerialDataEvent(res);
             }
-            catch (IOException ex)
+            catch (Exception ex)
             {
-                // Throws NullReferenceException if no OnClientError subscriber exists, because the
-                // event is raised without a null check.
-                OnClientError(ex);
+                // Also a port closed while data arrives (InvalidOperationException); reported only
+                // to a subscriber, as nothing on the serial event thread may throw.
+                OnClientError?.Invoke(ex);
             }
         }
         #endregion
@@ -204,7 +206,7 @@ namespace SerialDLL
             }
             catch (Exception ex)
             {
-                OnClientError(ex);
+                OnClientError?.Invoke(ex);
             }
             return ListByteDataReceived;
         }
@@ -328,6 +330,7 @@ namespace SerialDLL
             for (int i = 0; i < NumberOfPolls; i++)
             {
                 ListByteDataReceived.Clear();
+                Finished = false;
                 // Don't change this! It's a polling command!
                 var command = new byte[] { 0x05 };
 
@@ -376,6 +379,7 @@ namespace SerialDLL
             for (int i = 0; i < NumberOfPolls; i++)
             {
                 ListByteDataReceived.Clear();
+                Finished = false;
                 // Don't change this! It's a polling command!
                 var command = new byte[] { 0x05 };
 
@@ -423,6 +427,7 @@ namespace SerialDLL
         private void WriteCommand(byte[] command, int commandLength, int iPackageSize, int iNumOfBytesExpected)
         {
             ListByteDataReceived.Clear();
+            Finished = false;
             NumOfBytesExpected = iNumOfBytesExpected;
 
             DateTime dtEnd = DateTime.Now.AddSeconds(10);
@@ -512,7 +517,7 @@ namespace SerialDLL
             }
             catch (Exception ex)
             {
-                OnClientError(ex);
+                OnClientError?.Invoke(ex);
             }
 
             p_DataLength = iDataLength;
@@ -634,11 +639,14 @@ namespace SerialDLL
                 // Send block #7 (64kb)
                 bRS232 = FirmWareUpdate_Execute(8, iImage.Skip(458752).Take(65536).ToArray(), BW, 90);
 
+                if (BW.CancellationPending == true)
+                    return false;
+
                 //BL_EXIT Command
                 bRS232 = FirmWareUpdate_Execute(1, null, BW, 100);
 
-                // The result depends only on the final poll's ACK; the Execute calls return false
-                // in every case, so their results are not used as a condition.
+                // The result depends on the final poll's ACK; a block that failed has already
+                // cancelled the worker, which the checks above end on.
                 PollFirmware(1000, true);
 
                 if (ListByteDataReceived.ElementAt(0) == 0x06)
@@ -653,7 +661,7 @@ namespace SerialDLL
             }
             catch (Exception ex)
             {
-                OnClientError(ex);
+                OnClientError?.Invoke(ex);
                 BW.CancelAsync();
                 return false;
             }
@@ -705,7 +713,7 @@ namespace SerialDLL
                 }
                 catch (TimeoutException ex)
                 {
-                    OnClientError(ex);
+                    OnClientError?.Invoke(ex);
                 }
 
                 // A missing ACK cancels the worker; FirmWareUpdate sees the cancellation at its
@@ -716,12 +724,13 @@ namespace SerialDLL
                     return result;
                 }
 
+                result = true;
                 BW.ReportProgress(p_ProgressValue);
                 return result;
             }
             catch (Exception ex)
             {
-                OnClientError(ex);
+                OnClientError?.Invoke(ex);
                 BW.CancelAsync();
                 return result;
             }

@@ -29,7 +29,6 @@ namespace SerialDLL.Tests
         public DeviceFixture()
         {
             RS232.OnClientByteListReady += OnReply;
-            // Raised without a null check inside RS232, so it must have a subscriber.
             RS232.OnClientError += OnError;
         }
 
@@ -38,7 +37,7 @@ namespace SerialDLL.Tests
             lock (replies) { replies.Add((state, list.ToArray())); lastList = list; }
         }
 
-        private void OnError(Exception ex) => Console.Error.WriteLine("RS232: " + ex.Message);
+        public void OnError(Exception ex) => Console.Error.WriteLine("RS232: " + ex.Message);
 
         public State LastState { get { lock (replies) return replies[^1].State; } }
         /// <summary>The list RS232 raised last (its own buffer, as the program's handlers keep it).</summary>
@@ -48,7 +47,7 @@ namespace SerialDLL.Tests
         /// <summary>
         /// Opens the port of a stand-in, starting it on first use: "device" keeps the firmware it
         /// gets, "writes" takes the write tests, "bad" answers reads with a wrong checksum,
-        /// "silent" never answers.
+        /// "silent" never answers, "late" answers reads after RS232's 10 s timeout.
         /// </summary>
         public void Use(string name)
         {
@@ -59,6 +58,7 @@ namespace SerialDLL.Tests
                     "device" => new[] { "--firmware-out", FirmwareOut },
                     "bad" => new[] { "--bad-checksum" },
                     "silent" => new[] { "--silent" },
+                    "late" => new[] { "--late", "10.5" },
                     _ => new string[0]
                 });
             if (Rs.port == null || !Rs.port.IsOpen || Rs.port.PortName != link)

@@ -100,6 +100,58 @@ namespace SerialDLL.Tests
         }
 
         [Fact]
+        public void FirmWareUpdate_of_a_missing_image_fails_without_an_error_subscriber()
+        {
+            fx.Use("device");
+            var bw = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            RS232.OnClientError -= fx.OnError;
+            try
+            {
+                Assert.False(Rs.FirmWareUpdate(Path.Combine(fx.Dir, "missing.bin"), bw));
+            }
+            finally
+            {
+                RS232.OnClientError += fx.OnError;
+            }
+            Assert.True(bw.CancellationPending);
+        }
+
+        [Fact]
+        public void A_second_RS232_leaves_the_reply_of_the_first_alone()
+        {
+            fx.Use("writes");
+            fx.Use("device");
+            var second = new RS232();
+            second.OpenPort(Path.Combine(fx.Dir, "writes"));
+            try
+            {
+                Assert.Contains("MA5*GW120*1*0*0*2*0*30*0", ReadEva50());
+                List<byte> first = fx.LastList;
+                int count = first.Count;
+                second.Poll(4, true);
+                Assert.Equal(ACK, fx.LastList);
+                Assert.Equal(count, first.Count);
+            }
+            finally
+            {
+                second.ClosePort();
+            }
+        }
+
+        [Fact]
+        public void Late_reply_after_NoContact_does_not_end_the_next_poll()
+        {
+            fx.Use("late");
+            Rs.ReadFromDevice(Command_EVA50, 999999);
+            Assert.Equal(State.NoContact, fx.LastState);
+            for (int i = 0; i < 100 && fx.LastState != State.OK; i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.Equal(State.OK, fx.LastState);
+            Rs.Poll(4, true);
+            Assert.Equal(ACK, fx.LastList);
+        }
+
+        [Fact]
         public void Reply_with_wrong_checksum_gives_CheckSumFailure()
         {
             fx.Use("bad");

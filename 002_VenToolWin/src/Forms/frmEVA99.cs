@@ -396,7 +396,8 @@ namespace VenToolWin.Forms
 
         /// <summary>
         /// Places the label 150 px left of the control and 4 px lower, so it sits level with the
-        /// control's text. The label is added to the form itself, not to a container.
+        /// control's text. The label is added to the form itself, not to a container, in place of
+        /// the label an earlier load made for the same control.
         /// </summary>
         void CreateLabel(Label lbl, String lblText, Control ctl)
         {
@@ -408,6 +409,8 @@ namespace VenToolWin.Forms
                 int x = ctl.Location.X - 150;
                 int y = ctl.Location.Y + 4;
                 lbl.Location = new Point(x, y);
+                lbl.Name = "lbl" + ctl.Name;
+                if (this.Controls.ContainsKey(lbl.Name)) this.Controls[lbl.Name].Dispose();
                 this.Controls.Add(lbl);
             }
             catch (Exception ex)
@@ -422,6 +425,10 @@ namespace VenToolWin.Forms
             String value = "";
             try
             { 
+                // A row missing from an earlier list disabled its control; each load starts again
+                // from the controls as the permissions set them.
+                Permissions.ExecutePermissions(this);
+
                 DataRow[] dr = dt_EVA99.Select("Column1 = 'MA5' AND Column2 = 'NET'  AND Column3 = 'MODE'");
                 if (dr.Count() > 0)
                 {
@@ -1505,7 +1512,6 @@ namespace VenToolWin.Forms
                 {
                     MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                Globals.SetWaitCursor(false);
             }
 
             catch(Exception ex)
@@ -1513,6 +1519,7 @@ namespace VenToolWin.Forms
                 Logger.WriteToErrorLog(ex.Message.ToString());
                 Globals.GetErrorMessageBox(ex, "frmEVA99", "ReadEVA_99");
             }
+            Globals.SetWaitCursor(false);
             
             return byteList;
         }
@@ -2110,7 +2117,7 @@ namespace VenToolWin.Forms
                                 List<Byte> ba = rS232.GetWriteToVC_Command(JobType.Write_EVA, aRaw);
                                 rS232.WriteToDevice(ba.ToArray(), 1);
                                 if (CommandResultStatus != State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
-                                MessageBox.Show("Übertragung erfolgreich.");
+                                else MessageBox.Show("Übertragung erfolgreich.");
                                 ReadEVA_99();
                             }
                             else
@@ -2170,7 +2177,7 @@ namespace VenToolWin.Forms
                                 List<Byte> ba = rS232.GetWriteToVC_Command(JobType.Write_EVA, aRaw);
                                 rS232.WriteToDevice(ba.ToArray(), 1);
                                 if (CommandResultStatus != State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
-                                MessageBox.Show("Übertragung erfolgreich.");
+                                else MessageBox.Show("Übertragung erfolgreich.");
                                 ReadEVA_99();
                             }
                             else

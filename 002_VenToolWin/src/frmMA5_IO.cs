@@ -1325,8 +1325,8 @@ namespace VenToolWin
 
                     strROW_ID = strROW_ID.Substring(0, strROW_ID.Length - 1);
 
-                    // The listed rows are read from dt_EVA by ROW_ID.
-                    DataRow[] strArray = dt_EVA.Select("ROW_ID IN (" + strROW_ID + ")");
+                    // The listed rows are read from dt_MA5_IO by ROW_ID, with their pending edits.
+                    DataRow[] strArray = dt_MA5_IO.Select("ROW_ID IN (" + strROW_ID + ")");
 
                     dt_CHG = null;
 

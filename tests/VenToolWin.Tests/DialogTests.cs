@@ -145,7 +145,7 @@ public class DialogTests
             f.Show();
             Ui.Call(f, "LoadString", new object[] { Eva50 });
             Ui.Messages.Clear();
-            string[] labels = null;
+            string[] labels = null, pending = null;
             Dialog(f, "cmdMA5_IO_Click", d =>
             {
                 var dg = Ui.Get<DataGridView>(d, "dgvMA5");
@@ -154,12 +154,16 @@ public class DialogTests
                 Ui.Get<ComboBox>(d, "cmb_MA5_IO_2").SelectedValue = "5";    // Probeverkäufe
                 Ui.Get<ComboBox>(d, "cmb_MA5_IO_3").SelectedValue = "9";    // Probeverkauf an
                 Ui.Get<ComboBox>(d, "cmb_MA5_IO_4").SelectedValue = "10";   // Probeverkauf aus
+                pending = Ui.Get<DataGridView>(d, "dgv_Changes").Rows.Cast<DataGridViewRow>()
+                    .Select(r => string.Join("*", r.Cells.Cast<DataGridViewCell>().Skip(3).Take(4).Select(c => c.Value))).ToArray();
                 Ui.Click(d, "cmdSave_Click");
             });
 
             // The file has I1..I4, O1, O2; the dialog pads to 10 rows, at most 3 per input.
             Assert.Equal(new[] { "I1", "I2", "I3", "I3", "I3", "I4", "I4", "I4", "O1", "O2" }, labels);
             Assert.DoesNotContain(Ui.Messages, m => m.Contains("frmMA5_IO"));
+            // Before the save the dialog's change list shows the row as edited.
+            Assert.Equal(new[] { "I2*5*9*10" }, pending);
             var eva = Ui.Get<DataTable>(f, "dt_EVA");
             var i2 = eva.Select("Column1 = 'MA5' AND Column2 = 'IO' AND Column3 = 'I2'")[0];
             Assert.Equal("MA5*IO*I2*5*9*10*0*0*1*0", string.Join("*", i2.ItemArray.Skip(1)));

@@ -1,9 +1,11 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using VenToolWin;
+using VenToolWin.Forms;
 using Xunit;
 
 /// <summary>
@@ -240,6 +242,55 @@ public class DialogTests
             Assert.Contains("MA5*IO*I4*7*13*14*0*0*3*0", io.Select(r => string.Join("*", r.ItemArray.Skip(1).Take(10))));
             Assert.Equal(10, io.Length);
             Assert.Equal("Zu übertragende Änderungen: 10", Counter(f));
+        }
+    }
+
+    /// <summary>Types into a key's box of the keypad designer and leaves the box.</summary>
+    static void Key(uctrlButton key, string box, string text)
+    {
+        var tb = Ui.Get<TextBox>(key, box);
+        tb.Text = text;
+        Ui.Call(key, box == "txtAnwahl" ? "TxtAnwahl_Validated" : "TxtPreis_Validated", tb, EventArgs.Empty);
+    }
+
+    static void Press(Control c) => Ui.MouseClick(c, new Point(c.Width / 2, c.Height / 2));
+
+    /// <summary>
+    /// Keypad designer (frmDesign over frmEVA55's price list) in manual mode: the keys the user
+    /// sets inactive stay inactive when he switches to manual or edits a number, and copying works.
+    /// </summary>
+    [Fact]
+    public void Design_ManualModeKeepsTheInactiveKeys()
+    {
+        Ui.Licence();
+        var prices = new DataTable();
+        for (int c = 0; c < 7; c++) prices.Columns.Add();
+        prices.Rows.Add("1", "PA55", "1", "0", "100", "110", "120");
+        using (var d = new frmDesign(prices))
+        {
+            d.Show();
+            Ui.Get<ComboBox>(d, "cmbX").SelectedItem = "3";
+            Ui.Get<ComboBox>(d, "cmbY").SelectedItem = "1";
+            Ui.Click(d, "CmdCreate_Click");
+            var keys = d.Controls.OfType<uctrlButton>().OrderBy(k => k.X_Value).ToArray();
+            Func<CheckBox[]> inactive = () => keys.Select(k => Ui.Get<CheckBox>(k, "chkDisabled")).ToArray();
+            Key(keys[0], "txtAnwahl", "1");
+            Key(keys[1], "txtAnwahl", "1");
+            Key(keys[2], "txtAnwahl", "2");
+            Press(Ui.Get<RadioButton>(d, "optMan"));
+            Assert.Equal(new[] { false, true, false }, inactive().Select(c => c.Checked));
+
+            // The user makes the second key the active 1, then edits another key's number.
+            Press(inactive()[0]);
+            Press(inactive()[1]);
+            Key(keys[1], "txtPreis1", "150");
+            Key(keys[2], "txtAnwahl", "3");
+            Assert.Equal(new[] { true, false, false }, inactive().Select(c => c.Checked));
+
+            Ui.Messages.Clear();
+            Ui.Click(d, "CmdCopyEVA_Click");
+            Assert.Empty(Ui.Messages);
+            Assert.Equal("150", prices.Rows[0][4]);
         }
     }
 }

@@ -546,7 +546,7 @@ namespace VenToolWin.Forms
         /// from the option buttons and after a load. In automatic mode every key in a shared group
         /// is disabled first. Then the first member of each group, in listMultiples order, gets
         /// SetChkDisabled(false) again. With keys A, B and C all on 12, A stays enabled and B and C
-        /// stay disabled. In manual mode no key's flag is changed here.
+        /// stay disabled. In manual mode the keys sharing a number keep their flags here.
         /// </summary>
         protected void UserControl_AnwahlChanged(object sender, EventArgs e)
         {
@@ -602,10 +602,6 @@ namespace VenToolWin.Forms
                         if (optAuto.Checked)
                         {
                             listUC.SetChkDisabled(true);
-                        }
-                        else
-                        {
-                            listUC.SetChkDisabled(false);
                         }
 
                         if (!multiAnwahl.Contains(listUC.intAnwahl)) multiAnwahl.Add(listUC.intAnwahl);

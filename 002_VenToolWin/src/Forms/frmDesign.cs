@@ -888,6 +888,7 @@ namespace VenToolWin.Forms
             }
             catch (Exception ex)
             {
+                bIsLoading = false;
                 Logger.WriteToErrorLog(ex.Message.ToString(), 820, "LoadPanel", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmDesign.cs");
                 Globals.GetErrorMessageBox(ex, "frmDesign", "LoadPanel", "");
             }

@@ -44,6 +44,7 @@ namespace VenToolWin
                     StartPosition = FormStartPosition.CenterParent
                 };
                 f_Permissions.ShowDialog();
+                f_Permissions.Dispose();
             }
             catch (Exception ex)
             {
@@ -79,6 +80,7 @@ namespace VenToolWin
                     StartPosition = FormStartPosition.CenterParent
                 };
                 f_ToolThin.ShowDialog();
+                f_ToolThin.Dispose();
             }
             catch (Exception ex)
             {

@@ -1165,6 +1165,7 @@ namespace VenToolWin
                 // Maximale Throttlinganzahl
 
                 foundValue = dt_EVA.Select("Column1 = 'MA5' AND Column2 = 'GW37'");   //Maximale Throttlinganzahl
+                EnableDisableControlAndLabel(foundValue.Count(), label16, txtMaxRueckAnz);
                 if (foundValue.Count() > 0)
                 {
                     DataRow row = foundValue[0];

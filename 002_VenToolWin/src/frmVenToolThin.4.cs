@@ -865,12 +865,12 @@ namespace VenToolWin
                     MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
-                // If something throws, the catch is taken before this line, so the wait cursor is
-                // not reset on that path.
+                // If something throws, the catch resets the wait cursor instead.
                 Globals.SetWaitCursor(false);
             }
             catch (Exception ex)
             {
+                Globals.SetWaitCursor(false);
                 Logger.WriteToErrorLog(ex.Message.ToString());
                 Globals.GetErrorMessageBox(ex, "frmVenToolThin", "ReadEVA_99");
             }

@@ -91,9 +91,9 @@ namespace VenToolWin
                 s_final += "GUID: ";
                 for (int j = 0; j < 16; j++)
                 {
-                    // Each GUID byte is written as hex with no padding, so 0x0A gives "A" and 0xAB
-                    // gives "AB". Several bytes can then produce the same string.
-                    str += _bytDataReceived[4 + j].ToString("X");
+                    // Each GUID byte is written as two hex digits, so 0x0A gives "0A" and 0xAB
+                    // gives "AB".
+                    str += _bytDataReceived[4 + j].ToString("X2");
                 }
                 s_final += str.PadLeft(2, '0');
                 s_final += "\n";
@@ -469,6 +469,7 @@ namespace VenToolWin
                         if (ListByteDataReceived.Count == 0)
                         {
                             MessageBox.Show("Reading out EVA50 was not successfull." + Environment.NewLine + "The VC does not respond.");
+                            Globals.SetWaitCursor(false);
                             return;
                         }
                     }
@@ -942,8 +943,8 @@ namespace VenToolWin
                                 break;
                         }
                 }
-                // The port is closed here even when the close was cancelled above.
-                if (rS232 != null && rS232.port != null)
+                // The port is closed only when the window really closes.
+                if (!e.Cancel && rS232 != null && rS232.port != null)
                         rS232.ClosePort();
                 
             }

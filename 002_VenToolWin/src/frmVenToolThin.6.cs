@@ -503,6 +503,7 @@ namespace VenToolWin
                 }
                 catch (Exception exception2)
                 {
+                    Globals.SetWaitCursor(false);
                     Exception exception1 = exception2;
                     Logger.WriteToErrorLog(exception1.Message.ToString(), 5042, "cmdReadEVA_2_Click", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
                     Globals.GetErrorMessageBox(exception1, "frmVenToolThin", "cmdReadEVA_2_Click", "");
@@ -520,7 +521,7 @@ namespace VenToolWin
                     // The price-list data (EVA 55) is loaded into dt_EVA55 before the dialog
                     // opens. The dialog gets the platform client so it can work online.
                     this.ReadEva55_DirectOnline();
-                    (new VenToolWin.Forms.frmEVA55(this.dt_EVA55, this.objVenCube, this.WR)).ShowDialog();
+                    using (VenToolWin.Forms.frmEVA55 frm = new VenToolWin.Forms.frmEVA55(this.dt_EVA55, this.objVenCube, this.WR)) frm.ShowDialog();
                     Globals.SetWaitCursor(false);
                 }
                 catch (Exception exception)
@@ -554,7 +555,7 @@ namespace VenToolWin
                             // In serial mode the dialog gets the serial connection and port name
                             // instead of the platform client.
                             this.ReadEVA_55();
-                            (new VenToolWin.Forms.frmEVA55(this.dt_EVA55, this.rS232, this.ComPort)).ShowDialog();
+                            using (VenToolWin.Forms.frmEVA55 frm = new VenToolWin.Forms.frmEVA55(this.dt_EVA55, this.rS232, this.ComPort)) frm.ShowDialog();
                             Globals.SetWaitCursor(false);
                         }
                         else
@@ -673,6 +674,7 @@ namespace VenToolWin
                         this.frmW = new VenToolWin.Forms.frmWait(ref this.BW);
                         this.frmW.ShowDialog();
                     }
+                    openFileDialog.Dispose();
                 }
                 else
                 {
@@ -786,7 +788,7 @@ namespace VenToolWin
                     Globals.GetErrorMessageBox(e.Error, "frmVenToolThin", "BW_RunWorkerCompleted", "");
                     this.ReadEvaDirect();
                 }
-                else if (!e.Cancelled)
+                else if (!e.Cancelled && true.Equals(e.Result))
                 {
                     MessageBox.Show("Übertragung und Installation der Firmware erfolgreich.");
                     this.ReadEvaDirect();

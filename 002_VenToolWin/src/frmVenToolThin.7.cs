@@ -155,7 +155,7 @@ namespace VenToolWin
                     System.Data.DataRow dr = foundRows[0];
                     // In mode "2" the text is read as a whole percent in the range 0 to 100. Text
                     // that is not an integer, such as an empty box, makes Convert.ToInt32 throw;
-                    // the catch reports it and the focus change is not cancelled.
+                    // the catch reports it and cancels the focus change.
                     if (dr[4].ToString() == "2")
                     {
                         if (Convert.ToInt32(txtMA5_GW112_0_02.Text) > 100)
@@ -195,6 +195,7 @@ namespace VenToolWin
             {
                 Logger.WriteToErrorLog(ex.Message.ToString());
                 Globals.GetErrorMessageBox(ex, Globals.const_AppFormNames.frmVenToolThin, Globals.const_AppMethodNames.txtMA5_GW112_0_02_Validating);
+                e.Cancel = true;
             }
         }
 
@@ -449,6 +450,7 @@ namespace VenToolWin
                     System.Windows.Forms.MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
                 }
             }
+            Globals.SetWaitCursor(false);
 
             return retValue;
         }
@@ -644,13 +646,13 @@ namespace VenToolWin
                                         
                                         rS232.WriteToDevice(byteOut.ToArray(),1);
                                         
-                                        // CommandResultStatus is only read here, never set, in
-                                        // this handler, so it reflects whatever last set it. The
-                                        // success message is shown either way.
+                                        // CommandResultStatus is set by On_RS232_ByteListReady
+                                        // during the send. The success message is shown only
+                                        // when it is OK.
                                         if (CommandResultStatus != State.OK) 
                                             System.Windows.Forms.MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
-
-                                        System.Windows.Forms.MessageBox.Show("Übertragung erfolgreich.");
+                                        else
+                                            System.Windows.Forms.MessageBox.Show("Übertragung erfolgreich.");
 
                                         // The parameters are read back from the unit so the form
                                         // shows what the device now holds.

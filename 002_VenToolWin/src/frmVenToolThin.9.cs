@@ -567,8 +567,8 @@ namespace VenToolWin
         }
 
         /// <summary>
-        /// This class has the same key as VenCubeSoftware, CB1*01. The key alone does not tell
-        /// these two apart; only the class does.
+        /// The device number is element 01 of CB1; the software version is element 03
+        /// (VenCubeSoftware).
         /// </summary>
         public class VenCubeNumber
         {
@@ -580,14 +580,14 @@ namespace VenToolWin
         }
 
         /// <summary>
-        /// This class shares CB1*01 with VenCubeNumber; see there.
+        /// CB1 element 03, the value InitializeControls shows in lblVenCubeSoftware.
         /// </summary>
         public class VenCubeSoftware
         {
             public string Name { get; set; }
             public string Value { get; set; }
 
-            public string EVA_50_Key { get; } = "CB1*01";
+            public string EVA_50_Key { get; } = "CB1*03";
 
         }
         public class CashSales

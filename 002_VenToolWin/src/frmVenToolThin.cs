@@ -372,6 +372,7 @@ namespace VenToolWin
 
                 Form frm = new VenToolWin.Forms.frmVenCubesList(ref dt_VenCubes, ref objVenCube, ref WR);
                 System.Windows.Forms.DialogResult d = frm.ShowDialog();
+                frm.Dispose();
 
                 if (d == DialogResult.OK)
                 {

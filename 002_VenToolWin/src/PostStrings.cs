@@ -71,7 +71,8 @@ namespace VenToolWin
             }
             // bool.ToString() gives "True" or "False", and ToLower turns that into the JSON
             // literals true and false.
-            Post_FirmwareUpdate += "\"createjobgroup\": " + p_Creatjobgroup.ToString().ToLower() + ",\"comment\": \"" + p_Comment + "\",\"jobgroupid\":" + p_Jobgroupid + "}";
+            // The typed comment is JSON-escaped; a null comment is sent as "".
+            Post_FirmwareUpdate += "\"createjobgroup\": " + p_Creatjobgroup.ToString().ToLower() + ",\"comment\": " + JsonConvert.ToString(p_Comment) + ",\"jobgroupid\":" + p_Jobgroupid + "}";
             try
             {
                 // The parsed object is thrown away. Parsing only proves the text is valid JSON,
@@ -190,8 +191,9 @@ namespace VenToolWin
         public string PostString_LogIn(string p_username, string p_password, string p_devicetoken)
         {            
             // Login reads nothing from objLogIn and takes the device token as a parameter, so it
-            // works while objLogIn is still null.
-            Post_LogIn = "{ \"email\": \"" + p_username + "\", \"password\": \"" + p_password + "\", \"devicetoken\": \"" + p_devicetoken + "\"}";
+            // works while objLogIn is still null. The typed values are JSON-escaped, so quotes and
+            // backslashes in them reach the platform as typed.
+            Post_LogIn = "{ \"email\": " + JsonConvert.ToString(p_username) + ", \"password\": " + JsonConvert.ToString(p_password) + ", \"devicetoken\": " + JsonConvert.ToString(p_devicetoken) + "}";
             try
             {
                 JObject objPost_LogIn = JObject.Parse(Post_LogIn);
@@ -295,9 +297,9 @@ namespace VenToolWin
         //Upload EVA file to the respective VenCube by using vencubeid
         public string PostString_Send_EVA_XX_File(string p_vencubeid, string p_evacontent)
         {
-            // Double quotes in the file content are backslash-escaped so the content stays inside
-            // one JSON string value. A null p_evacontent throws on Replace before the try block.
-            Post_Send_EVA_XX_File = "{ \"sessiontoken\": \"" + objLogIn.SessionToken + "\", \"devicetoken\": \"" + objLogIn.DeviceToken + "\",\"vencubeid\": \"" + p_vencubeid + "\",\"evacontent\": \"" + p_evacontent.Replace("\"", "\\\"") + "\"}";
+            // The file content is JSON-escaped (quotes, backslashes, line breaks), so it stays
+            // inside one JSON string value and reaches the platform unchanged.
+            Post_Send_EVA_XX_File = "{ \"sessiontoken\": \"" + objLogIn.SessionToken + "\", \"devicetoken\": \"" + objLogIn.DeviceToken + "\",\"vencubeid\": \"" + p_vencubeid + "\",\"evacontent\": " + JsonConvert.ToString(p_evacontent) + "}";
             try
             {
                 JObject objPost_Send_EVA_XX_File = JObject.Parse(Post_Send_EVA_XX_File);

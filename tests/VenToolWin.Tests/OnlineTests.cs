@@ -74,13 +74,13 @@ public class OnlineTests : IDisposable
             Ui.Answer(new Action<Form>(d =>
             {
                 shown = Ui.Get<TextBox>(d, "txtEMail").Text + " " + Ui.Get<TextBox>(d, "txtPassword").Text;
-                Ui.Get<TextBox>(d, "txtPassword").Text = "falsch";
+                Ui.Get<TextBox>(d, "txtPassword").Text = "fal\"sch\\";
                 Ui.Click(d, "CmdOK_Click");
             }), DialogResult.OK, new Action<Form>(d => d.DialogResult = DialogResult.Cancel));
             Ui.Click(f, "TsmiOnline_Click");
 
             Assert.Equal(Platform.User + " " + Platform.Password, shown);
-            Assert.Contains("Überprüfung der Anmeldedaten fehlgeschlagen.", Ui.Messages);
+            Assert.Equal(new[] { "Überprüfung der Anmeldedaten fehlgeschlagen." }, Ui.Messages);
             Assert.False(Globals.isOnlineMode);
             Assert.Equal("Online Modus", Ui.Get<ToolStripMenuItem>(f, "tsmiOnline").Text);
             Assert.True(Ui.Get<ComboBox>(f, "cmbPorts").Visible);
@@ -178,6 +178,21 @@ public class OnlineTests : IDisposable
                 Assert.Equal(new[] { "MA5*GW2*2500", "MA5*DST*0" },
                     Platform.LatestEva(id, "50").Where(l => l.StartsWith("MA5*GW2*") || l.StartsWith("MA5*DST*")));
             Assert.Contains("MA5*GW2*1000", Platform.LatestEva("1201", "50"));
+        }
+    }
+
+    [Fact]
+    public void AFileWithBackslashesReachesThePlatformUnchanged()
+    {
+        string file = Path.Combine(Globals.TempPath, "online_backslash.txt");
+        File.WriteAllText(file, "MA5*NET*WLAN*0*\"Haus\\\\Netz\"*\"pw\"\r\n");
+        using (var f = Online("10023145"))
+        {
+            Ui.Answer(file);
+            Ui.Click(f, "cmdWriteEVA_Click");
+            var wr = Platform.LogIn();
+            wr.CreateJobID_For_Read_EVA_XX("1201", "99");
+            Assert.Contains("MA5*NET*WLAN*0*\"Haus\\\\Netz\"*\"pw\"", Platform.LatestEva("1201", "99", wr));
         }
     }
 

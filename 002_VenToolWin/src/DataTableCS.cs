@@ -718,8 +718,11 @@ namespace VenToolWin
                     if (index > -1) p_Ind_Quotes_List.Add(index);
                 }
 
-                // The first and last quote of the line always bound a span. If the line has no
-                // quote at all, this throws and the catch returns p_s_arr as passed in.
+                // A line with no quote at all has no quoted value to keep whole, so it is split
+                // plainly on '*'.
+                if (p_Ind_Quotes_List.Count == 0) return pRowContentString.Split('*');
+
+                // The first and last quote of the line always bound a span.
                 p_Ind_Erg_List.Add(p_Ind_Quotes_List[0]);
                 p_Ind_Erg_List.Add(p_Ind_Quotes_List[p_Ind_Quotes_List.Count() - 1]);
 

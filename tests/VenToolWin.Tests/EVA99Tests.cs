@@ -223,4 +223,20 @@ public class EVA99Tests
             Assert.Equal(new[] { "Es wurde kein Port ausgewählt.", "Es wurde kein Port ausgewählt." }, Ui.Messages);
         });
     }
+
+    [Fact]
+    public void ReadsWlanAndPppLinesWithoutQuotes()
+    {
+        WithEva99("1201", (eva, wr) =>
+        {
+            string file = Temp("unquoted.txt");
+            File.WriteAllText(file, "MA5*NET*WLAN*0*HausNetz*pw\r\nMA5*NET*PPP*web*user*geheim\r\n");
+            Ui.Answer(file);
+            Ui.Click(eva, "btnReadFile_Click");
+
+            Assert.Equal("\"HausNetz\"", C<TextBox>(eva, "txtMA5_NET_WLAN_02").Text);
+            Assert.Equal("\"user\"", C<TextBox>(eva, "txtMA5_NET_PPP_02").Text);
+            Assert.Equal(new string[0], Ui.Messages);
+        });
+    }
 }

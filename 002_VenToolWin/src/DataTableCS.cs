@@ -375,10 +375,9 @@ namespace VenToolWin
         }
 
         /// <summary>
-        /// The column count is taken from the input lines before conversion, and conversion yields
-        /// seven PA55 fields plus a trailing empty one. Input lines narrower than eight fields
-        /// therefore make FillDataTable throw, unless wider lines were seen earlier on this
-        /// instance.
+        /// The column count is taken from the input lines and from the converted PA55 rows (seven
+        /// fields plus a trailing empty one), so narrower input lines still fit the rows that
+        /// FillDataTable adds.
         /// </summary>
         public void DefineDataTableEVA55(string[] rowContent_PC1_Format, ref DataTable p_dt_EVA55, ref DataTable p_dt_EVA55_Org, ref System.Windows.Forms.DataGridView dg)
         {
@@ -409,12 +408,13 @@ namespace VenToolWin
                 {
                     num = 17;
                 }
-                AddColsToDataTable(num, m_dt_EVA55);
                 List<string> newRowContent_PA55 = new List<string>();
                 // A null input throws inside the conversion's loop and comes back as an empty
                 // list, so no rows are added.
                 newRowContent_PA55 = Convert_To_PA55_Format(rowContent_PC1_Format);
                 rowContent_PC1_Format = newRowContent_PA55.ToArray();
+                num = Math.Max(num, GetNumberOfCols(rowContent_PC1_Format));
+                AddColsToDataTable(num, m_dt_EVA55);
 
                 if (rowContent_PC1_Format != null) FillDataTable(rowContent_PC1_Format, num, m_dt_EVA55, false);
                 DataView dv2  = new DataView(m_dt_EVA55)
@@ -473,9 +473,10 @@ namespace VenToolWin
                     }
                     else
                     {
-                        // An unknown type only shows a message. The base string "PA55*key*0*" is
-                        // still added below.
+                        // An unknown type only shows a message. The base string is still added
+                        // below, with its three price fields empty, as "PA55*key*0****".
                         MessageBox.Show("Hier stimmt was nicht.Convert_To_PA55_Format");
+                        rcToAdd += "***";
                     }
                     tmpRowContent.Add(rcToAdd);
                 }

@@ -660,15 +660,15 @@ namespace VenToolWin
                     foreach (JContainer o in lst_json)
                     {
                         // Worked example: an item printing as "4711": 93 splits into "\"4711\""
-                        // and " 93". The first is unquoted and trimmed into the serial number, and
-                        // the second is kept as is, leading space included. A value containing ':'
-                        // would be split further, and only the first two parts are used.
+                        // and " 93". Both are unquoted and trimmed, into the serial number and the
+                        // job ID. A value containing ':' would be split further, and only the
+                        // first two parts are used.
                         string[] arr = (o.ToString().Split(':'));
 
                         JobID_SoftwareUpdate objJobID = new JobID_SoftwareUpdate
                         {
                             VC_SerialNumber = arr[0].Replace("\"", "").Trim(),
-                            JobID = arr[1]
+                            JobID = arr[1].Replace("\"", "").Trim()
                         };
 
 
@@ -695,6 +695,9 @@ namespace VenToolWin
         /// </summary>
         public bool GetPendingEvaXXJobs(string p_vencubeid, string p_evanum1, string p_evanum2 = "")
         {
+            // Cleared before the request, so a failed reply leaves the list empty instead of
+            // stale.
+            this.List_PendingEvaXXJobs.Clear();
             bool bRetVal = false;
 
             HttpWebRequest myReq = (HttpWebRequest)WebRequest.Create(objURL.URL_GetPending_EVA_XX_Jobs);
@@ -712,8 +715,6 @@ namespace VenToolWin
                 if(data.Count > 0)
                 {
                     JToken lst_jobs = data.SelectToken("jobs");
-                    // The list is cleared only after the reply parsed. A failed parse leaves the
-                    // previous contents in place.
                     this.List_PendingEvaXXJobs.Clear();              
 
                     foreach (JContainer job in lst_jobs)
@@ -735,10 +736,9 @@ namespace VenToolWin
                 }
 
 
-                // With a second EVA number, success is decided only by the second request below.
-                // The first result alone never returns true in that case.
-                if (string.IsNullOrEmpty(p_evanum2))
-                    bRetVal = true;
+                // With a second EVA number, the second request below is made only after this one
+                // succeeded, and it decides the result.
+                bRetVal = true;
             }
             catch(Exception ex)
             {
@@ -747,8 +747,9 @@ namespace VenToolWin
             }
 
 
-            if (!string.IsNullOrEmpty(p_evanum2))
+            if (bRetVal && !string.IsNullOrEmpty(p_evanum2))
             {
+                bRetVal = false;
                 // An HttpWebRequest can be sent only once, so the second EVA number needs a new
                 // request object.
                 myReq = (HttpWebRequest)WebRequest.Create(objURL.URL_GetPending_EVA_XX_Jobs);

@@ -340,7 +340,7 @@ class Handler(BaseHTTPRequestHandler):
         try:
             if name not in ROUTES:
                 raise Fail(404, 'Unknown endpoint %s' % self.path)
-            try:  # evacontent carries raw CR/LF inside the string
+            try:  # strict=False also takes raw CR/LF inside a string
                 req = json.loads(body.decode('utf-8-sig') or '{}', strict=False)
             except ValueError as e:
                 raise Fail(400, 'Invalid JSON: %s' % e)

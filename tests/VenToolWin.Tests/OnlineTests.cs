@@ -238,4 +238,30 @@ public class OnlineTests : IDisposable
             Assert.False(wr.Get_ValidUntil());   // the platform no longer knows the session
         }
     }
+    /// <summary>
+    /// The mass-update list opened as ShowAssignedVencubeListWithCheckbox opens it, for devices
+    /// 305 and 1305 with 305 as the current device: each is added and unticked by its own id.
+    /// </summary>
+    [Fact]
+    public void MassUpdateListTellsApartDevicesWhoseIdsContainEachOther()
+    {
+        var wr = new WebReq();
+        wr.List_VenCube_2.Add(new VenCubes_2 { vencube_id = "305", vencube_serial_number = "10030305" });
+        wr.List_VenCube_2.Add(new VenCubes_2 { vencube_id = "1305", vencube_serial_number = "10031007" });
+        var current = new ClassVenCube { id = "305", serial_number = "10030305" };
+        var list = Globals.ListSelectedVencubesForMassUpdate;
+        Action<string> tickAndClose = serial =>
+        {
+            var args = new object[] { new DataTable(), wr, true };
+            Ui.Call(Activator.CreateInstance(typeof(Globals).Assembly.GetType("VenToolWin.DataTableCS")), "DefineDataTableVENCUBE_2", args);
+            var dt = (DataTable)args[0];
+            Ui.Answer(new Action<Form>(d => { Tick(d, serial); d.Close(); }));
+            new VenToolWin.Forms.frmVenCubesListWithCheckBox(ref dt, ref current, ref list, () => { }).ShowDialog();
+        };
+
+        tickAndClose("10031007");
+        Assert.Equal(new[] { "1305", "305" }, list.Select(v => v.id));
+        tickAndClose("10030305");   // unticks 305
+        Assert.Equal(new[] { "1305" }, list.Select(v => v.id));
+    }
 }

@@ -476,9 +476,7 @@ namespace VenToolWin.Forms
                         ListSelectedVencubesForMassUpdate.Add(objVencube);
                     }
 
-                    // Contains is a substring match: an entry with id "41234" counts as found for
-                    // "123".
-                    ClassVenCube findVencube = ListSelectedVencubesForMassUpdate.Find(x => x.id.Contains(objVenCube.id));
+                    ClassVenCube findVencube = ListSelectedVencubesForMassUpdate.Find(x => x.id == objVenCube.id);
                     if (findVencube == null)
                     {
                         // Added only when at least one row changed. This is the same object the
@@ -590,14 +588,13 @@ namespace VenToolWin.Forms
                     if (r.RowState != DataRowState.Unchanged)
                     {
                         // Unchecked rows are accepted, so they drop out of GetChanges and the
-                        // lower grid, and their entry leaves the shared list. Find uses a
-                        // substring match as in FormClosing; when nothing matches it returns null
-                        // and Remove does nothing.
+                        // lower grid, and their entry leaves the shared list. When no entry has
+                        // the row's id, Find returns null and Remove does nothing.
                         if ((bool)r[0] == false)
                         {
                             r[0] = false;
                             r.AcceptChanges();
-                            ListSelectedVencubesForMassUpdate.Remove(ListSelectedVencubesForMassUpdate.Find(x => x.id.Contains(r[3].ToString())));
+                            ListSelectedVencubesForMassUpdate.Remove(ListSelectedVencubesForMassUpdate.Find(x => x.id == r[3].ToString()));
                         }
                     }
                 }

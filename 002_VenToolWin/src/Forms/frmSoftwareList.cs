@@ -24,7 +24,7 @@ namespace VenToolWin.Forms
         {
             try
             {
-                if (msg.Msg == WM_SYSCOMMAND && msg.WParam.ToInt32() == SC_CLOSE) ClosedByXButtonOrAltF4 = true;
+                if (msg.Msg == WM_SYSCOMMAND && (msg.WParam.ToInt32() & 0xFFF0) == SC_CLOSE) ClosedByXButtonOrAltF4 = true;
 
                 base.WndProc(ref msg);
             }
@@ -213,6 +213,9 @@ namespace VenToolWin.Forms
                 txtSearch.Text = "";
                 //remove old filter
                 dg_SoftwareList.DataSource = dtSoftwareList;
+                // Rebinding rebuilds the columns, so Row_ID and id are hidden again.
+                dg_SoftwareList.Columns[0].Visible = false;
+                dg_SoftwareList.Columns[1].Visible = false;
                 // Index 0 is the placeholder, so there is no column to search in.
                 if (cmbColumn.SelectedIndex == 0)
                 {
@@ -263,9 +266,10 @@ namespace VenToolWin.Forms
                 }
                 else
                 {
-                    // Quotes are doubled because pasted text does not pass through KeyPress. For
-                    // example, typing V1 with Software selected gives [Software] like '%V1%'.
-                    result = dtSoftwareList.Select("[" + cmbColumn.Text + "] like '%" + txtSearch.Text.Replace("'", "''") + "%'");
+                    // Quotes are doubled and brackets and wildcards are wrapped in brackets,
+                    // because pasted text does not pass through KeyPress. For example, typing V1
+                    // with Software selected gives [Software] like '%V1%'.
+                    result = dtSoftwareList.Select("[" + cmbColumn.Text + "] like '%" + System.Text.RegularExpressions.Regex.Replace(txtSearch.Text, @"[\[\]%*]", "[$0]").Replace("'", "''") + "%'");
                 }
                 if (result.Count() == 0)
                 {
@@ -279,6 +283,8 @@ namespace VenToolWin.Forms
                     // hold for filtered rows.
                     DataTable searchDt = result.CopyToDataTable();
                     dg_SoftwareList.DataSource = searchDt;
+                    dg_SoftwareList.Columns[0].Visible = false;
+                    dg_SoftwareList.Columns[1].Visible = false;
                 }
                 //Scrollposition: Laden
                 LoadHorizontalScrollPosition(h_ScrollPosition);
@@ -331,6 +337,7 @@ namespace VenToolWin.Forms
                 // The flag is reset once the form is shown, so a close request seen before that
                 // point does not count.
                 ClosedByXButtonOrAltF4 = false;
+                base.OnShown(e);
             }
             catch (Exception ex)
             {

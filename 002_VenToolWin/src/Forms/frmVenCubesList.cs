@@ -21,7 +21,7 @@ namespace VenToolWin.Forms
         {
             try
             {
-                if (msg.Msg == WM_SYSCOMMAND && msg.WParam.ToInt32() == SC_CLOSE)
+                if (msg.Msg == WM_SYSCOMMAND && (msg.WParam.ToInt32() & 0xFFF0) == SC_CLOSE)
                     ClosedByXButtonOrAltF4 = true;
                 base.WndProc(ref msg);
             }
@@ -267,6 +267,7 @@ namespace VenToolWin.Forms
                 // Cleared on every show so a flag from an earlier X or Alt+F4 close does not carry
                 // over when the same instance is shown again.
                 ClosedByXButtonOrAltF4 = false;
+                base.OnShown(e);
             }
             catch (Exception ex)
             {
@@ -282,9 +283,14 @@ namespace VenToolWin.Forms
                 // close after a double-click.
                 if (ClosedByXButtonOrAltF4){DialogResult = DialogResult.Abort;}
 
-                if (dg_VenCubes.SelectedRows == null)
+                if (dg_VenCubes.SelectedRows.Count == 0)
                 {
-                    MessageBox.Show("Sie haben keinen VenCube ausgewählt." + Environment.NewLine + "Möchten sie das Formular dennoch schließen?", "Kein VenCube ausgewählt", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                    if (MessageBox.Show("Sie haben keinen VenCube ausgewählt." + Environment.NewLine + "Möchten sie das Formular dennoch schließen?", "Kein VenCube ausgewählt", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                    {
+                        // The form stays open, so a later close is judged afresh.
+                        e.Cancel = true;
+                        ClosedByXButtonOrAltF4 = false;
+                    }
                 }
             }
             catch (Exception ex)

@@ -32,7 +32,7 @@ namespace VenToolWin.Forms
                 // WM_SYSCOMMAND with SC_CLOSE arrives for the title bar X button, Alt+F4 and the
                 // system menu's close entry. The flag must be set before base.WndProc, because the
                 // default handling closes the window and FormClosing runs inside that call.
-                if (msg.Msg == WM_SYSCOMMAND && msg.WParam.ToInt32() == SC_CLOSE)
+                if (msg.Msg == WM_SYSCOMMAND && (msg.WParam.ToInt32() & 0xFFF0) == SC_CLOSE)
                     this.ClosedByXButtonOrAltF4 = true;
 
                 base.WndProc(ref msg);
@@ -339,9 +339,10 @@ namespace VenToolWin.Forms
                 else
                 {
                     // For column site_city and text "Ber" this builds "site_city like '%Ber%'".
-                    // Leading zeros are cut first, so "007" searches '%7%'. Quotes are doubled in
-                    // case one reaches the text other than by typing.
-                    filter = cmbColumn.Text + " like '%" + txtSearch.Text.TrimStart('0').Replace("'", "''") + "%'";
+                    // Leading zeros are cut first, so "007" searches '%7%'. Brackets and wildcards
+                    // are wrapped in brackets and quotes are doubled, as they may be typed or
+                    // pasted.
+                    filter = cmbColumn.Text + " like '%" + System.Text.RegularExpressions.Regex.Replace(txtSearch.Text.TrimStart('0'), @"[\[\]%*]", "[$0]").Replace("'", "''") + "%'";
                 };
                 dr = dtVenCubes.Select(filter);
 
@@ -437,6 +438,7 @@ namespace VenToolWin.Forms
             try
             {
                 this.ClosedByXButtonOrAltF4 = false;
+                base.OnShown(e);
             }
             catch (Exception ex)
             {

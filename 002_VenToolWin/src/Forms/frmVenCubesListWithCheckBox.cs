@@ -32,7 +32,7 @@ namespace VenToolWin.Forms
                 // WM_SYSCOMMAND with SC_CLOSE arrives for the title bar X button, Alt+F4 and the
                 // system menu's close entry. The flag must be set before base.WndProc, because the
                 // default handling closes the window and FormClosing runs inside that call.
-                if (msg.Msg == WM_SYSCOMMAND && msg.WParam.ToInt32() == SC_CLOSE)
+                if (msg.Msg == WM_SYSCOMMAND && (msg.WParam.ToInt32() & 0xFFF0) == SC_CLOSE)
                     this.ClosedByXButtonOrAltF4 = true;
 
                 base.WndProc(ref msg);
@@ -339,9 +339,10 @@ namespace VenToolWin.Forms
                 else
                 {
                     // For column site_city and text "Ber" this builds "site_city like '%Ber%'".
-                    // Leading zeros are cut first, so "007" searches '%7%'. Quotes are doubled in
-                    // case one reaches the text other than by typing.
-                    filter = cmbColumn.Text + " like '%" + txtSearch.Text.TrimStart('0').Replace("'", "''") + "%'";
+                    // Leading zeros are cut first, so "007" searches '%7%'. Brackets and wildcards
+                    // are wrapped in brackets and quotes are doubled, as they may be typed or
+                    // pasted.
+                    filter = cmbColumn.Text + " like '%" + System.Text.RegularExpressions.Regex.Replace(txtSearch.Text.TrimStart('0'), @"[\[\]%*]", "[$0]").Replace("'", "''") + "%'";
                 };
                 dr = dtVenCubes.Select(filter);
 
@@ -437,6 +438,7 @@ namespace VenToolWin.Forms
             try
             {
                 this.ClosedByXButtonOrAltF4 = false;
+                base.OnShown(e);
             }
             catch (Exception ex)
             {
@@ -476,9 +478,7 @@ namespace VenToolWin.Forms
                         ListSelectedVencubesForMassUpdate.Add(objVencube);
                     }
 
-                    // Contains is a substring match: an entry with id "41234" counts as found for
-                    // "123".
-                    ClassVenCube findVencube = ListSelectedVencubesForMassUpdate.Find(x => x.id.Contains(objVenCube.id));
+                    ClassVenCube findVencube = ListSelectedVencubesForMassUpdate.Find(x => x.id == objVenCube.id);
                     if (findVencube == null)
                     {
                         // Added only when at least one row changed. This is the same object the
@@ -504,8 +504,8 @@ namespace VenToolWin.Forms
             {
                 if (dg_VenCubes.DataSource != null && dg_VenCubes.SelectedRows.Count > 0)
                 {
-                    objVenCube.serial_number = dg_VenCubes.SelectedRows[0].Cells[1].Value.ToString();
-                    objVenCube.id = dg_VenCubes.SelectedRows[0].Cells[2].Value.ToString();
+                    objVenCube.serial_number = dg_VenCubes.SelectedRows[0].Cells[2].Value.ToString();
+                    objVenCube.id = dg_VenCubes.SelectedRows[0].Cells[3].Value.ToString();
                 }
             }
             catch (Exception ex)
@@ -590,14 +590,13 @@ namespace VenToolWin.Forms
                     if (r.RowState != DataRowState.Unchanged)
                     {
                         // Unchecked rows are accepted, so they drop out of GetChanges and the
-                        // lower grid, and their entry leaves the shared list. Find uses a
-                        // substring match as in FormClosing; when nothing matches it returns null
-                        // and Remove does nothing.
+                        // lower grid, and their entry leaves the shared list. When no entry has
+                        // the row's id, Find returns null and Remove does nothing.
                         if ((bool)r[0] == false)
                         {
                             r[0] = false;
                             r.AcceptChanges();
-                            ListSelectedVencubesForMassUpdate.Remove(ListSelectedVencubesForMassUpdate.Find(x => x.id.Contains(r[3].ToString())));
+                            ListSelectedVencubesForMassUpdate.Remove(ListSelectedVencubesForMassUpdate.Find(x => x.id == r[3].ToString()));
                         }
                     }
                 }

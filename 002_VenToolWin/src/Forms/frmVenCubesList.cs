@@ -283,14 +283,9 @@ namespace VenToolWin.Forms
                 // close after a double-click.
                 if (ClosedByXButtonOrAltF4){DialogResult = DialogResult.Abort;}
 
-                if (dg_VenCubes.SelectedRows.Count == 0)
+                if (dg_VenCubes.SelectedRows == null)
                 {
-                    if (MessageBox.Show("Sie haben keinen VenCube ausgewählt." + Environment.NewLine + "Möchten sie das Formular dennoch schließen?", "Kein VenCube ausgewählt", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
-                    {
-                        // The form stays open, so a later close is judged afresh.
-                        e.Cancel = true;
-                        ClosedByXButtonOrAltF4 = false;
-                    }
+                    MessageBox.Show("Sie haben keinen VenCube ausgewählt." + Environment.NewLine + "Möchten sie das Formular dennoch schließen?", "Kein VenCube ausgewählt", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 }
             }
             catch (Exception ex)

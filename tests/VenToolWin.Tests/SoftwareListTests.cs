@@ -111,6 +111,29 @@ public class SoftwareListTests : IDisposable
         }
     }
 
+    [Fact]
+    public void SoftwareListFiltersByTheChosenColumn()
+    {
+        using (new Platform())
+        {
+            Ui.Messages.Clear();
+            var f = Online("1305", "10031007");
+            List<string> shown = null;
+            Ui.Answer((Action<Form>)(d =>
+            {
+                var cmb = Ui.Get<ComboBox>(d, "cmbColumn");
+                cmb.SelectedIndex = cmb.FindStringExact("Software");
+                Ui.Type(Ui.Get<TextBox>(d, "txtSearch"), "2.4");
+                shown = Column(d, "dg_SoftwareList", "Software");
+                d.DialogResult = DialogResult.Abort;
+            }));
+            Ui.Click(f, "CmdFirmware_Click");
+
+            Assert.Equal(new[] { "VenCube FW 2.41", "VenCube FW 2.42 beta" }, shown);
+            Assert.Empty(Ui.Messages);
+        }
+    }
+
     public void Dispose()
     {
         Globals.isOnlineMode = false;

@@ -70,7 +70,6 @@ namespace VenToolWin.Forms
 
                 Globals.HandlePermissions(this, toolTip1, true);
 
-                dg_SoftwareList.DataSource = dt;
                 WR = p_WR;
                 retValues = p_SoftWareReturnValues;
 
@@ -82,6 +81,8 @@ namespace VenToolWin.Forms
                 dtSoftwareList.Columns[3].ColumnName = "Erstellungsdatum";
                 dtSoftwareList.Columns[4].ColumnName = "Kommentar";
                 dtSoftwareList.Columns[5].ColumnName = "VenCube Typ";
+                // Mono: binds at once and keeps the column names it bound with, so bind after renaming.
+                dg_SoftwareList.DataSource = dt;
 
                 // Fill the combo only after the renames so it lists the new header texts.
                 getCmbColumn_Items();

@@ -61,6 +61,9 @@ namespace VenToolWin
                 dgvPermissions.DataSource = null;
                 Globals.dtPerm = Permissions.getPermissions();
                 dgvPermissions.DataSource = Globals.dtPerm;
+                // The rebinding makes new columns, so the two label columns are made read-only again.
+                dgvPermissions.Columns[0].ReadOnly = true;
+                dgvPermissions.Columns[1].ReadOnly = true;
             }
             catch (Exception ex)
             {

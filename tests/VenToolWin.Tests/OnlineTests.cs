@@ -253,6 +253,7 @@ public class OnlineTests : IDisposable
             Assert.False(wr.Get_ValidUntil());   // the platform no longer knows the session
         }
     }
+
     /// <summary>
     /// The mass-update list opened as ShowAssignedVencubeListWithCheckbox opens it, for devices
     /// 305 and 1305 with 305 as the current device: each is added and unticked by its own id.

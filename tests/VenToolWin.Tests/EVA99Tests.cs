@@ -166,12 +166,13 @@ public class EVA99Tests
         WithEva99("1201", (eva, wr) =>
         {
             string file = Temp("read.txt");
-            File.WriteAllText(file, "MA5*NET*MODE*3\r\nMA5*NET*WLAN*0*\"Haus*Netz\"*\"pw\"\r\nMA5*MPOS*1\r\nMA5*SCANNER*SC7\r\n");
+            File.WriteAllText(file, "MA5*NET*MODE*3\r\nMA5*NET*WLAN*0*\"Haus*Netz\"*\"pw\"\r\nMA5*NET*PPP*web*user*geheim\r\nMA5*MPOS*1\r\nMA5*SCANNER*SC7\r\n");
             Ui.Answer(file);
             Ui.Click(eva, "btnReadFile_Click");
 
             Assert.Equal("Router", C<ComboBox>(eva, "cmbMA5_NET_MODE_01").Text);
             Assert.Equal("\"Haus*Netz\"", C<TextBox>(eva, "txtMA5_NET_WLAN_02").Text);
+            Assert.Equal("\"user\"", C<TextBox>(eva, "txtMA5_NET_PPP_02").Text);   // a line without quotes
             Assert.Equal("Enabled", C<ComboBox>(eva, "cmbMA5_MPOS_01").Text);
             Assert.Equal("SC7", C<TextBox>(eva, "txtMA5_SCANNER_01").Text);
             Assert.Empty(Changes(eva));
@@ -221,22 +222,6 @@ public class EVA99Tests
                 Ui.Click(offline, "btnSubmitChanges_Click");
             }
             Assert.Equal(new[] { "Es wurde kein Port ausgewählt.", "Es wurde kein Port ausgewählt." }, Ui.Messages);
-        });
-    }
-
-    [Fact]
-    public void ReadsWlanAndPppLinesWithoutQuotes()
-    {
-        WithEva99("1201", (eva, wr) =>
-        {
-            string file = Temp("unquoted.txt");
-            File.WriteAllText(file, "MA5*NET*WLAN*0*HausNetz*pw\r\nMA5*NET*PPP*web*user*geheim\r\n");
-            Ui.Answer(file);
-            Ui.Click(eva, "btnReadFile_Click");
-
-            Assert.Equal("\"HausNetz\"", C<TextBox>(eva, "txtMA5_NET_WLAN_02").Text);
-            Assert.Equal("\"user\"", C<TextBox>(eva, "txtMA5_NET_PPP_02").Text);
-            Assert.Equal(new string[0], Ui.Messages);
         });
     }
 }

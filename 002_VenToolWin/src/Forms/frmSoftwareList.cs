@@ -303,6 +303,9 @@ namespace VenToolWin.Forms
         {
             try
             {
+                // Mono: rebuilds the bound columns when the grid gets its handle, so hide them again.
+                dg_SoftwareList.Columns[0].Visible = false;
+                dg_SoftwareList.Columns[1].Visible = false;
                 // Job groups are loaded only when there is a row, because GetJobGroups reads
                 // SelectedRows[0].
                 if (dg_SoftwareList.Rows.Count > 0)

@@ -64,6 +64,14 @@ namespace VenToolWin.Forms
             {
                 dtSoftwareList = dt;
                 InitializeComponent();
+                // Each binding builds the columns anew (every rebind, and under Mono again when the
+                // grid gets its handle), so Row_ID and id are hidden after each one.
+                dg_SoftwareList.DataBindingComplete += delegate
+                {
+                    if (dg_SoftwareList.Columns.Count < 2) return;   // unbound: no match
+                    dg_SoftwareList.Columns[0].Visible = false;
+                    dg_SoftwareList.Columns[1].Visible = false;
+                };
 
                 if (Globals.GetLicense() == "")
                     this.Close();
@@ -214,9 +222,6 @@ namespace VenToolWin.Forms
                 txtSearch.Text = "";
                 //remove old filter
                 dg_SoftwareList.DataSource = dtSoftwareList;
-                // Rebinding rebuilds the columns, so Row_ID and id are hidden again.
-                dg_SoftwareList.Columns[0].Visible = false;
-                dg_SoftwareList.Columns[1].Visible = false;
                 // Index 0 is the placeholder, so there is no column to search in.
                 if (cmbColumn.SelectedIndex == 0)
                 {
@@ -267,10 +272,10 @@ namespace VenToolWin.Forms
                 }
                 else
                 {
-                    // Quotes are doubled and brackets and wildcards are wrapped in brackets,
-                    // because pasted text does not pass through KeyPress. For example, typing V1
-                    // with Software selected gives [Software] like '%V1%'.
-                    result = dtSoftwareList.Select("[" + cmbColumn.Text + "] like '%" + System.Text.RegularExpressions.Regex.Replace(txtSearch.Text, @"[\[\]%*]", "[$0]").Replace("'", "''") + "%'");
+                    // The text is escaped as in frmVenCubesList, because pasted text does not pass
+                    // through KeyPress. For example, typing V1 with Software selected gives
+                    // [Software] like '%V1%'.
+                    result = dtSoftwareList.Select("[" + cmbColumn.Text + "] like '%" + frmVenCubesList.EscapeLikeValue(txtSearch.Text) + "%'");
                 }
                 if (result.Count() == 0)
                 {
@@ -284,8 +289,6 @@ namespace VenToolWin.Forms
                     // hold for filtered rows.
                     DataTable searchDt = result.CopyToDataTable();
                     dg_SoftwareList.DataSource = searchDt;
-                    dg_SoftwareList.Columns[0].Visible = false;
-                    dg_SoftwareList.Columns[1].Visible = false;
                 }
                 //Scrollposition: Laden
                 LoadHorizontalScrollPosition(h_ScrollPosition);
@@ -303,9 +306,6 @@ namespace VenToolWin.Forms
         {
             try
             {
-                // Mono: rebuilds the bound columns when the grid gets its handle, so hide them again.
-                dg_SoftwareList.Columns[0].Visible = false;
-                dg_SoftwareList.Columns[1].Visible = false;
                 // Job groups are loaded only when there is a row, because GetJobGroups reads
                 // SelectedRows[0].
                 if (dg_SoftwareList.Rows.Count > 0)

@@ -207,7 +207,7 @@ namespace VenToolWin.Forms
         /// wrapped in brackets, and quotes are doubled. For example, a*b'c becomes a[*]b''c. Null
         /// gives an empty string, so the pattern '%%' matches every non-null value.
         /// </summary>
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char c in value ?? "")

@@ -339,10 +339,9 @@ namespace VenToolWin.Forms
                 else
                 {
                     // For column site_city and text "Ber" this builds "site_city like '%Ber%'".
-                    // Leading zeros are cut first, so "007" searches '%7%'. Brackets and wildcards
-                    // are wrapped in brackets and quotes are doubled, as they may be typed or
-                    // pasted.
-                    filter = cmbColumn.Text + " like '%" + System.Text.RegularExpressions.Regex.Replace(txtSearch.Text.TrimStart('0'), @"[\[\]%*]", "[$0]").Replace("'", "''") + "%'";
+                    // Leading zeros are cut first, so "007" searches '%7%'. The text is escaped as
+                    // in frmVenCubesList, as brackets, wildcards and quotes may be typed or pasted.
+                    filter = cmbColumn.Text + " like '%" + frmVenCubesList.EscapeLikeValue(txtSearch.Text.TrimStart('0')) + "%'";
                 };
                 dr = dtVenCubes.Select(filter);
 

@@ -356,6 +356,7 @@ namespace VenToolWin
 
                 Form frm = new VenToolWin.Forms.frmVenCubesListWithCheckBox(ref dt_VenCubesWithCheckBox, ref objVenCube, ref Globals.ListSelectedVencubesForMassUpdate, objSetLabelMassUpdate);
                 System.Windows.Forms.DialogResult d = frm.ShowDialog();
+                frm.Dispose();
                 SetLabelMasssUpdate();
             }
         }

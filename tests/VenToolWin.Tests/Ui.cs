@@ -23,6 +23,7 @@ static class Ui
     static readonly Queue<object> answers = new Queue<object>();
     static readonly HashSet<Form> handled = new HashSet<Form>();
     [ThreadStatic] static Timer timer;
+    static Exception failed;
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
     /// <summary>
@@ -42,6 +43,8 @@ static class Ui
         };
         AppDomain.CurrentDomain.DomainUnload += restore;
         AppDomain.CurrentDomain.ProcessExit += restore;
+        // Mono: file dialogs open in the LastFolder of ~/.mono/mwf_config, and one since removed leaves them behind an error box.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("SetValue", All)?.Invoke(null, new object[] { "FileDialog", "LastFolder", Environment.CurrentDirectory });
     }
 
     /// <summary>Writes the licence (level, name, optional online access line) and the folders Program.Main makes.</summary>
@@ -81,6 +84,13 @@ static class Ui
         var m = t.GetMethods(All).First(x => x.Name == name && x.GetParameters().Length == args.Length);
         try { return m.Invoke(target is Type ? null : target, args); }
         catch (TargetInvocationException ex) { throw ex.InnerException; }
+        finally
+        {
+            // A failed step in a window (see Tick) fails the test here.
+            var step = failed;
+            failed = null;
+            if (step != null) throw step;
+        }
     }
 
     public static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
@@ -177,7 +187,12 @@ static class Ui
             else if (answer is Action<Form> act)
             {
                 // Run from the message loop, not inside this tick, so windows it opens are answered too.
-                f.BeginInvoke(act, f);
+                // A step that fails closes its window, so the test fails instead of waiting on it.
+                f.BeginInvoke((Action)(() =>
+                {
+                    try { act(f); }
+                    catch (Exception ex) { failed = failed ?? ex; f.Close(); }
+                }));
             }
             else
             {

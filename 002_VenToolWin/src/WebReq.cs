@@ -715,7 +715,6 @@ namespace VenToolWin
                 if(data.Count > 0)
                 {
                     JToken lst_jobs = data.SelectToken("jobs");
-                    this.List_PendingEvaXXJobs.Clear();              
 
                     foreach (JContainer job in lst_jobs)
                     {
@@ -729,10 +728,6 @@ namespace VenToolWin
                     }
 
                   
-                }
-                else
-                {
-                    this.List_PendingEvaXXJobs.Clear();
                 }
 
 

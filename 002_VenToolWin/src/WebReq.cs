@@ -238,21 +238,22 @@ namespace VenToolWin
             {
                 // Only "50", "55" and "99" are accepted, and any other value returns false without
                 // touching a file. The reply is stored as trimmed raw text and not parsed. An
-                // empty reply from a failed request is stored as "" and still returns true.
+                // empty reply from a failed request is stored as "", so no earlier file stays in
+                // its place, and returns false.
                 if (p_evanum == "50")
                 {
                     objGetEva_50.EVA_50_File = reply.Trim();
-                    bRetVal = true;
+                    bRetVal = reply != "";
                 }
                 else if (p_evanum == "55")
                 {
                     objGetEva_55.EVA_55_File = reply.Trim();
-                    bRetVal = true;
+                    bRetVal = reply != "";
                 }
                 else if (p_evanum == "99")
                 {
                     objGetEva_99.EVA_99_File = reply.Trim();
-                    bRetVal = true;
+                    bRetVal = reply != "";
                 }
                 else
                 {

@@ -163,11 +163,7 @@ namespace SerialDLL
                                 {
                                     // Strips the frame bytes from ListByteDataReceived in place,
                                     // so the list sent with State.OK holds only the payload.
-                                    List<byte> charByteArray = FitArrayToRelevantInformation(ListByteDataReceived);
-                                    String strData = Encoding.UTF8.GetString(charByteArray.ToArray(), 0, charByteArray.ToArray().Length);
-                                    string[] records = null;
-                                    records = strData.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                                    string sBytes = "Read " + ListByteDataReceived.Count.ToString() + " bytes: \n" + strData + "\n\n";
+                                    FitArrayToRelevantInformation(ListByteDataReceived);
 
                                     // Set before raising the event so a thread waiting in
                                     // WriteCommand or Poll sees completion; a checksum failure
@@ -213,9 +209,7 @@ namespace SerialDLL
 
         public byte[] GetBytesFromDataString(string pDataString)
         {
-            Encoding enc = Encoding.UTF8;
-            byte[] result = enc.GetBytes(pDataString);
-            return result;
+            return Encoding.UTF8.GetBytes(pDataString);
         }
 
         /// <summary>
@@ -245,9 +239,7 @@ namespace SerialDLL
 
         public List<byte> GetWriteToVC_Command(byte pTypeOfCommand, string pDataString)
         {
-            byte[] pDataBytes = GetBytesFromDataString(pDataString);
-            List<byte> result = GetWriteToVC_Command(pTypeOfCommand, pDataBytes);
-            return result;
+            return GetWriteToVC_Command(pTypeOfCommand, GetBytesFromDataString(pDataString));
         }
         #region Task scheduler commands
 
@@ -564,8 +556,6 @@ namespace SerialDLL
         /// </summary>
         public bool FirmWareUpdate(string FileName, BackgroundWorker BW)
         {
-            bool bRS232 = false;
-
             BW.ReportProgress(0);
 
             try
@@ -589,61 +579,61 @@ namespace SerialDLL
                     return false;
 
                 // BL_Reset command
-                bRS232 = FirmWareUpdate_Execute(0, new byte[] { }, BW, 10);
+                FirmWareUpdate_Execute(0, new byte[] { }, BW, 10);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #0 (64kb)
-                bRS232 = FirmWareUpdate_Execute(1, iImage.Take(65536).ToArray(), BW, 20);
+                FirmWareUpdate_Execute(1, iImage.Take(65536).ToArray(), BW, 20);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #1 (64kb)
-                bRS232 = FirmWareUpdate_Execute(2, iImage.Skip(65536).Take(65536).ToArray(), BW, 30);
+                FirmWareUpdate_Execute(2, iImage.Skip(65536).Take(65536).ToArray(), BW, 30);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #2 (64kb)
-                bRS232 = FirmWareUpdate_Execute(3, iImage.Skip(131072).Take(65536).ToArray(), BW, 40);
+                FirmWareUpdate_Execute(3, iImage.Skip(131072).Take(65536).ToArray(), BW, 40);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #3 (64kb)
-                bRS232 = FirmWareUpdate_Execute(4, iImage.Skip(196608).Take(65536).ToArray(), BW, 50);
+                FirmWareUpdate_Execute(4, iImage.Skip(196608).Take(65536).ToArray(), BW, 50);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #4 (64kb)
-                bRS232 = FirmWareUpdate_Execute(5, iImage.Skip(262144).Take(65536).ToArray(), BW, 60);
+                FirmWareUpdate_Execute(5, iImage.Skip(262144).Take(65536).ToArray(), BW, 60);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #5 (64kb)
-                bRS232 = FirmWareUpdate_Execute(6, iImage.Skip(327680).Take(65536).ToArray(), BW, 70);
+                FirmWareUpdate_Execute(6, iImage.Skip(327680).Take(65536).ToArray(), BW, 70);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #6 (64kb)
-                bRS232 = FirmWareUpdate_Execute(7, iImage.Skip(393216).Take(65536).ToArray(), BW, 80);
+                FirmWareUpdate_Execute(7, iImage.Skip(393216).Take(65536).ToArray(), BW, 80);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 // Send block #7 (64kb)
-                bRS232 = FirmWareUpdate_Execute(8, iImage.Skip(458752).Take(65536).ToArray(), BW, 90);
+                FirmWareUpdate_Execute(8, iImage.Skip(458752).Take(65536).ToArray(), BW, 90);
 
                 if (BW.CancellationPending == true)
                     return false;
 
                 //BL_EXIT Command
-                bRS232 = FirmWareUpdate_Execute(1, null, BW, 100);
+                FirmWareUpdate_Execute(1, null, BW, 100);
 
                 // The result depends on the final poll's ACK; a block that failed has already
                 // cancelled the worker, which the checks above end on.
@@ -670,14 +660,11 @@ namespace SerialDLL
         public bool FirmWareUpdate_Execute(uint p_Param1, byte[] p_Data, BackgroundWorker BW, int p_ProgressValue)
         {
             bool result = false;
-            int iRetry = 0;
             List<byte> command;
 
             try
             {
                 command = new List<byte>();
-
-                iRetry++;
 
                 // Block frame: 4-byte length, type 0x10 + p_Param1, data, checksum, wrapped in
                 // 0x02 and 0x03, the same layout as GetWriteToVC_Command.

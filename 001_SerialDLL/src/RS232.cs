@@ -469,9 +469,9 @@ namespace SerialDLL
 
             // Sums length, type and payload (DataLength + 4 bytes from index 2); the checksum byte
             // sits at index 6 + DataLength.
-            List<byte> p_ListByteRange = p_ListByteDataReceived.GetRange(2, (p_DataLength + 4));
+            List<byte> ListByteRange = p_ListByteDataReceived.GetRange(2, (p_DataLength + 4));
 
-            int sum = p_ListByteRange.Sum(x => (int)x);
+            int sum = ListByteRange.Sum(x => (int)x);
 
             // Only the low byte of the sum (little-endian byte 0) is compared, which matches the
             // byte-truncated sum used when framing.
@@ -529,10 +529,10 @@ namespace SerialDLL
             {
                 // Reads the four little-endian length bytes at indexes 2 to 5. Example: 01 00 00
                 // 00 gives hex "01000000", reversed to "00000001", which is 1.
-                byte[] tst = p_ListByteDataReceived.GetRange(2, 4).ToArray();
-                string tst1 = BitConverter.ToString(tst).Replace("-", String.Empty);
-                tst1 = LittleEndian(tst1);
-                dataLength = int.Parse(tst1, System.Globalization.NumberStyles.HexNumber);
+                byte[] lengthBytes = p_ListByteDataReceived.GetRange(2, 4).ToArray();
+                string lengthHex = BitConverter.ToString(lengthBytes).Replace("-", String.Empty);
+                lengthHex = LittleEndian(lengthHex);
+                dataLength = int.Parse(lengthHex, System.Globalization.NumberStyles.HexNumber);
             }
 
             return dataLength;

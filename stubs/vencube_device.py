@@ -3,7 +3,7 @@
 
 The real device is not available here. This stand-in opens a pseudo-terminal pair, sets the slave
 raw, keeps it open and publishes its path as a symlink (--link), so RS232.OpenPort(<link>) reaches
-it. It speaks the protocol of the program's serial library, 001_SerialDLL/src/RS232.cs:
+it. It speaks the protocol of the program's serial library, SerialDLL/src/RS232.cs:
 
   from the program   05 = poll; frames 02 | LEN (uint32 LE, data only) | TYPE | DATA | CS | 03,
                      CS = low byte of (LEN bytes + TYPE + DATA); a frame is read by its LEN

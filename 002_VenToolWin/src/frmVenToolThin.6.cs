@@ -19,7 +19,7 @@ namespace VenToolWin
         private void WriteChangesOnline(ClassVenCube p_vc)
         {
             Globals.SetWaitCursor(true);
-            bool flag = true;
+            bool bProceed = true;
             try
             {
                 // Jobs of type "50" that are still pending are looked up first, so the user can
@@ -34,7 +34,7 @@ namespace VenToolWin
                     // upload.
                     if (MessageBox.Show(str, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     {
-                        flag = false;
+                        bProceed = false;
                     }
                 }
                 // dt_CHG is computed from dt_EVA only when it is not already set. A change set
@@ -51,7 +51,7 @@ namespace VenToolWin
                 {
                     MessageBox.Show("Keine Änderungen zum senden vorhanden.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (flag)
+                else if (bProceed)
                 {
                     // The valid-until value is fetched before every upload. The send and the job
                     // creation follow in this order, so the read-back job is only created after
@@ -79,7 +79,7 @@ namespace VenToolWin
         private void WriteChangesFileOnline(ClassVenCube p_vc, string[] p_RowContentString)
         {
             Globals.SetWaitCursor(true);
-            bool flag = true;
+            bool bProceed = true;
             try
             {
                 this.WR.GetPendingEvaXXJobs(p_vc.id, "50", "");
@@ -90,25 +90,24 @@ namespace VenToolWin
                     str += "Do you want to proceed?";
                     if (MessageBox.Show(str, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     {
-                        flag = false;
+                        bProceed = false;
                     }
                 }
                 // A null or empty array counts as "nothing to send". When the user declined at the
                 // pending-job prompt, nothing happens and no message is shown.
                 if (p_RowContentString != null && Enumerable.Count<string>(p_RowContentString) > 0)
                 {
-                    if (flag)
+                    if (bProceed)
                     {
-                        string str1 = "";
-                        string[] strArrays = p_RowContentString;
-                        for (int i = 0; i < (int)strArrays.Length; i++)
+                        string fileContent = "";
+                        for (int i = 0; i < p_RowContentString.Length; i++)
                         {
                             // Each entry gets its own line break, so the uploaded text ends with a
                             // line break. This differs from the other upload paths, which trim it.
-                            str1 = string.Concat(str1, strArrays[i], Environment.NewLine);
+                            fileContent = string.Concat(fileContent, p_RowContentString[i], Environment.NewLine);
                         }
                         this.WR.Get_ValidUntil();
-                        this.WR.Send_EVA_XX_File(p_vc.id, str1);
+                        this.WR.Send_EVA_XX_File(p_vc.id, fileContent);
                         this.WR.CreateJobID_For_Read_EVA_XX(p_vc.id, "50");
                     }
                 }
@@ -132,7 +131,7 @@ namespace VenToolWin
         private void WriteConfigOnline(ClassVenCube p_vc)
         {
             Globals.SetWaitCursor(true);
-            bool flag = true;
+            bool bProceed = true;
             try
             {
                 this.WR.GetPendingEvaXXJobs(p_vc.id, "50", "");
@@ -143,7 +142,7 @@ namespace VenToolWin
                     str += "Do you want to proceed?";
                     if (MessageBox.Show(str, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     {
-                        flag = false;
+                        bProceed = false;
                     }
                 }
                 // A missing or empty table shows an info box. The pending-job answer only matters
@@ -152,7 +151,7 @@ namespace VenToolWin
                 {
                     MessageBox.Show("Keine Daten zum senden vorhanden.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if (this.dt_EVA.Rows.Count > 0 && flag)
+                else if (this.dt_EVA.Rows.Count > 0 && bProceed)
                 {
                     string[] rows = new string[this.dt_EVA.Rows.Count];
                     int num = 0;
@@ -166,28 +165,25 @@ namespace VenToolWin
                             {
                                 continue;
                             }
-                            int i = num;
                             // Column values are joined with "*" as the separator, in the order of
                             // the table's columns.
-                            rows[i] = string.Concat(rows[i], row[column].ToString(), "*");
+                            rows[num] = string.Concat(rows[num], row[column].ToString(), "*");
                         }
                         // Drops the trailing "*" left after the last column, so a row with values
                         // A, B, C becomes "A*B*C" before the line break is added.
                         rows[num] = rows[num].Substring(0, rows[num].Length - 1);
                         rows[num] = string.Concat(rows[num], Environment.NewLine);
                     }
-                    Encoding uTF8 = Encoding.UTF8;
-                    string empty = "";
-                    string[] strArrays = rows;
-                    for (int i = 0; i < (int)strArrays.Length; i++)
+                    string fileContent = "";
+                    for (int i = 0; i < rows.Length; i++)
                     {
-                        empty = string.Concat(empty, strArrays[i]);
+                        fileContent = string.Concat(fileContent, rows[i]);
                     }
                     // Trimming removes the line break after the last row, so the uploaded text
                     // does not end with an empty line.
-                    empty = empty.Trim();
+                    fileContent = fileContent.Trim();
                     this.WR.Get_ValidUntil();
-                    this.WR.Send_EVA_XX_File(p_vc.id, empty);
+                    this.WR.Send_EVA_XX_File(p_vc.id, fileContent);
                     this.WR.CreateJobID_For_Read_EVA_XX(p_vc.id, "50");
                 }
             }
@@ -206,7 +202,7 @@ namespace VenToolWin
         private void WriteConfigOnline(ClassVenCube p_vc, string p_FileContent)
         {
             Globals.SetWaitCursor(true);
-            bool flag = true;
+            bool bProceed = true;
             try
             {
                 this.WR.GetPendingEvaXXJobs(p_vc.id, "50", "");
@@ -217,17 +213,16 @@ namespace VenToolWin
                     str += "Do you want to proceed?";
                     if (MessageBox.Show(str, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     {
-                        flag = false;
+                        bProceed = false;
                     }
                 }
-                if (flag)
+                if (bProceed)
                 {
-                    string p_FileContent1 = p_FileContent;
                     // Leading and trailing whitespace, including a final line break, is trimmed
                     // from the file text before it is uploaded.
-                    p_FileContent1 = p_FileContent1.Trim();
+                    string fileContent = p_FileContent.Trim();
                     this.WR.Get_ValidUntil();
-                    this.WR.Send_EVA_XX_File(p_vc.id, p_FileContent1);
+                    this.WR.Send_EVA_XX_File(p_vc.id, fileContent);
                     this.WR.CreateJobID_For_Read_EVA_XX(p_vc.id, "50");
                 }
             }
@@ -266,24 +261,21 @@ namespace VenToolWin
                                     {
                                         continue;
                                     }
-                                    int i = num;
-                                    rows[i] = string.Concat(rows[i], row[column].ToString(), "*");
+                                    rows[num] = string.Concat(rows[num], row[column].ToString(), "*");
                                 }
                                 // Drops the trailing "*" left after the last column, so a row with
                                 // values A, B, C becomes "A*B*C" before the line break is added.
                                 rows[num] = rows[num].Substring(0, rows[num].Length - 1);
                                 rows[num] = string.Concat(rows[num], Environment.NewLine);
                             }
-                            Encoding uTF8 = Encoding.UTF8;
-                            string empty = "";
-                            string[] strArrays = rows;
-                            for (int i = 0; i < (int)strArrays.Length; i++)
+                            string fileContent = "";
+                            for (int i = 0; i < rows.Length; i++)
                             {
-                                empty = string.Concat(empty, strArrays[i]);
+                                fileContent = string.Concat(fileContent, rows[i]);
                             }
                             // The joined row text is wrapped in a Write_EVA command frame before
                             // it goes to the device.
-                            List<byte> writeToVCCommand = this.rS232.GetWriteToVC_Command(JobType.Write_EVA, empty);
+                            List<byte> writeToVCCommand = this.rS232.GetWriteToVC_Command(JobType.Write_EVA, fileContent);
                             this.rS232.WriteToDevice(writeToVCCommand.ToArray(), 1);
                             // CommandResultStatus is only reported here. The read-back below still
                             // runs when the status is not OK.
@@ -295,9 +287,8 @@ namespace VenToolWin
                             // shows the device's current state.
                             this.ReadEvaDirect();
                         }
-                        catch (Exception exception1)
+                        catch (Exception exception)
                         {
-                            Exception exception = exception1;
                             MessageBox.Show(string.Concat("Error: Could not read file from disk. Original error: ", exception.Message));
                         }
                     }
@@ -311,11 +302,10 @@ namespace VenToolWin
                     MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                Exception exception2 = exception3;
-                Logger.WriteToErrorLog(exception2.Message.ToString(), 4875, "WriteConfig", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
-                Globals.GetErrorMessageBox(exception2, "frmVenToolThin", "WriteConfig", "");
+                Logger.WriteToErrorLog(exception.Message.ToString(), 4875, "WriteConfig", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
+                Globals.GetErrorMessageBox(exception, "frmVenToolThin", "WriteConfig", "");
             }
             Globals.SetWaitCursor(false);
         }
@@ -335,7 +325,7 @@ namespace VenToolWin
                     {
                         // The file bytes are decoded as UTF-8 for the online upload. The serial
                         // path below sends the raw bytes instead.
-                        string str = Encoding.UTF8.GetString(bytes, 0, (int)bytes.Length);
+                        string str = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                         Globals.SetWaitCursor(true);
                         // With no devices selected for a mass update, only the current device is
                         // written. Otherwise every selected device gets the same file, and each
@@ -346,9 +336,9 @@ namespace VenToolWin
                         }
                         else
                         {
-                            foreach (ClassVenCube listSelectedVencubesForMassUpdate in Globals.ListSelectedVencubesForMassUpdate)
+                            foreach (ClassVenCube selectedVencube in Globals.ListSelectedVencubesForMassUpdate)
                             {
-                                this.WriteConfigOnline(listSelectedVencubesForMassUpdate, str);
+                                this.WriteConfigOnline(selectedVencube, str);
                             }
                         }
                     }
@@ -374,12 +364,10 @@ namespace VenToolWin
                         // port that is already open is reused.
                         if (this.rS232.port == null || !this.rS232.port.IsOpen)
                         {
-                            RS232 _rS232 = this.rS232;
-                            string str1 = this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString();
-                            _rS232.OpenPort(str1);
+                            this.rS232.OpenPort(this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString());
                         }
-                        byte[] numArray = this.ReadFile("txt files (*.txt)|*.txt");
-                        if (numArray != null)
+                        byte[] bytes = this.ReadFile("txt files (*.txt)|*.txt");
+                        if (bytes != null)
                         {
                             Globals.SetWaitCursor(true);
                             try
@@ -392,7 +380,7 @@ namespace VenToolWin
                                     MessageBox.Show(string.Concat("CommandResultStatus  = ", this.CommandResultStatus.ToString()));
                                 }
                                 // The raw file bytes are passed on without decoding.
-                                List<byte> writeToVCCommand = this.rS232.GetWriteToVC_Command(JobType.Write_EVA, numArray);
+                                List<byte> writeToVCCommand = this.rS232.GetWriteToVC_Command(JobType.Write_EVA, bytes);
                                 this.rS232.WriteToDevice(writeToVCCommand.ToArray(), 1);
                                 if (this.CommandResultStatus != State.OK)
                                 {
@@ -402,21 +390,19 @@ namespace VenToolWin
                                 // the device.
                                 this.ReadEva50();
                             }
-                            catch (Exception exception2)
+                            catch (Exception exception)
                             {
-                                Exception exception1 = exception2;
-                                MessageBox.Show(string.Concat("Error: Could not read file from disk. Original error: ", exception1.Message));
+                                MessageBox.Show(string.Concat("Error: Could not read file from disk. Original error: ", exception.Message));
                             }
                         }
                         Globals.SetWaitCursor(false);
                     }
                 }
-                catch (Exception exception4)
+                catch (Exception exception)
                 {
-                    Exception exception3 = exception4;
                     Globals.SetWaitCursor(false);
-                    Logger.WriteToErrorLog(exception3.Message.ToString(), 4968, "cmdWriteEVA_Click", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
-                    Globals.GetErrorMessageBox(exception3, "frmVenToolThin", "cmdWriteEVA_Click", "");
+                    Logger.WriteToErrorLog(exception.Message.ToString(), 4968, "cmdWriteEVA_Click", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
+                    Globals.GetErrorMessageBox(exception, "frmVenToolThin", "cmdWriteEVA_Click", "");
                 }
                 Globals.SetWaitCursor(false);
             }
@@ -431,13 +417,13 @@ namespace VenToolWin
             {
                 try
                 {
-                    string[] strArrays = this.ReadEva50_DirectOnline();
+                    string[] file = this.ReadEva50_DirectOnline();
                     // SaveFile may return null, for example when the user cancels the dialog. In
                     // that case the grid and tables are left unchanged.
-                    strArrays = this.SaveFile(strArrays, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddHHmm"), ".txt"));
-                    if (strArrays != null)
+                    file = this.SaveFile(file, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddHHmm"), ".txt"));
+                    if (file != null)
                     {
-                        this.dtc.DefineDataTable(strArrays, ref this.dt_EVA, false, this.dg);
+                        this.dtc.DefineDataTable(file, ref this.dt_EVA, false, this.dg);
                         this.InitializeControls();
                         // AcceptChanges marks the freshly loaded data as unchanged, so GetChanges
                         // below starts from an empty change set and later edits are the only
@@ -469,20 +455,18 @@ namespace VenToolWin
                     {
                         if (this.rS232.port == null || !this.rS232.port.IsOpen)
                         {
-                            RS232 _rS232 = this.rS232;
-                            string str1 = this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString();
-                            _rS232.OpenPort(str1);
+                            this.rS232.OpenPort(this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString());
                         }
-                        byte[] array = this.ReadEva50().ToArray();
-                        string str2 = Encoding.UTF8.GetString(array, 0, (int)array.Length);
-                        string[] strArrays1 = new string[] { "\r\n" };
+                        byte[] bytes = this.ReadEva50().ToArray();
+                        string content = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
+                        string[] delimiters = new string[] { "\r\n" };
                         // The device output is split on CRLF. Empty lines are dropped, so blank
                         // lines do not turn into table rows.
-                        string[] strArrays2 = str2.Split(strArrays1, StringSplitOptions.RemoveEmptyEntries);
-                        strArrays2 = this.SaveFile(strArrays2, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddHHmm"), ".txt"));
-                        if (strArrays2 != null)
+                        string[] file = content.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                        file = this.SaveFile(file, "EVA files (*.txt)|*.txt", string.Concat("EVA_50_SN_", this.objVenCube.serial_number, "_", DateTime.Now.ToString("yyyyMMddHHmm"), ".txt"));
+                        if (file != null)
                         {
-                            this.dtc.DefineDataTable(strArrays2, ref this.dt_EVA, false, this.dg);
+                            this.dtc.DefineDataTable(file, ref this.dt_EVA, false, this.dg);
                             this.InitializeControls();
                             // AcceptChanges marks the freshly loaded data as unchanged, so
                             // GetChanges below starts from an empty change set and later edits are
@@ -501,12 +485,11 @@ namespace VenToolWin
                     }
                     Globals.SetWaitCursor(false);
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     Globals.SetWaitCursor(false);
-                    Exception exception1 = exception2;
-                    Logger.WriteToErrorLog(exception1.Message.ToString(), 5042, "cmdReadEVA_2_Click", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
-                    Globals.GetErrorMessageBox(exception1, "frmVenToolThin", "cmdReadEVA_2_Click", "");
+                    Logger.WriteToErrorLog(exception.Message.ToString(), 5042, "cmdReadEVA_2_Click", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
+                    Globals.GetErrorMessageBox(exception, "frmVenToolThin", "cmdReadEVA_2_Click", "");
                 }
             }
         }
@@ -542,9 +525,7 @@ namespace VenToolWin
                     {
                         if (this.rS232.port == null || !this.rS232.port.IsOpen)
                         {
-                            RS232 _rS232 = this.rS232;
-                            string str = this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString();
-                            _rS232.OpenPort(str);
+                            this.rS232.OpenPort(this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString());
                         }
                         // Price lists are only offered once EVA data has been read, because dt_EVA
                         // must already have rows. If dt_EVA is null, this check throws and ends in
@@ -564,9 +545,8 @@ namespace VenToolWin
                         }
                     }
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    Exception exception = exception1;
                     Logger.WriteToErrorLog(exception.Message.ToString(), 5102, "cmdPreisliste_Click", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
                     Globals.GetErrorMessageBox(exception, "frmVenToolThin", "cmdPreisliste_Click", "");
                 }
@@ -576,7 +556,7 @@ namespace VenToolWin
         private string[] ReadEva99_DirectOnline()
         {
             Globals.SetWaitCursor(true);
-            string[] strArrays = null;
+            string[] file = null;
             try
             {
                 // The valid-until value is fetched before the caption check. Nothing is read when
@@ -588,12 +568,11 @@ namespace VenToolWin
                     // that job id.
                     this.WR.Get_LatestEVA99_JobID(this.objVenCube.id);
                     this.WR.Get_EVA_XX_File(this.WR.objLatestEVA99.LatestEVA99_jobID, "99");
-                    this.WR.objGetEva_99.EVA_99_File.ToString();
-                    string[] strArrays1 = new string[] { "\r\n" };
+                    string[] delimiters = new string[] { "\r\n" };
                     // The file is split on CRLF with empty lines removed. The resulting lines are
                     // also what the method returns.
-                    strArrays = this.WR.objGetEva_99.EVA_99_File.Split(strArrays1, StringSplitOptions.RemoveEmptyEntries);
-                    this.dtc.DefineDataTableEVA99(strArrays, ref this.dt_EVA99);
+                    file = this.WR.objGetEva_99.EVA_99_File.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                    this.dtc.DefineDataTableEVA99(file, ref this.dt_EVA99);
                 }
             }
             catch (Exception exception)
@@ -602,7 +581,7 @@ namespace VenToolWin
                 Globals.GetErrorMessageBox(exception, "frmVenToolThin", "ReadEva99_DirectOnline", "");
             }
             Globals.SetWaitCursor(false);
-            return strArrays;
+            return file;
         }
 
         private void tsmiEVA99_Click(object sender, EventArgs e)
@@ -623,9 +602,7 @@ namespace VenToolWin
                     {
                         if (this.rS232.port == null || !this.rS232.port.IsOpen)
                         {
-                            RS232 _rS232 = this.rS232;
-                            string str = this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString();
-                            _rS232.OpenPort(str);
+                            this.rS232.OpenPort(this.cmbPorts.GetItemText(this.cmbPorts.SelectedItem).ToString());
                         }
                         Globals.SetWaitCursor(true);
                         // ReadEVA_99 fills dt_EVA99 over the serial port before the dialog gets
@@ -639,9 +616,8 @@ namespace VenToolWin
                         MessageBox.Show("Es wurde kein Port ausgewählt.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    Exception exception = exception1;
                     Logger.WriteToErrorLog(exception.Message.ToString(), 5177, "tsmiEVA99_Click", "C:\\Users\\developer\\Desktop\\Projects\\VenToolWin\\VenToolWin\\Forms\\frmVenToolThin.cs");
                     Globals.GetErrorMessageBox(exception, "frmVenToolThin", "tsmiEVA99_Click", "");
                 }
@@ -733,7 +709,7 @@ namespace VenToolWin
         {
             try
             {
-                bool flag = this.FirmWareUpdate(e.Argument.ToString());
+                bool bRetVal = this.FirmWareUpdate(e.Argument.ToString());
                 // Cancellation is only checked after the transfer returns, so a cancel request
                 // cannot interrupt it here. It only marks the result as cancelled.
                 if (this.BW.CancellationPending)
@@ -741,7 +717,7 @@ namespace VenToolWin
                     e.Cancel = true;
                 }
                 // The result is stored even when the run is marked cancelled.
-                e.Result = flag;
+                e.Result = bRetVal;
             }
             catch (Exception exception)
             {
@@ -752,12 +728,12 @@ namespace VenToolWin
 
         private bool FirmWareUpdate(string FileName)
         {
-            bool flag;
+            bool bRetVal;
             try
             {
                 // The serial class gets the worker itself, so it can report progress and see
                 // cancellation requests.
-                flag = this.rS232.FirmWareUpdate(FileName, this.BW);
+                bRetVal = this.rS232.FirmWareUpdate(FileName, this.BW);
             }
             catch (Exception exception)
             {
@@ -765,9 +741,9 @@ namespace VenToolWin
                 Globals.GetErrorMessageBox(exception, "frmVenToolThin", "FirmWareUpdate", "");
                 // Any exception becomes a false result, so the worker never sees it and e.Error
                 // stays null for these failures.
-                flag = false;
+                bRetVal = false;
             }
-            return flag;
+            return bRetVal;
         }
 
         private void BW_ProgressChanged(object sender, ProgressChangedEventArgs e)

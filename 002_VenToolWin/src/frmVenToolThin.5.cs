@@ -73,7 +73,6 @@ namespace VenToolWin
             else
             {
                 string str = "";
-                string s_final = "Version: ";
 
                 //version
                 for (int i = 0; i < 4; i++)
@@ -81,36 +80,28 @@ namespace VenToolWin
                     str += ((char)_bytDataReceived[i]).ToString();
                 }
 
-                s_final += str;
                 objVenCube.Version = str;
                 str = "";
-                s_final += "\n";
 
 
                 //GUID
-                s_final += "GUID: ";
                 for (int j = 0; j < 16; j++)
                 {
                     // Each GUID byte is written as two hex digits, so 0x0A gives "0A" and 0xAB
                     // gives "AB".
                     str += _bytDataReceived[4 + j].ToString("X2");
                 }
-                s_final += str.PadLeft(2, '0');
-                s_final += "\n";
                 objVenCube.GUID = str;
                 str = "";
 
                 // serial number
-                s_final += "Seriennr.: ";
                 for (int k = 0; k < 8; k++)
                 {
                     str += ((char)_bytDataReceived[20 + k]).ToString();
                 }
-                s_final += str;
                 // NUL characters in the serial number are replaced by '0', so a short serial such
                 // as "1234\0\0\0\0" is stored as "12340000".
-                string s = str.Replace("\0", "0");
-                objVenCube.serial_number = s;
+                objVenCube.serial_number = str.Replace("\0", "0");
                 str = "";
                 // An offline read never supplies a platform id, so id is cleared here.
                 objVenCube.id = "";
@@ -151,10 +142,7 @@ namespace VenToolWin
                     {
                         // Reads the complete transaction block, turns each byte into a
                         // character and shows the text.
-                        uint SearchedTransactionNumber = 1;
-                        uint i = 0;
-                        List<byte> DataReceived = new List<byte>();
-                        DataReceived = ReadTransactionData();
+                        List<byte> DataReceived = ReadTransactionData();
 
                         byte[] _bytDataReceived = DataReceived.ToArray();
                         {
@@ -207,8 +195,6 @@ namespace VenToolWin
 
             }
 
-            List<byte> DataReceived2 = new List<byte>();
-
             DataReceived = ListByteDataReceived;
 
             return DataReceived;
@@ -239,7 +225,7 @@ namespace VenToolWin
                 }
                 if (restart == true)
                 {
-                    string[] file=ReadEva50_DirectOnline();
+                    ReadEva50_DirectOnline();
                 }
             }
             else if (Globals.isOnlineMode == false)
@@ -264,8 +250,6 @@ namespace VenToolWin
                 if (SetOnlineFormCaption())
                 {
                     WR.Get_EVA_XX_File(WR.objLatestEVA50.LatestEVA50_jobID, "50");
-                    string s = WR.objGetEva_50.EVA_50_File.ToString();
-
                     string[] delimiters = { "\r\n" };
                     // This file is split on "\r\n" pairs only, while the EVA 55 paths split on
                     // '\r' and '\n' separately. A lone '\n' therefore stays inside a line here.
@@ -305,14 +289,14 @@ namespace VenToolWin
                     if (CommandResultStatus != SerialDLL.State.OK)
                         MessageBox.Show("CommandResultStatus  = " + CommandResultStatus);
 
-                    List<byte> list1 = new List<byte>();
+                    List<byte> ReceivedByteList = new List<byte>();
 
                     // Answers of 6 bytes or fewer are treated as carrying no payload. The tables
                     // are then built from empty content.
                     if (ListByteDataReceived.Count() > 6)
                     {
-                        list1 = rS232.FitArrayToRelevantInformation(ListByteDataReceived);
-                        DataReceived.AddRange(list1);
+                        ReceivedByteList = rS232.FitArrayToRelevantInformation(ListByteDataReceived);
+                        DataReceived.AddRange(ReceivedByteList);
                     }
 
                     // decode and initialize eva55
@@ -320,8 +304,7 @@ namespace VenToolWin
 
 
                     char[] delimiters = { '\r', '\n' };
-                    string[] content = null;
-                    content = sEva55.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                    string[] content = sEva55.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
 
                     // let us create the datatables
@@ -363,8 +346,6 @@ namespace VenToolWin
 
                 {
                     WR.Get_EVA_XX_File(WR.objLatestEVA55.LatestEVA55_jobID, "55");
-                    string s = WR.objGetEva_55.EVA_55_File.ToString();
-
                     char[] delimiters = { '\r', '\n' };
                     string[] content = WR.objGetEva_55.EVA_55_File.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
@@ -412,9 +393,8 @@ namespace VenToolWin
             }
 
             char[] delimiters = { '\r', '\n' };
-            string[] content = null;
             string s = System.Text.Encoding.UTF8.GetString(DataReceived2.ToArray(), 0, DataReceived2.ToArray().Length);
-            content = s.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+            string[] content = s.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
             dtc.DefineDataTable(content, ref dt_EVA, false, dg);
             InitializeControls();
@@ -540,7 +520,6 @@ namespace VenToolWin
             }
 
 
-            Encoding encoding = Encoding.UTF8;
             foreach (string s in arrRowDataContent)
             {
                 FileContentForPlatform += s;

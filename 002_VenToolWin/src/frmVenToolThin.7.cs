@@ -253,7 +253,7 @@ namespace VenToolWin
                     {
                         Globals.SetWaitCursor(true);
 
-                        SoftwareVersions p_objSoftwareVersion = new SoftwareVersions();
+                        SoftwareVersions objSoftwareVersion = new SoftwareVersions();
                         // A fresh result form replaces the old one only when one already exists.
                         // On the first run SoftWareRetValues stays null and is passed to
                         // ShowSoftwareList by ref, so the dialog must supply it before JobGroupID
@@ -263,7 +263,7 @@ namespace VenToolWin
                             SoftWareRetValues = null;
                             SoftWareRetValues = new frmSoftWareRetValues();
                         }
-                        if (ShowSoftwareList(ref p_objSoftwareVersion, ref SoftWareRetValues))
+                        if (ShowSoftwareList(ref objSoftwareVersion, ref SoftWareRetValues))
                         {
                             // The job-ID list is cleared before each run so IDs from an earlier
                             // update are not mixed with this one.
@@ -295,7 +295,7 @@ namespace VenToolWin
 
                                 if (addToJobGroup)
                                 {
-                                    WR.FirmwareUpdate(objVenCube.id, p_objSoftwareVersion, SoftWareRetValues);
+                                    WR.FirmwareUpdate(objVenCube.id, objSoftwareVersion, SoftWareRetValues);
                                 }
                             }
                             else
@@ -341,7 +341,7 @@ namespace VenToolWin
                                 if (!string.IsNullOrEmpty(IDs))
                                 {
                                     IDs = IDs.Substring(0, IDs.Length - 1);
-                                    WR.FirmwareUpdate(IDs, p_objSoftwareVersion, SoftWareRetValues);
+                                    WR.FirmwareUpdate(IDs, objSoftwareVersion, SoftWareRetValues);
                                 }
                             }
                         }
@@ -464,8 +464,8 @@ namespace VenToolWin
                 {
                     // Files are decoded as UTF-8 and split on CRLF, the line end SaveFile writes.
                     string ConvertResult = Encoding.UTF8.GetString(bResult, 0, bResult.Length);
-                    string[] spaceSeparator = new string[] { "\r\n" };
-                    string[] EvaRows = ConvertResult.Split(spaceSeparator, StringSplitOptions.RemoveEmptyEntries);
+                    string[] delimiters = new string[] { "\r\n" };
+                    string[] EvaRows = ConvertResult.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
                     LoadString(EvaRows);
                 }
             }
@@ -482,7 +482,7 @@ namespace VenToolWin
             {
                 // The grids are rebound to the new dt_EVA after the controls are filled from it;
                 // dg.DataSource is set to null first so the grid rebuilds its columns.
-                dtc.DefineDataTable((string[])RowContentString, ref dt_EVA,false, null);
+                dtc.DefineDataTable(RowContentString, ref dt_EVA,false, null);
                 InitializeControls();
                 // Rows are committed before the grid is rebound, so a freshly loaded file starts
                 // with no pending changes and GetChanges below returns null until the user edits a
@@ -595,8 +595,8 @@ namespace VenToolWin
                     if (bResult == null)
                         return;
                     string ConvertResult = Encoding.UTF8.GetString(bResult, 0, bResult.Length);
-                    string[] spaceSeparator = new string[] { "\r\n" };
-                    string[] EvaRows = ConvertResult.Split(spaceSeparator, StringSplitOptions.RemoveEmptyEntries);
+                    string[] delimiters = new string[] { "\r\n" };
+                    string[] EvaRows = ConvertResult.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
                     if ((EvaRows != null) && (EvaRows.Count() > 0))
                     {
@@ -633,8 +633,8 @@ namespace VenToolWin
                             if (bResult != null)
                             {
                                 string ConvertResult = Encoding.UTF8.GetString(bResult, 0, bResult.Length);
-                                string[] spaceSeparator = new string[] { "\r\n" };
-                                string[] EvaRows = ConvertResult.Split(spaceSeparator, StringSplitOptions.RemoveEmptyEntries);
+                                string[] delimiters = new string[] { "\r\n" };
+                                string[] EvaRows = ConvertResult.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
                                 if ((EvaRows != null) && (EvaRows.Count() > 0))
                                 {
                                     try

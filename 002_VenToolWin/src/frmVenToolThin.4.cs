@@ -682,7 +682,7 @@ namespace VenToolWin
             }
         }
 
-        private void cmbNetzauswahl_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void cmbNetzauswahl_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (iniVal.Netzauswahl != null)
             {
@@ -833,30 +833,28 @@ namespace VenToolWin
 
                 if (rS232.port.IsOpen)
                 {
-                    List<byte> decoratedResponseBytes = new List<byte>();
+                    List<byte> DataReceived = new List<byte>();
 
                     // reads the entire stream of serial stream
                     rS232.ReadFromDevice(Command_EVA99, 999999);
                     // prüft, ob State OK oder ein andere Exeption zurückgegeben wurde: CommandResultStatus.
                     if (CommandResultStatus != SerialDLL.State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
 
-                    List<byte> responseBytes = new List<byte>();
+                    List<byte> ReceivedByteList = new List<byte>();
 
                     // Six bytes or fewer are treated as no usable answer, and that leads to an
                     // empty EVA99 table.
                     if (ListByteDataReceived.Count() > 6)
                     {
-                        responseBytes = rS232.FitArrayToRelevantInformation(ListByteDataReceived);
-                        decoratedResponseBytes.AddRange(responseBytes);
+                        ReceivedByteList = rS232.FitArrayToRelevantInformation(ListByteDataReceived);
+                        DataReceived.AddRange(ReceivedByteList);
                     }
 
                     // The reply is read as UTF-8 text and split into lines on CR and LF. Empty
                     // lines are dropped, so CRLF pairs do not create blank entries.
-                    string US1 = System.Text.Encoding.UTF8.GetString(decoratedResponseBytes.ToArray(), 0, decoratedResponseBytes.ToArray().Length);
+                    string sEva99 = System.Text.Encoding.UTF8.GetString(DataReceived.ToArray(), 0, DataReceived.ToArray().Length);
 
-                    string[] result = null;
-
-                    result = US1.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] result = sEva99.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
                     dtc.DefineDataTableEVA99(result, ref dt_EVA99);
                 }

@@ -634,7 +634,7 @@ namespace VenToolWin
             this.cmbNetzauswahl.Name = "cmbNetzauswahl";
             this.cmbNetzauswahl.Size = new System.Drawing.Size(126, 21);
             this.cmbNetzauswahl.TabIndex = 3;
-            this.cmbNetzauswahl.SelectedIndexChanged += new System.EventHandler(this.cmbNetzauswahl_SelectedIndexChanged_1);
+            this.cmbNetzauswahl.SelectedIndexChanged += new System.EventHandler(this.cmbNetzauswahl_SelectedIndexChanged);
             // 
             // lbl_MA5_CGW
             // 

@@ -490,16 +490,16 @@ namespace VenToolWin.Forms
                                     // The flag starts true and is cleared by any column that
                                     // differs from the snapshot. It stays true only when the row
                                     // matches the snapshot in every column.
-                                    bool isChanged = true;
+                                    bool isUnchanged = true;
 
                                     for (int i = 0; i < arrCurrent.Length; i++)
                                     {
                                         if (arrCurrent[i].ToString() != arrOrg[i].ToString())
                                         {
-                                            isChanged = false;
+                                            isUnchanged = false;
                                         }
                                     }
-                                    if (isChanged)
+                                    if (isUnchanged)
                                     {
                                         // RejectChanges, then copying Original into Current, then
                                         // AcceptChanges leaves the row Unchanged with its original
@@ -580,8 +580,6 @@ namespace VenToolWin.Forms
                         arrToSend[index] += Environment.NewLine;
                     }
 
-                    System.Text.Encoding encoding = System.Text.Encoding.UTF8;
-
                     string strStartTransfer = "";
                     foreach(string strSend in arrToSend)
                     {
@@ -641,8 +639,6 @@ namespace VenToolWin.Forms
                 WR.Get_LatestEVA50_JobID(objVenCube.id);
                 WR.Get_EVA_XX_File(WR.objLatestEVA50.LatestEVA50_jobID, "50");
 
-                string strContent = WR.objGetEva_50.EVA_50_File.ToString();
-
                 string[] delimiters = { "\r\n" };
 
                 // Splitting on the exact "\r\n" with StringSplitOptions.None keeps empty entries.
@@ -676,8 +672,6 @@ namespace VenToolWin.Forms
                 // notice is shown and dt_EVA50 is left as it was.
                 if (rS232 != null && rS232.port != null)
                 {
-                    List<Byte> dmList = new List<Byte>();
-
                     //SendCommand
                     rS232.ReadFromDevice(Command_EVA50, 999999);
 
@@ -694,16 +688,12 @@ namespace VenToolWin.Forms
                     if (ListByteDataReceived.Count() > 6)
                     {
                         receiveData = rS232.FitArrayToRelevantInformation(ListByteDataReceived);
-
-                        dmList.AddRange(receiveData);
                     }
 
-                    string[] arrVisuReadBuffer = null;
                     string read = System.Text.Encoding.UTF8.GetString(receiveData.ToArray(), 0, receiveData.ToArray().Length);
-                    arrVisuReadBuffer = null;
                     // Splitting on '\r' and '\n' with RemoveEmptyEntries yields one entry per line
                     // for CRLF input and drops blank lines.
-                    arrVisuReadBuffer = read.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arrVisuReadBuffer = read.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
                     dtc.DefineDataTable(arrVisuReadBuffer, ref dt_EVA50, true);
                 }
@@ -784,8 +774,6 @@ namespace VenToolWin.Forms
 
                 if (rS232 != null && rS232.port != null)
                 {
-                    List<Byte> dmList = new List<Byte>();
-
                     //SendCommand
                     rS232.ReadFromDevice(Command_EVA55, 999999);
 
@@ -797,14 +785,10 @@ namespace VenToolWin.Forms
                     if (ListByteDataReceived.Count() > 6)
                     {
                         receiveData = rS232.FitArrayToRelevantInformation(ListByteDataReceived);
-
-                        dmList.AddRange(receiveData);
                     }
 
-                    string[] arrVisuReadBuffer = null;
                     string read = System.Text.Encoding.UTF8.GetString(receiveData.ToArray(), 0, receiveData.ToArray().Length);
-                    arrVisuReadBuffer = null;
-                    arrVisuReadBuffer = read.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arrVisuReadBuffer = read.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
                     dtc.DefineDataTableEVA55(arrVisuReadBuffer, ref dt_EVA55, ref dt_EVA55_Org);
 
@@ -982,8 +966,6 @@ namespace VenToolWin.Forms
                                     // Ende des foreach-Schleife
                                     index++;
                                 } //foreach
-
-                                System.Text.Encoding encoding = System.Text.Encoding.UTF8;
 
                                 string strPC1 = "";
                                 foreach(string strPC in arrConvertedLines)
@@ -1319,8 +1301,6 @@ namespace VenToolWin.Forms
                             row++;
                         } //foreach
                         #endregion
-                        
-                        System.Text.Encoding encoding = System.Text.Encoding.UTF8;
 
                         string strPC1 = "";
                         foreach (string strPC in arrConvertedLines)
@@ -1422,8 +1402,6 @@ namespace VenToolWin.Forms
                                     // Ende des foreach-Schleife
                                     row++;
                                 } //foreach
-
-                                System.Text.Encoding encoding = System.Text.Encoding.UTF8;
 
                                 string strPC1 = "";
 
@@ -1545,8 +1523,6 @@ namespace VenToolWin.Forms
                                 row++;
                             } //foreach
 
-                            System.Text.Encoding encoding = System.Text.Encoding.UTF8;
-
                             string strPC1 = "";
                             foreach (string strPC in arrConvertedLines)
                             {
@@ -1644,8 +1620,6 @@ namespace VenToolWin.Forms
                                     // Ende des foreach-Schleife
                                     row++;
                                 } //foreach
-
-                                System.Text.Encoding encoding = System.Text.Encoding.UTF8;
 
                                 string strPC1 = "";
                                 foreach (string strPC in arrConvertedLines)

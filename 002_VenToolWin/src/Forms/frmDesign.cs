@@ -182,17 +182,17 @@ namespace VenToolWin.Forms
                     {
                         string Templatefile_Content = "";
 
-                        foreach (uctrlButton foo in arrBtn)
+                        foreach (uctrlButton key in arrBtn)
                         {
-                            var x_Dimension = foo.ArrayDimension_X;
-                            var y_Dimension = foo.ArrayDimension_Y;
-                            var x = foo.X_Value;
-                            var y = foo.Y_Value;
-                            var anwahl = foo.intAnwahl;
-                            var preis1 = foo.intPreis1;
-                            var preis2 = foo.intPreis2;
-                            var preis3 = foo.intPreis3;
-                            var bDisabled = foo.bDisabled == true ? 1 : 0;
+                            var x_Dimension = key.ArrayDimension_X;
+                            var y_Dimension = key.ArrayDimension_Y;
+                            var x = key.X_Value;
+                            var y = key.Y_Value;
+                            var anwahl = key.intAnwahl;
+                            var preis1 = key.intPreis1;
+                            var preis2 = key.intPreis2;
+                            var preis3 = key.intPreis3;
+                            var bDisabled = key.bDisabled == true ? 1 : 0;
 
                             // One line per key with nine '|' fields: columns, rows, x, y,
                             // selection, price 1 to 3, and disabled as 1 or 0. The key at column
@@ -227,17 +227,17 @@ namespace VenToolWin.Forms
                             dr[6] = 9999; //EVA_PREIS_3
                         }
                         // Set EVA-Preise
-                        foreach (uctrlButton foo in arrBtn)
+                        foreach (uctrlButton key in arrBtn)
                         {
                             foreach (DataRow dr in dt_EVA55.Rows)
                             {
                                 // Column 2 holds the selection number and columns 4 to 6 hold the
                                 // three prices. Disabled keys never write prices.
-                                if (Convert.ToInt32(dr[2]) == foo.intAnwahl && !foo.bDisabled)
+                                if (Convert.ToInt32(dr[2]) == key.intAnwahl && !key.bDisabled)
                                 {
-                                    dr[4] = foo.intPreis1; //EVA_PREIS_1
-                                    dr[5] = foo.intPreis2; //EVA_PREIS_2
-                                    dr[6] = foo.intPreis3; //EVA_PREIS_3
+                                    dr[4] = key.intPreis1; //EVA_PREIS_1
+                                    dr[5] = key.intPreis2; //EVA_PREIS_2
+                                    dr[6] = key.intPreis3; //EVA_PREIS_3
 
                                 }
                             }
@@ -267,37 +267,37 @@ namespace VenToolWin.Forms
                 {
                     if (CheckDisabledButton())
                     {
-                        bool bEquals = false;
+                        bool bDiffers = false;
                         bool bIsMapped = false;
 
                         foreach (DataRow dr in dt_EVA55.Rows)
                         {
                             bIsMapped = false;
-                            foreach (uctrlButton foo in arrBtn)
+                            foreach (uctrlButton key in arrBtn)
                             {
-                                if (Convert.ToInt32(dr[2]) == foo.intAnwahl && !foo.bDisabled)
+                                if (Convert.ToInt32(dr[2]) == key.intAnwahl && !key.bDisabled)
                                 {
-                                    if (Convert.ToInt32(dr[4]) != foo.intPreis1) bEquals = true;
-                                    if (Convert.ToInt32(dr[5]) != foo.intPreis2) bEquals = true;
-                                    if (Convert.ToInt32(dr[6]) != foo.intPreis3) bEquals = true;
+                                    if (Convert.ToInt32(dr[4]) != key.intPreis1) bDiffers = true;
+                                    if (Convert.ToInt32(dr[5]) != key.intPreis2) bDiffers = true;
+                                    if (Convert.ToInt32(dr[6]) != key.intPreis3) bDiffers = true;
                                     bIsMapped = true;
                                     break;
                                 }
                             }
                             // The scan stops at the first mismatch, because one mismatch is enough
                             // to ask.
-                            if (bEquals) { break; }
+                            if (bDiffers) { break; }
                             if (!bIsMapped) // Button not mapped at automat
                             {
-                                if (Convert.ToInt32(dr[4]) != 9999) bEquals = true;
-                                if (Convert.ToInt32(dr[5]) != 9999) bEquals = true;
-                                if (Convert.ToInt32(dr[6]) != 9999) bEquals = true;
+                                if (Convert.ToInt32(dr[4]) != 9999) bDiffers = true;
+                                if (Convert.ToInt32(dr[5]) != 9999) bDiffers = true;
+                                if (Convert.ToInt32(dr[6]) != 9999) bDiffers = true;
 
                             }
-                            if (bEquals) { break; }
+                            if (bDiffers) { break; }
                         }
 
-                        if (bEquals) // Not Equal => Replace?
+                        if (bDiffers) // Not Equal => Replace?
                         {
                             string message = "Die Automatenkonfiguration stimmt nicht mit der angezeigten Preisliste überein." + Environment.NewLine +
                                              "Wenn sie die Konfiguration übernehmen wollen drücken sie bitte den 'Ja' Button";
@@ -677,11 +677,9 @@ namespace VenToolWin.Forms
                     }
                 }
 
-                List<int> multiAnwahl = new List<int>();
                 foreach (uctrlButton listUC in listMultiples)
                 {
                     listUC.SetAnwahlBackColorBisque();
-                    if (!multiAnwahl.Contains(listUC.intAnwahl)) multiAnwahl.Add(listUC.intAnwahl);
                 }
 
                 listUserControls = null;
@@ -838,14 +836,13 @@ namespace VenToolWin.Forms
 
                 SetFormSize(iniPoint, btnWidth, btnHeight, x, y);
 
-                foreach (uctrlButton foo in arrBtn)
+                foreach (uctrlButton key in arrBtn)
                 {
                     //
                     // Inhalt zuordnen
                     //
                     foreach (string item in RowContentString)
                     {
-                        items = null;
                         items = item.Split(new[] { '|' });
 
                         int x_zuordung;
@@ -856,28 +853,28 @@ namespace VenToolWin.Forms
 
 
 
-                        if (x_zuordung == foo.X_Value && y_zuordung == foo.Y_Value)
+                        if (x_zuordung == key.X_Value && y_zuordung == key.Y_Value)
                         {
                             int anwahl_zuor;
                             int.TryParse(items[4], out anwahl_zuor);
 
-                            foo.intAnwahl = anwahl_zuor;
+                            key.intAnwahl = anwahl_zuor;
 
                             int.TryParse(items[5], out anwahl_zuor);
-                            foo.intPreis1 = anwahl_zuor;
+                            key.intPreis1 = anwahl_zuor;
                             
                             int.TryParse(items[6], out anwahl_zuor);
-                            foo.intPreis2 = anwahl_zuor;
+                            key.intPreis2 = anwahl_zuor;
 
                             int.TryParse(items[7], out anwahl_zuor);
-                            foo.intPreis3 = anwahl_zuor;
+                            key.intPreis3 = anwahl_zuor;
 
                             // Any value other than "0" or "1" leaves the key's disabled flag
                             // unchanged.
-                            if (items[8] == "0") foo.bDisabled = false;
-                            else if (items[8] == "1") foo.bDisabled = true;
+                            if (items[8] == "0") key.bDisabled = false;
+                            else if (items[8] == "1") key.bDisabled = true;
 
-                            foo.SetControlValues();
+                            key.SetControlValues();
                             break;
                         }
                     }

@@ -10,10 +10,6 @@ using SerialDLL;
 using System.Drawing;
 using System.IO;
 using VenToolWin.Forms;
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Linq;
 
 #endregion using
 
@@ -454,8 +450,8 @@ namespace VenToolWin.Forms
                     cmbMA5_NET_MODE_01.SelectedIndex = -1;
                 }
 
-                Label lbl1 = new Label();
-                CreateLabel(lbl1, objMA5_NET_MODE_01.EVA_99_Description.ToString(),cmbMA5_NET_MODE_01);
+                Label lblMA5_NET_MODE_01 = new Label();
+                CreateLabel(lblMA5_NET_MODE_01, objMA5_NET_MODE_01.EVA_99_Description.ToString(),cmbMA5_NET_MODE_01);
 
                 #region  MA5_NET_IP_01
 
@@ -1430,7 +1426,6 @@ namespace VenToolWin.Forms
                 // stored in WR.objLatestEVA99 by this call.
                 WR.Get_LatestEVA99_JobID(objVenCube.id);
                 WR.Get_EVA_XX_File(WR.objLatestEVA99.LatestEVA99_jobID, "99");
-                String filecontent = WR.objGetEva_99.EVA_99_File.ToString();
               
                 String[] rowspecifier = new string[] { "\r\n" };
                 // Only the two-character sequence CRLF breaks lines here. A bare LF stays inside a
@@ -1480,7 +1475,6 @@ namespace VenToolWin.Forms
                     if (CommandResultStatus != State.OK) MessageBox.Show("CommandResultStatus  = " + CommandResultStatus.ToString());
 
                     List<Byte> ReceivedByteList = new List<Byte>();
-                    String result = Encoding.UTF8.GetString(ListByteDataReceived.ToArray(), 0, ListByteDataReceived.ToArray().Length);
 
                     // A reply of six bytes or fewer is treated as carrying no list. byteList stays
                     // empty, and the table is then rebuilt from an empty line array.
@@ -1491,10 +1485,9 @@ namespace VenToolWin.Forms
                     }
                     String result2 = Encoding.UTF8.GetString(byteList.ToArray(), 0, byteList.ToArray().Length);
                     Char[] rowspecifier = new Char[] { '\r', '\n' };
-                    String[] EVA_File = null;
                     // Splitting on either character with RemoveEmptyEntries turns CRLF, a bare CR
                     // or a bare LF into one break and drops blank lines.
-                    EVA_File = result2.Split(rowspecifier, StringSplitOptions.RemoveEmptyEntries);
+                    String[] EVA_File = result2.Split(rowspecifier, StringSplitOptions.RemoveEmptyEntries);
             
                     dtc.DefineDataTableEVA99(EVA_File, ref dt_EVA99);
                     InitializeControls();
@@ -1640,7 +1633,6 @@ namespace VenToolWin.Forms
                                     aStr[i] = aStr[i].Substring(0, aStr[i].Length - 1);
                                     aStr[i] += Environment.NewLine;
                                 }
-                                System.Text.Encoding enc = System.Text.Encoding.UTF8;
                                 String csv = "";
                                 foreach (String st in aStr)
                                 {
@@ -1732,7 +1724,6 @@ namespace VenToolWin.Forms
                             aStr[i] = aStr[i].Substring(0, aStr[i].Length - 1);
                             aStr[i] += Environment.NewLine;
                         }
-                        System.Text.Encoding enc = System.Text.Encoding.UTF8;
                         String csv = "";
                         foreach (String st in aStr)
                         {
@@ -1829,7 +1820,6 @@ namespace VenToolWin.Forms
                 aStr[i] = aStr[i].Substring(0, aStr[i].Length - 1);
                 aStr[i] += Environment.NewLine;
             }
-            System.Text.Encoding enc = System.Text.Encoding.UTF8;
 
             foreach (String st in aStr)
             {
@@ -1973,8 +1963,6 @@ namespace VenToolWin.Forms
                             i++; 
                         }
 
-                        System.Text.Encoding enc = System.Text.Encoding.UTF8;
-
                         String csv = "";
                         foreach (String st in aStr)
                         {
@@ -2030,7 +2018,6 @@ namespace VenToolWin.Forms
                             aStr[i] += Environment.NewLine;
                         }
 
-                        System.Text.Encoding enc = System.Text.Encoding.UTF8;
                         String csv = "";
                         foreach (String st in aStr)
                         {

@@ -861,9 +861,7 @@ namespace VenToolWin
                 {
                     DataRow dr = dt_EVA.NewRow();
 
-                    string[] arrRow = new string[NumberOfCols];
-
-                    arrRow = str.Split('*');
+                    string[] arrRow = str.Split('*');
 
                     int i = 1;
 
@@ -1326,11 +1324,11 @@ namespace VenToolWin
                     strROW_ID = strROW_ID.Substring(0, strROW_ID.Length - 1);
 
                     // The listed rows are read from dt_MA5_IO by ROW_ID, with their pending edits.
-                    DataRow[] strArray = dt_MA5_IO.Select("ROW_ID IN (" + strROW_ID + ")");
+                    DataRow[] dr_Search = dt_MA5_IO.Select("ROW_ID IN (" + strROW_ID + ")");
 
                     dt_CHG = null;
 
-                    dt_CHG = strArray.CopyToDataTable();
+                    dt_CHG = dr_Search.CopyToDataTable();
 
                     dgv_Changes.DataSource = dt_CHG;
 

@@ -130,8 +130,8 @@ namespace VenToolWin
 
                 if (bWithCheckbox)
                 {
-                    DataColumn colDateTime = m_dt_VENCUBE_2.Columns.Add("Chk2", typeof(Boolean));
-                    colDateTime.AllowDBNull = false;
+                    DataColumn dc_Chk2 = m_dt_VENCUBE_2.Columns.Add("Chk2", typeof(Boolean));
+                    dc_Chk2.AllowDBNull = false;
                 }
                 DataColumn dc = new DataColumn("Row_ID")
                 {
@@ -408,10 +408,9 @@ namespace VenToolWin
                 {
                     num = 17;
                 }
-                List<string> newRowContent_PA55 = new List<string>();
                 // A null input throws inside the conversion's loop and comes back as an empty
                 // list, so no rows are added.
-                newRowContent_PA55 = Convert_To_PA55_Format(rowContent_PC1_Format);
+                List<string> newRowContent_PA55 = Convert_To_PA55_Format(rowContent_PC1_Format);
                 rowContent_PC1_Format = newRowContent_PA55.ToArray();
                 num = Math.Max(num, GetNumberOfCols(rowContent_PC1_Format));
                 AddColsToDataTable(num, m_dt_EVA55);
@@ -624,19 +623,19 @@ namespace VenToolWin
         {
             try
             {
-                DataColumn colDateTime;
+                DataColumn dc_Col;
                 int i = 0;
                 while (i < num)
                 {
                     i++;
-                    colDateTime = new DataColumn()
+                    dc_Col = new DataColumn()
                     {
                         DataType = System.Type.GetType("System.String"),
                         ColumnName = "Column" + i.ToString(),
                         Caption = "Column" + i.ToString()
                     };
 
-                    p_dt.Columns.Add(colDateTime);
+                    p_dt.Columns.Add(dc_Col);
                 }
             }
             catch (Exception exc)
@@ -650,11 +649,9 @@ namespace VenToolWin
         /// Returns the next position of pSearchString strictly after pIndex, or -1 if there is
         /// none.
         /// </summary>
-        public int CountIndexes(string RowContent, string pSearchString, int pIndex)
+        public int GetNextIndex(string RowContent, string pSearchString, int pIndex)
         {
-            int index = 0;
-            index = RowContent.IndexOf(pSearchString, pIndex + 1);
-            return index;
+            return RowContent.IndexOf(pSearchString, pIndex + 1);
         }
 
         /// <summary>
@@ -681,9 +678,9 @@ namespace VenToolWin
                 //Suche nach *" und speichere in Ind_BegQuotes
                 while (index >= 0)
                 {
-                    // CountIndexes searches from index + 1, so each loop moves past its last hit
+                    // GetNextIndex searches from index + 1, so each loop moves past its last hit
                     // and ends when IndexOf returns -1. The first search starts at position 1.
-                    index = CountIndexes(Orginal_RowContent, "*\"", index);
+                    index = GetNextIndex(Orginal_RowContent, "*\"", index);
                     // The position stored is that of the quote after the '*', so all four lists
                     // hold quote positions and can be compared.
                     if (index > -1) p_IndBegQuotes_List.Add(index + 1);
@@ -693,7 +690,7 @@ namespace VenToolWin
                 index = 0;
                 while (index >= 0)
                 {
-                    index = CountIndexes(Orginal_RowContent, "\"*\"", index);
+                    index = GetNextIndex(Orginal_RowContent, "\"*\"", index);
                     if (index > -1)
                     {
                         // Both quotes of "*" are recorded: the one before the '*' (index) and the
@@ -707,7 +704,7 @@ namespace VenToolWin
                 index = 0;
                 while (index >= 0)
                 {
-                    index = CountIndexes(Orginal_RowContent, "\"*", index);
+                    index = GetNextIndex(Orginal_RowContent, "\"*", index);
                     if (index > -1) p_IndEndQuotes_List.Add(index);
                 }
 
@@ -715,7 +712,7 @@ namespace VenToolWin
                 index = 0;
                 while (index >= 0)
                 {
-                    index = CountIndexes(Orginal_RowContent, "\"", index);
+                    index = GetNextIndex(Orginal_RowContent, "\"", index);
                     if (index > -1) p_Ind_Quotes_List.Add(index);
                 }
 
@@ -826,13 +823,10 @@ namespace VenToolWin
         /// </summary>
         void FillDataTable(string[] RowContentString, int NumberOfCols, DataTable p_dt, Boolean Only_MA5_PLCD)
         {
-            List<ListCompare> ListbErg_List = new List<ListCompare>();
-
             try
             {
                 for (int i = 0; i < RowContentString.Count(); i++)
                 {
-                    List<string> p_StringList = new List<string>();
                     DataRow dr = p_dt.NewRow();
                     string[] s_arr = new string[NumberOfCols];
                     // The length checks run before Substring so shorter lines do not throw. Only

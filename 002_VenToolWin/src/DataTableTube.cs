@@ -466,22 +466,21 @@ namespace VenToolWin
                 setBitMap(strbitmap, Typ);
                 if (Typ == Type.Notes)
                 {
-                    int[] arrx = new int[16];
-                    string strxys = "";
+                    int[] arrB3 = new int[16];
                     i = 0;
 
                     foreach (DataRow drTemp in dt.Rows)
                     {
-                        arrx[i] = Convert.ToInt32(drTemp[7]);
+                        arrB3[i] = Convert.ToInt32(drTemp[7]);
 
                         i++;
                     }
 
-                    Array.Reverse(arrx);
+                    Array.Reverse(arrB3);
 
-                    strxys = string.Join("", arrx);
+                    string strBM_Esc = string.Join("", arrB3);
 
-                    setBitMap2(strxys);
+                    setBitMap2(strBM_Esc);
                 }
             }
             catch (Exception ex)
@@ -531,10 +530,8 @@ namespace VenToolWin
         {
             try
             {
-                string Filter = "";
-                string Inital = "";
-                Filter = "Column1 = 'MA5' AND Column2 = 'GW121' ";
-                Inital = BitMapOrgEscrowNotes;
+                string Filter = "Column1 = 'MA5' AND Column2 = 'GW121' ";
+                string Inital = BitMapOrgEscrowNotes;
                 DataRow[] drBuff = dt_EVA.Select(Filter);
                 if (drBuff.Count() > 0)
                 {

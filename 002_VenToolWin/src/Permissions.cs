@@ -138,8 +138,8 @@ namespace VenToolWin
 
                         // The file is written only when new rows were found; without new rows it
                         // keeps its current content until the sort below.
-                        string[] test = DataTableToStringArray(dtPermissionFile);
-                        string permission = StringArrayToString(test);
+                        string[] arrRows = DataTableToStringArray(dtPermissionFile);
+                        string permission = StringArrayToString(arrRows);
                         permission = Globals.Encrypt(permission, false);
                         File.WriteAllText(Globals.FileNamePermission, permission);
                     }
@@ -153,8 +153,8 @@ namespace VenToolWin
                 {
                     // No file yet: the form's rows with their default levels (0,0,0,0,1) become
                     // the whole file, header included.
-                    string[] test = DataTableToStringArray(dt);
-                    string permission = StringArrayToString(test);
+                    string[] arrRows = DataTableToStringArray(dt);
+                    string permission = StringArrayToString(arrRows);
                     permission = Globals.Encrypt(permission, false);
                     File.WriteAllText(Globals.FileNamePermission, permission);
                 }
@@ -181,8 +181,7 @@ namespace VenToolWin
                 // An empty form table gives no form name to look for, so nothing is removed.
                 if (dtControlsInForm.Rows.Count > 0)
                 {
-                    DataTable ControlsToRemoveFromPermissionFile = new DataTable();
-                    ControlsToRemoveFromPermissionFile = dtPermissionFile.Clone();
+                    DataTable ControlsToRemoveFromPermissionFile = dtPermissionFile.Clone();
 
                     // The form name goes straight into the filter string; a name holding a single
                     // quote breaks this expression.
@@ -193,9 +192,7 @@ namespace VenToolWin
                     // name is kept.
                     if (rows.Count() > dtControlsInForm.Rows.Count)
                     {
-                        DataTable fromForm = new DataTable();
-
-                        fromForm = dtPermissionFile.Clone();
+                        DataTable fromForm = dtPermissionFile.Clone();
 
                         foreach (DataRow r in rows)
                         {
@@ -224,10 +221,9 @@ namespace VenToolWin
 
                         if (ControlsToRemoveFromPermissionFile.Rows.Count > 0)
                         {
-                            DataTable Permission = new DataTable();
                             // Reloads the file so deletes act on the file content and not on the
                             // table the caller passed in.
-                            Permission = getPermissions();
+                            DataTable Permission = getPermissions();
 
                             foreach (DataRow r in ControlsToRemoveFromPermissionFile.Rows)
                             {
@@ -250,8 +246,8 @@ namespace VenToolWin
                             Permission.DefaultView.Sort = "Form asc,Name asc";
                             Permission = Permission.DefaultView.ToTable();
 
-                            string[] test = DataTableToStringArray(Permission);
-                            string permission = StringArrayToString(test);
+                            string[] arrRows = DataTableToStringArray(Permission);
+                            string permission = StringArrayToString(arrRows);
                             permission = Globals.Encrypt(permission, false);
                             File.WriteAllText(Globals.FileNamePermission, permission);
                         }
@@ -312,8 +308,8 @@ namespace VenToolWin
                 dt.DefaultView.Sort = "Form asc,Name asc";
                 dt = dt.DefaultView.ToTable();
 
-                string[] test = DataTableToStringArray(dt);
-                string permission = StringArrayToString(test);
+                string[] arrRows = DataTableToStringArray(dt);
+                string permission = StringArrayToString(arrRows);
                 permission = Globals.Encrypt(permission, false);
                 File.WriteAllText(Globals.FileNamePermission, permission);
             }
@@ -437,12 +433,12 @@ namespace VenToolWin
 
                     // The columns are untyped, so every value read back is a string, level values
                     // included.
-                    reader.Columns.AddRange(content[index].Split(delimiter).Cast<string>().Select((column) => new DataColumn(column)).ToArray());
+                    reader.Columns.AddRange(content[index].Split(delimiter).Select((column) => new DataColumn(column)).ToArray());
                     index++; // to skip the header
                 }
                 else
                 {
-                    reader.Columns.AddRange(content[index].Split(delimiter).Cast<string>().Select((column) => new DataColumn()).ToArray());
+                    reader.Columns.AddRange(content[index].Split(delimiter).Select((column) => new DataColumn()).ToArray());
                 }
 
                 // A line with more fields than the header has columns makes Rows.Add throw, and

@@ -102,7 +102,6 @@ namespace VenToolWin
             try
             {
                 int x = e.ColumnIndex;
-                int y = e.RowIndex;
 
                 // An empty cell is rejected in every column. Setting Cancel keeps the focus in the
                 // cell until it is fixed.

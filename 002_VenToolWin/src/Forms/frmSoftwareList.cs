@@ -547,9 +547,8 @@ namespace VenToolWin.Forms
                     // Takes the day from the date picker and the time of day from the time picker.
                     // For example, the chosen day plus 14:30:00 gives that day at 14:30:00.
                     DateTime dtValueStartTimeStamp = dtpStartDate.Value.Date + dtpStartTime.Value.TimeOfDay;
-                    string conTST = dtValueStartTimeStamp.ToString();
                     lblDisplayStartTimeStamp.ForeColor = Color.Red;
-                    lblDisplayStartTimeStamp.Text = conTST;
+                    lblDisplayStartTimeStamp.Text = dtValueStartTimeStamp.ToString();
                     retValues.StartTST = dtValueStartTimeStamp;
                 }
                 else

@@ -188,13 +188,12 @@ namespace VenToolWin.Forms
         {
             try
             {
-                var isLetterDigit = false;
                 // Letters, digits, whitespace, punctuation and Backspace are allowed, minus %, &,
                 // ' and *. Symbols such as '+' or '$' are not punctuation, so they are rejected.
-                isLetterDigit = ((char.IsLetter(e.KeyChar) || (char.IsDigit(e.KeyChar)) ||
+                bool isAllowedChar = ((char.IsLetter(e.KeyChar) || (char.IsDigit(e.KeyChar)) ||
                     (char.IsWhiteSpace(e.KeyChar) || (char.IsPunctuation(e.KeyChar)) || (e.KeyChar == (char)Keys.Back))) &&
                     (e.KeyChar != '%' && e.KeyChar != '&' && e.KeyChar != '\'' && e.KeyChar != '*'));
-                e.Handled = !isLetterDigit;
+                e.Handled = !isAllowedChar;
             }
             catch (Exception ex)
             {

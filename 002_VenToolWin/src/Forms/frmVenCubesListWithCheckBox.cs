@@ -303,13 +303,12 @@ namespace VenToolWin.Forms
         {
             try
             {
-                bool bl_return = false;
                 // % and * are wildcards in a DataColumn LIKE expression and ' closes its string
                 // literal, so these are blocked, as is &. Letters, digits, whitespace, punctuation
                 // and backspace pass. Symbols such as '+' or '$' are not punctuation and are
                 // blocked.
-                bl_return = (Char.IsLetter(e.KeyChar) || Char.IsDigit(e.KeyChar) || Char.IsWhiteSpace(e.KeyChar) || Char.IsPunctuation(e.KeyChar) || (e.KeyChar == '\b')) && e.KeyChar != '%' && e.KeyChar != '&' && e.KeyChar != '\'' && e.KeyChar != '*';
-                e.Handled = !bl_return;
+                bool isAllowedChar = (Char.IsLetter(e.KeyChar) || Char.IsDigit(e.KeyChar) || Char.IsWhiteSpace(e.KeyChar) || Char.IsPunctuation(e.KeyChar) || (e.KeyChar == '\b')) && e.KeyChar != '%' && e.KeyChar != '&' && e.KeyChar != '\'' && e.KeyChar != '*';
+                e.Handled = !isAllowedChar;
             }
             catch (Exception ex)
             {

@@ -28,7 +28,8 @@ State: the EVA 50/55/99 texts are loaded from eva50.txt, eva55.txt, eva99.txt be
     fields are dropped. MA5*NET|VC|MPOS|NETCONF|SCANNER|AUTH lines belong to EVA 99, PA55 lines to
     EVA 55, all others to EVA 50.
 The key is the record name plus the fields that tell its records apart, as the program's key
-classes and Select filters show (frmVenToolThin.9.cs, frmVenToolThin.3.cs, frmEVA99.cs, ...):
+classes and Select filters show (frmVenToolThin.SettingClasses.cs,
+frmVenToolThin.InitializeControls.cs, frmEVA99.cs, ...):
   - MA5 lines: MA5*<sub>, e.g. MA5*GW2, MA5*GW1, MA5*GW120 (the rest are elements: "MA5*GW120*04");
     MA5 subs whose third field is an index take it too: MA5*GW112*<entry> ("MA5*GW112*0*01",
     Select ... Column3 = '0'), MA5*NET*<MODE|IP|WLAN|PPP>, MA5*VC*MOD, MA5*IO*<I1..I4|O1|O2>

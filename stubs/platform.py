@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the device-management platform that 002_VenToolWin/src/WebReq.cs talks to.
+"""Stand-in for the device-management platform that VenToolWin/src/WebReq.cs talks to.
 
 The real platform keeps the user's VenCubes, queues jobs for them (read an EVA file, send EVA
 lines, firmware update) and hands out the EVA files the devices uploaded. It cannot be had here,
